@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using System.Drawing;
-using TableLib;
 
 namespace TelveNo.F60
 {

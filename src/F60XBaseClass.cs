@@ -6,7 +6,6 @@ using System.Text;
 using System.IO;
 using System.Drawing;
 using TelveNo.F60;
-using TelveNo.Classes;
 using System.Collections;
 using System.Drawing.Imaging;
 

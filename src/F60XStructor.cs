@@ -1,7 +1,5 @@
 using System.Drawing;
-using TelveNo.F60.F60_V4;
 
-using TelveNo.F60.MultiRun;
 namespace TelveNo.F60
 {
     public class F60XStructor

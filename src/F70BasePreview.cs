@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using TableLib;
-using TelveNo.TextEditorLibrary;
 using System.Drawing.Imaging;
 
 namespace TelveNo.F60

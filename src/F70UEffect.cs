@@ -6,8 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using TelveNo;
 using TelveNo.F60;
-using TelveNo.ActivityResource;
-using EditText;
 
 namespace TelveNo.F60
 {
@@ -486,22 +484,22 @@ namespace TelveNo.F60
             //以下获得当前字幕类型，并调用字符框属性和显示效果 
             if(effval==0x0010||effval==0x0011||effval==0x0014||effval==0x0015)
             {
-                rtffile=EditText.ConstPara.EditText001;//增方字幕
+                rtffile=ConstPara.EditText001;//增方字幕
             }
             else if(effval==0x0012||effval==0x0013||effval==0x0016||effval==0x0017)
             {
                 //镜像字幕
-                rtffile=EditText.ConstPara.EditText003;
+                rtffile=ConstPara.EditText003;
             }
             else if(effval==0x0004||effval==0x0005||effval==0x001A||effval==0x001B)
             {
                 //移空字幕
-                rtffile=EditText.ConstPara.EditText002|0x10000000;
+                rtffile=ConstPara.EditText002|0x10000000;
             }
             else
             {
                 //标准字幕
-                rtffile=EditText.ConstPara.EditText002;
+                rtffile=ConstPara.EditText002;
             }
             //以下对字幕进行初始化处理
             rtfpage.VertOff=editpar.S_Offect;
@@ -545,7 +543,7 @@ namespace TelveNo.F60
                 }
             }
             // Both branches return the same bitmap.
-            if(rtffile!=(EditText.ConstPara.EditText002|0x10000000))
+            if(rtffile!=(ConstPara.EditText002|0x10000000))
             {
                 return bmp;
 
@@ -576,22 +574,22 @@ namespace TelveNo.F60
             //以下获得当前字幕类型，并调用字符框属性和显示效果 
             if(effval==0x0010||effval==0x0011||effval==0x0014||effval==0x0015)
             {
-                rtffile=EditText.ConstPara.EditText005;//增方字幕
+                rtffile=ConstPara.EditText005;//增方字幕
             }
             else if(effval==0x0012||effval==0x0013)
             {
                 //镜像字幕
-                rtffile=EditText.ConstPara.EditText003;
+                rtffile=ConstPara.EditText003;
             }
             else if(effval==0x0004||effval==0x0005||effval==0x001A||effval==0x001B)
             {
                 //移空字幕
-                rtffile=EditText.ConstPara.EditText004|0x10000000;
+                rtffile=ConstPara.EditText004|0x10000000;
             }
             else
             {
                 //标准字幕
-                rtffile=EditText.ConstPara.EditText004;
+                rtffile=ConstPara.EditText004;
             }
             //以下对字幕进行初始化处理
             rtfpage.VertOff=editpar.S_Offect;
@@ -628,7 +626,7 @@ namespace TelveNo.F60
                 }
             }
             // Both branches return the same bitmap.
-            if(rtffile!=(EditText.ConstPara.EditText002|0x10000000))
+            if(rtffile!=(ConstPara.EditText002|0x10000000))
             {
                 return bmp;
             }
@@ -1315,7 +1313,7 @@ namespace TelveNo.F60
                             // and this path is written back into the object.
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1360,7 +1358,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1398,7 +1396,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1436,7 +1434,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1470,7 +1468,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1506,7 +1504,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1544,7 +1542,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1579,7 +1577,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1614,7 +1612,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1681,7 +1679,7 @@ namespace TelveNo.F60
             // its height becomes the border width.
             if(this._program.BorderEff.s_value==0x8000)
             {
-                this._program.BorderFile=TelveNo.ActivityResource.ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                this._program.BorderFile=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
             }  
             if(File.Exists(this._program.BorderFile))
             {

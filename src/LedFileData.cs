@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using EidtTextLibrary;
-using HwControllers;
 
 namespace TelveNo.F60
 {

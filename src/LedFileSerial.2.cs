@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using System.Drawing;
-using F70W;
-using TelveNo.GlobalVariable;
 using TelveNo.F60;
 using System.Security.Cryptography;
 using System.Drawing.Imaging;

@@ -8,11 +8,8 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using TelveNo.F60.UserFace;
-using Controls.TableControl;
-using ProjExportImport;
 using System.Runtime.CompilerServices;
 using System.Linq;
-using libs;
 using TelveNo.F60;
 
 namespace TelveNo.F60

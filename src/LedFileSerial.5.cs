@@ -440,11 +440,5 @@ namespace TelveNo.F60
             }
         }
 
-        /// <summary>
-        /// 定义进度条委托
-        /// </summary>
-        /// <param name="curpro">进度的当前位置</param>
-        /// <param name="countpro">进度需要达成的目标</param>
-        public delegate void ProgressEventHandle(int curpro, int countpro);
     }
 }

@@ -24,7 +24,7 @@ namespace TelveNo.F60
             int vvalueX = 0;
             int vmaxwidth = 0;
             DataEntityParaObj.TemperatureObj obj = (DataEntityParaObj.TemperatureObj)pden.DataEntityObj;
-            S_BorderEff vborider = EffectXMLOperation.GetCurBorder(obj.S_BorderEff);
+            BorderConfig vborider = EffectXMLOperation.GetCurBorder(obj.S_BorderEff);
             Bitmap vbmp = new Bitmap(obj.S_Width, obj.S_Height);
 
             Graphics vgs = Graphics.FromImage(vbmp);

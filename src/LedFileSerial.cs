@@ -16,7 +16,7 @@ namespace TelveNo.F60
         /// </summary>
         /// <param name="prdec"></param>
         /// <returns></returns>
-        public byte[] F60XGetRecordBytes(F70.RecordDescription prdec)
+        public byte[] F60XGetRecordBytes(RecordDescription prdec)
         {
             // Header size depends on the card family: 60 bytes for the 5D/5C2 cards and 44 for the
             // 4A/4U cards. Any other card name leaves the base at 0. The extra 16 bytes hold the
@@ -108,7 +108,7 @@ namespace TelveNo.F60
             ArrayList alFinalInfo = new ArrayList();
 
             //FrameCon
-            F70.F60XStructor.RunRecordStru prrs = new F70.F60XStructor.RunRecordStru(new Point((int)prdec.RectLeft, (int)prdec.RectTop),
+            F60XStructor.RunRecordStru prrs = new F60XStructor.RunRecordStru(new Point((int)prdec.RectLeft, (int)prdec.RectTop),
                         new Size((int)prdec.RectRight, (int)prdec.RectBotton), prdec.ObjOff);
 
             //设计色赋设
@@ -287,7 +287,7 @@ namespace TelveNo.F60
             //RimRunEff
             uii = prrs.RimRunEff;
             // A random rim effect keeps only its high byte, so 0x4001 is recorded as 0x4000.
-            if (uii > 0x4000 && uii < 0x5000) uii = prrs.RimRunEff & 0xff00;
+            if (uii > 0x4000 && uii < 0x5000) uii = (uint)(prrs.RimRunEff & 0xff00);
             alFinalInfo.Add((byte)(uii % 256));
             uii >>= 8;
             alFinalInfo.Add((byte)(uii % 256));

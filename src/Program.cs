@@ -1,24 +1,13 @@
 using TelveNo.F60;
-using TelveNo.Properties;
 using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.Net.Sockets;
 using System.Xml.Serialization;
-using TelveNo.Classes;
-using TableLib;
-using EidtTextLibrary;
 using TelveNo.F60;
-using TelveNo.Class.Common;
 using System.Runtime.Serialization.Formatters.Binary;
-using TelveNo.Forms;
 using System.Drawing.Printing;
-using TelveNo.Class.LedStandard;
-using TelveNo.Forms.Addition;
-using TelveNo.Classes.Common;
-using TelveNo.Classes.Communication;
 using System.Net.NetworkInformation;
-using TelveNo.Classes.Standard;
 using System.Drawing.Printing;
 
 namespace TelveNo.F60

@@ -53,4 +53,42 @@ namespace TelveNo.F60
         {
         }
     }
+
+    /// <summary>
+    /// Serial (COM) Port Base
+    /// </summary>
+    public class TELVENOBaseCom : TELVENOCommunication
+    {
+        public TELVENOBaseCom()
+        {
+        }
+        public TELVENOBaseCom(System.ComponentModel.IContainer container) : base(container)
+        {
+        }
+        public TELVENOBaseCom(string portName) : base(portName)
+        {
+        }
+        public TELVENOBaseCom(string portName, int baudRate) : base(portName, baudRate)
+        {
+        }
+    }
+
+    /// <summary>
+    /// ZigBee Port Base
+    /// </summary>
+    public class TELVENOZigBee : TELVENOCommunication
+    {
+        public TELVENOZigBee()
+        {
+        }
+        public TELVENOZigBee(System.ComponentModel.IContainer container) : base(container)
+        {
+        }
+        public TELVENOZigBee(string portName) : base(portName)
+        {
+        }
+        public TELVENOZigBee(string portName, int baudRate) : base(portName, baudRate)
+        {
+        }
+    }
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
 using System.IO.Ports;
-using TableLib;
 
 namespace TelveNo.F60
 {

@@ -12,7 +12,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using TelveNo.F70;
 using TelveNo.F60.UserFace;
 using TelveNo.F60.UserForms;
 using TelveNo.F60.UserControls.F70W;

@@ -1,16 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TableLib;
 
 using TelveNo.F60.UserForms;
 using TelveNo.F60.UserControls;
 using TelveNo.F60.UserControls.F70W;
 using TelveNo.F60.UserControls.F70D;
 using TelveNo.F60.UserFace;
-using TelveNo.F70.BaseTools;
-using TelveNo.F70.ControlCard;
-using EditText;
 
 namespace TelveNo.F60
 {

@@ -5,8 +5,7 @@ using System.Drawing;
 using Microsoft.Win32;
 using System.Drawing.Drawing2D;
 
-using LedFileSerial;
-using EidtTextLibrary;
+using static TelveNo.F60.LedFileSerial;
 using TelveNo.F60;
 
 

@@ -2,13 +2,9 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
-using EidtTextLibrary;
-using TableLib;
 using System.Drawing.Drawing2D;
-using TelveNo.Template;
 using System.Net;
 using System.Xml.Serialization;
-using HWLibrary;
 
 namespace TelveNo.F60
 { 

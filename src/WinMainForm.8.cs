@@ -8,8 +8,6 @@ using System.Xml.Serialization;
 
 using System.Collections.Generic;
 
-using TelveNo.F60.LedProg;
-using TelveNo.F60.UserCtrl;
 using TelveNo.F60.UserFace;
 using TelveNo.F60.UserControls.F70W;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Globalization;
-using TableLib;
 using TelveNo.F60.UserForms;
 using TelveNo.F60.UserFace;
 namespace TelveNo.F60
@@ -50,9 +49,9 @@ namespace TelveNo.F60
                 // The new rectangle is applied before the optional callback runs, so the callback
                 // sees the moved element. If no callback is attached, only ChangeElemSize is done.
                 ChangeElemSize(_new);
-                if (o != null)
+                if (this.uChangeSizeEvent != null)
                 {
-                    o(_new);
+                    this.uChangeSizeEvent(_new);
                 }
             }
         }
@@ -79,9 +78,9 @@ namespace TelveNo.F60
                 }
                 Rectangle _new = new Rectangle(ConstPara.C_DataEntity.DataEntityLocation.X, m_height, ConstPara.C_DataEntity.DataEntitySize.Width, ConstPara.C_DataEntity.DataEntitySize.Height);
                 ChangeElemSize(_new);
-                if (o != null)
+                if (this.uChangeSizeEvent != null)
                 {
-                    o(_new);
+                    this.uChangeSizeEvent(_new);
                 }
             }
         }

@@ -7,9 +7,6 @@ using TelveNo.F60.UserControls;
 using TelveNo.F60.UserForms;
 using TelveNo.F60.UserControls.F70D;
 using TelveNo.F60.UserControls.F70W;
-using TelveNo.F60.DataEntity;
-using TelveNo.F60.ResEntity;
-using TelveNo.F60.Helper;
 namespace TelveNo.F60
 {
     public partial class WinMainForm : System.Windows.Forms.Form

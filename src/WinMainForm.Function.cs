@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Text;
 using System.IO;
-using TelveNo.F60.UDiskApi;
-using TelveNo.F60.Calendar;
 using System.Reflection;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;

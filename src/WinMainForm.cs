@@ -178,10 +178,6 @@ namespace TelveNo.F60
         private CTable cTable1;
         private ToolStripMenuItem LangfaIRmni;
 
-        /// <summary>
-        /// 接收数据
-        /// </summary>
-        public static byte[] receiveBytes = new byte[10];
 
         /// <summary>
         /// Both flags start false, which is also the default for bool. A reader can rely on them

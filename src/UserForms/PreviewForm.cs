@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using LedFileSerial;
+using static TelveNo.F60.LedFileSerial;
 
 namespace TelveNo.F60.UserForms
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using TelveNo.F60.UserFace;
-using TelveNo.Windows.Forms;
 
 
 

@@ -1,0 +1,20 @@
+// SCAFFOLD: declarations only, replaced by the issue that writes this class.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using TelveNo.F60;
+
+namespace TelveNo.F60.UserForms
+{
+    public class GridTableFrom : System.Windows.Forms.Form
+    {
+        public delegate void AttrEventHandler();
+        public event AttrEventHandler AttrChangEvent;
+        public void ReDrawForm() { throw new NotImplementedException(); }
+    }
+}
