@@ -362,6 +362,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _adjustTime == false));
 
@@ -399,6 +400,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _manualOnOff== false));
 			return _manualOnOff;
@@ -447,6 +449,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _timingOnOff== false));
 			return _timingOnOff;
@@ -494,6 +497,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _setLight== false));
 			return _setLight;
@@ -528,6 +532,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _clearFlash== false));
 			return _clearFlash;
@@ -562,6 +567,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _tstConnection== false));
 			return _tstConnection;
@@ -596,6 +602,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _tstConnection== false));
 			return _tstConnection;
@@ -629,6 +636,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _startConfig== false));
 			return _startConfig;
@@ -680,6 +688,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _commConfig== false));
 			return _commConfig;
@@ -713,6 +722,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _startProgram== false));
 			return _startProgram;
@@ -759,6 +769,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _commProgram== false));
 			return _commProgram;
@@ -792,6 +803,7 @@ namespace TelveNo.F60
 			do
 			{
 				Write(send,0,send.Length);		//同步串口协议
+				CommRetry();
 				_retryCurNum ++;
 			}while((_retryCurNum <= _retryNumber) && (sendInterrupt== false )&& ( _commEnd== false));
 			return _commEnd;

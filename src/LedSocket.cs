@@ -91,7 +91,7 @@ namespace TelveNo.F60
 
                 _clientport = 10102;
 
-                _clientIP = new IPAddress(0xFFFFFFFF);
+                _clientIP = LocalNetWork.GetDeviceIP();
 
                 // Binding the listener in the constructor means a second instance, or any other
                 // program holding port 10102, makes construction fail.

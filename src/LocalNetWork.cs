@@ -228,6 +228,17 @@ namespace TelveNo.F60
 
 
         /// <summary>
+        /// 设备地址: INI [NetPort] Net_DeviceIP, by default the broadcast 255.255.255.255.
+        /// </summary>
+        public static IPAddress GetDeviceIP()
+        {
+            System.Text.StringBuilder deviceIP = new System.Text.StringBuilder(255);
+            SystemAPI.GetPrivateProfileString("NetPort", "Net_DeviceIP", "255.255.255.255", deviceIP, deviceIP.Capacity, ConstPara.AppConfigFile);
+            return IPAddress.Parse(deviceIP.ToString());
+        }
+
+
+        /// <summary>
         /// Broadcasts one query per local address, waiting up to 3000 ms each for a reply flag that
         /// the receive handler sets.
         /// </summary>
@@ -279,7 +290,7 @@ namespace TelveNo.F60
 
                 ConstPara.CurSocket.LocalIP = ConstPara.LocalIP;
 
-                ConstPara.CurSocket.ClientIP = IPAddress.Parse("255.255.255.255");
+                ConstPara.CurSocket.ClientIP = GetDeviceIP();
 
                 ConstPara.CurSocket.OpenClient();
 
@@ -329,7 +340,7 @@ namespace TelveNo.F60
 
             ConstPara.CurSocket.LocalIP = ConstPara.LocalIP;
 
-            ConstPara.CurSocket.ClientIP = IPAddress.Parse("255.255.255.255");
+            ConstPara.CurSocket.ClientIP = GetDeviceIP();
 
             ConstPara.CurSocket.OpenClient();
 
