@@ -478,8 +478,7 @@ namespace TelveNo.F60
 
 		private void ScrToSendcsmi_Click(object sender, EventArgs e)
 		{
-			UserSendForm.SendCurType = SendForm.SendType.All;
-			UserSendForm.ShowDialog(this);
+			Sendtsb_Click(sender, null);
 		}
 
 		private void ScrToExportcsmi_Click(object sender, EventArgs e)
