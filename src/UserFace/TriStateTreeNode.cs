@@ -1,18 +1,11 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
 using System.Windows.Forms;
-using TelveNo.F60;
 
 namespace TelveNo.F60.UserFace
 {
-    public class TriStateTreeNode : System.Windows.Forms.TreeNode
+    /// <summary>
+    /// 项目树的节点（屏幕、节目或数据实体），Name 为其序号
+    /// </summary>
+    public class TriStateTreeNode : TreeNode
     {
-
     }
 }

@@ -1,18 +1,11 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
 using System.Windows.Forms;
-using TelveNo.F60;
 
 namespace TelveNo.F60.UserFace
 {
-    public class TriStateTreeView : System.Windows.Forms.TreeView
+    /// <summary>
+    /// 项目树（屏幕、节目、数据实体），代码放入的节点都是 TriStateTreeNode
+    /// </summary>
+    public class TriStateTreeView : TreeView
     {
-
     }
 }
