@@ -1313,7 +1313,7 @@ namespace TelveNo.F60
                             // and this path is written back into the object.
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1358,7 +1358,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1396,7 +1396,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1434,7 +1434,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1468,7 +1468,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1504,7 +1504,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1542,7 +1542,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1577,7 +1577,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1612,7 +1612,7 @@ namespace TelveNo.F60
                             Bitmap borderbmp=null;
                             if(den.BorderEff.s_value==0x8000)
                             {
-                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                                temppobj.S_BorderFilePath=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
                             }  
                             if(System.IO.File.Exists(temppobj.S_BorderFilePath))
                             {
@@ -1679,7 +1679,7 @@ namespace TelveNo.F60
             // its height becomes the border width.
             if(this._program.BorderEff.s_value==0x8000)
             {
-                this._program.BorderFile=ConstPara.AppStartPath+@"sourcebmp\d19-03.bmp";
+                this._program.BorderFile=ConstPara.AppStartPath+"sourcebmp/d19-03.bmp";
             }  
             if(File.Exists(this._program.BorderFile))
             {

@@ -1672,7 +1672,7 @@ namespace TelveNo.F60
 							// overwrites the stored border path.
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1712,7 +1712,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1746,7 +1746,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1780,7 +1780,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1810,7 +1810,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1840,7 +1840,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1873,7 +1873,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1904,7 +1904,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1935,7 +1935,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -1966,7 +1966,7 @@ namespace TelveNo.F60
 							}
 							if (pden.BorderEff.s_value == 0x8000)
 							{
-								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+								dataEntityObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 							}
 							if (File.Exists(dataEntityObj.S_BorderFilePath))
 							{
@@ -2026,7 +2026,7 @@ namespace TelveNo.F60
 			// The program-level border follows the same default-image rule as the regions.
 			if (this._program.BorderEff.s_value == 0x8000)
 			{
-				this._program.BorderFile = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+				this._program.BorderFile = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
 			}
 			if (File.Exists(this._program.BorderFile))
 			{

@@ -213,7 +213,7 @@ namespace TelveNo.F60
             string name, string inifile)
         {
             string PathDir = Path.GetDirectoryName(name);
-            string ResDir = Path.GetDirectoryName(name) + "\\Resources";
+            string ResDir = Path.Combine(Path.GetDirectoryName(name), "Resources");
             if (!Directory.Exists(PathDir))
             {
                 Directory.CreateDirectory(PathDir);
@@ -252,7 +252,7 @@ namespace TelveNo.F60
             Stream ProjStream;
             if (File.Exists(name))
             {
-                string ResDir = Path.GetDirectoryName(name) + "\\Resources";
+                string ResDir = Path.Combine(Path.GetDirectoryName(name), "Resources");
                 if (!Directory.Exists(ResDir))
                 {
                     Directory.CreateDirectory(ResDir);

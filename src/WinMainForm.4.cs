@@ -96,7 +96,7 @@ namespace TelveNo.F60
                         vGBmp.DrawImage(vBmp, new Point((int)pden.BorderEff.s_width, (int)pden.BorderEff.s_width));  // 控制边框的宽度
                         if (pden.BorderEff.s_value == 32768)    // 自定义边框
                         {
-                            vSTextObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            vSTextObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         // The tile is rotated in place between edges, so each loop draws the
                         // orientation left by the previous RotateFlip. The order top, bottom,
@@ -214,7 +214,7 @@ namespace TelveNo.F60
                         vGBmp.DrawImage(vBmp, new Point((int)pden.BorderEff.s_width, (int)pden.BorderEff.s_width));  // 控制边框的宽度
                         if (pden.BorderEff.s_value == 32768)    // 自定义边框
                         {
-                            vMTextObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            vMTextObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         Bitmap vBmpBorderPart = new Bitmap(vMTextObj.S_BorderFilePath); // 边框资源图像
                         // 描画上边框
@@ -324,7 +324,7 @@ namespace TelveNo.F60
                         vGBmp.DrawImage(vBmp, new Point((int)pden.BorderEff.s_width, (int)pden.BorderEff.s_width));  // 控制边框的宽度
                         if (pden.BorderEff.s_value == 32768)    // 自定义边框
                         {
-                            vMTableObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            vMTableObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         Bitmap vBmpBorderPart = new Bitmap(vMTableObj.S_BorderFilePath); // 边框资源图像
                         // 描画上边框
@@ -599,7 +599,7 @@ namespace TelveNo.F60
                                 // 绘制边框
                                 if (pden.BorderEff.s_value == 32768)    // 自定义边框
                                 {
-                                    vPictObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                                    vPictObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                                 }
                                 Bitmap vBmpBorderPart = new Bitmap(vPictObj.S_BorderFilePath);  // 边框资源图像
                                 // 描画上边框

@@ -332,7 +332,7 @@ namespace TelveNo.F60
         // the stored path.
         if (pden.BorderEff.s_value == 32768)
         {
-         TempCartPara.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+         TempCartPara.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
         }
         Bitmap TempBit = new Bitmap(TempCartPara.S_BorderFilePath);
         // The border tile repeats along the top edge, is mirrored for the bottom, then turned for

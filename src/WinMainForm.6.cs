@@ -255,7 +255,7 @@ namespace TelveNo.F60
                         // S_BorderFilePath.
                         if (pden.BorderEff.s_value == 32768)
                         {
-                            p_diaitall.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            p_diaitall.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         Bitmap p_sBitmap = new Bitmap(p_diaitall.S_BorderFilePath);
                         width = 0;
@@ -465,7 +465,7 @@ namespace TelveNo.F60
                         // opened.
                         if (pden.BorderEff.s_value == 32768)
                         {
-                            p_clock.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            p_clock.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         Bitmap p_sBitmap=new Bitmap(p_clock.S_BorderFilePath);
                         width = 0;
@@ -577,7 +577,7 @@ namespace TelveNo.F60
                         // This s_value replaces S_BorderFilePath with the built-in border image.
                         if (pden.BorderEff.s_value == 32768)
                         {
-                            p_timer.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            p_timer.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         Bitmap p_sBitmap = new Bitmap(p_timer.S_BorderFilePath);
                         width = 0;

@@ -477,7 +477,7 @@ namespace TelveNo.F60
                     {
                         // Selecting this border style replaces BorderFile with a bundled bitmap
                         // before the image is loaded.
-                        ConstPara.C_ActArea.BorderFile = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                        ConstPara.C_ActArea.BorderFile = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                     }
 
                     System.Drawing.Bitmap xborderimage = new System.Drawing.Bitmap(ConstPara.C_ActArea.BorderFile);

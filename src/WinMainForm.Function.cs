@@ -270,7 +270,7 @@ namespace TelveNo.F60
                         // application folder.
                         if (pden.BorderEff.s_value == 32768)
                         {
-                            L_LunarObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            L_LunarObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         // The border tile is loaded from file; a missing or unreadable file makes
                         // this constructor throw.
@@ -521,7 +521,7 @@ namespace TelveNo.F60
                         L_Graphics.DrawImage(L_BitDataUnit, new Point((int)pden.BorderEff.s_width, (int)pden.BorderEff.s_width));
                         if (pden.BorderEff.s_value == 32768)
                         {
-                            L_VideoObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                            L_VideoObj.S_BorderFilePath = ConstPara.AppStartPath + "sourcebmp/d19-03.bmp";
                         }
                         Bitmap L_BorderBmp = new Bitmap(L_VideoObj.S_BorderFilePath);
                         L_BorderBmpStar = 0;
@@ -666,8 +666,8 @@ namespace TelveNo.F60
 
             #region 文件路径
             // All relative file names below are prefixed with this path, which ends in a
-            // backslash. Running this block twice would prefix them twice.
-            ConstPara.AppStartPath = Application.StartupPath + "\\";
+            // directory separator. Running this block twice would prefix them twice.
+            ConstPara.AppStartPath = Application.StartupPath + Path.DirectorySeparatorChar;
             ConstPara.AppLogFile = ConstPara.AppStartPath + ConstPara.AppLogFile;
             ConstPara.LanguageFile = ConstPara.AppStartPath + ConstPara.LanguageFile;
             ConstPara.AppConfigFile = ConstPara.AppStartPath + ConstPara.AppConfigFile;
@@ -757,7 +757,7 @@ namespace TelveNo.F60
             }
             else
             {
-                string L_File = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\F70W\\App1.F70Proj";
+                string L_File = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "F70W", "App1.F70Proj");
                 ConstPara.ProjCurFile = L_File;
                 ProjApplication.CreateProj(ConstPara.C_AppProj, ConstPara.C_FileHeaer,
                                             ConstPara.C_FileData, L_File, ConstPara.AppConfigFile);
@@ -839,7 +839,7 @@ namespace TelveNo.F60
         {
             // The default project lives in the user's Documents under F70W. The name counts up
             // until a free file is found, so App1 becomes App2 when App1 already exists.
-            string L_File = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\F70W\\App1.F70Proj";
+            string L_File = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "F70W", "App1.F70Proj");
             int L_FileNum = 1;
             while (System.IO.File.Exists(L_File))
             {
