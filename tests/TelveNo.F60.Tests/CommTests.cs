@@ -29,13 +29,24 @@ namespace TelveNo.F60.Tests
         public CommTests()
         {
             Directory.CreateDirectory(_dir);
-            // ConstPara as InitUseVar sets it; the INI is the test's own, written by the stand-in
-            ConstPara.AppStartPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\\";
+            // ConstPara as InitUseVar sets it, with the INI copied to the test's folder and a new
+            // project (one screen, from [ScrDefault]) as the start makes when there is none
+            string outDir = Path.GetDirectoryName(new Uri(typeof(CommTests).Assembly.CodeBase).LocalPath);
+            string ini = Path.Combine(_dir, "Config.ini");
+            File.Copy(Path.Combine(outDir, "Config.ini"), ini);
+            ConstPara.AppStartPath = outDir + "\\";
+            ConstPara.AppLogFile = Path.Combine(_dir, "LogFile.txt");
             ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
-            ConstPara.AppConfigFile = Path.Combine(_dir, "Config.ini");
-            ConstPara.C_FileHeaer = new LedFileHeader();
-            ConstPara.C_UnitConfig = new UnitConfig();
-            ConstPara.C_UnitConfig.UnitLight = "100,200,300,400,500";
+            ConstPara.AppConfigFile = ini;
+            CartXMLOperation.ReadCardList(ConstPara.AppStartPath + "CardList.xml");
+            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitList.xml");
+            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitListW.xml");
+            EffectXMLOperation.ReadEffectList(ConstPara.AppStartPath + "EffectList.xml");
+            UnitXMLOperation.GetUnitList = new UnitConfigList();
+            ProjApplication.CreateProj(null, null, null, Path.Combine(_dir, "App1.F70Proj"), ini);
+            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
+            ConstPara.C_FileData = ProjApplication.OutSubProjData;
+            ConstPara.C_UnitConfig = ProjApplication.OutSubProjUnit;
             ConstPara.LocalIP = null;
             ConstPara.LocalSubnet = null;
             ConstPara.CurIP = new byte[4];
@@ -77,7 +88,8 @@ namespace TelveNo.F60.Tests
             Assert.True(File.Exists(exe), "build the stand-in: dotnet build stubs/CardStub");
             // an address of its own, apart from a stand-in a user may have running on 127.0.0.2
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" --ini \"" + ConstPara.AppConfigFile
-                + "\" --dir \"" + _dir + "\" --ip 127.0.0." + new Random().Next(3, 255) + " " + string.Join(" ", args));
+                + "\" --dir \"" + _dir + "\" --ip 127.0.0." + new Random().Next(3, 255)
+                + " --version " + new string(ConstPara.C_FileHeaer.FileHeaderVersion) + " " + string.Join(" ", args));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             ManualResetEvent ready = new ManualResetEvent(false);
