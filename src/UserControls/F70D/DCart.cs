@@ -195,8 +195,8 @@ namespace TelveNo.F60.UserControls.F70D
             else
             {
                 Eff = null;
-                // S_CartEff holds display text, so the item is found only if that text is the name
-                // in the current language.
+                // S_CartEff holds the effect's EffectName; the item shown is that effect's name in
+                // the current language.
                 Eff =
                     EffectXMLOperation.GetCurEffect(((DataEntityParaObj.CartParaObj)_cartEntity.DataEntityObj).S_CartEff);
                 switch (System.Windows.Forms.Application.CurrentCulture.CompareInfo.Name)
@@ -438,8 +438,8 @@ namespace TelveNo.F60.UserControls.F70D
             if (_isAuto && _cartEntity != null)
             {
                 DataEntityParaObj.CartParaObj CartPara = (DataEntityParaObj.CartParaObj)_cartEntity.DataEntityObj;
-                // Stores the display text of the chosen item, not its EffectValue.
-                CartPara.S_CartEff = EffNamecmd.SelectedItem.ToString();
+                // Stores the chosen effect's EffectName, the name the card data code compares.
+                CartPara.S_CartEff = EffectXMLOperation.GetCurEffect(EffNamecmd.SelectedItem.ToString()).EffectName;
                 _cartEntity.DataEntityObj = CartPara;
                 if (AttrChangEvent != null)
                     AttrChangEvent();
