@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using TelveNo.F60.UserControls.F70D;
 using TelveNo.F60.UserForms;
 using Xunit;
@@ -16,58 +14,50 @@ namespace TelveNo.F60.Tests
     /// project made by ProjApplication.CreateProj, an element added as AddObjData adds it, the
     /// panel's ControlRefresh, then one control changed.
     /// </summary>
-    public class DPanelTests
+    public class DPanelTests : IDisposable
     {
-        private static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(DPanelTests).Assembly.CodeBase).LocalPath);
+        private readonly string _temp = Path.Combine(Path.GetTempPath(), "DPanelTests-" + Guid.NewGuid().ToString("N"));
+
+        public DPanelTests()
+        {
+            Directory.CreateDirectory(_temp);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_temp, true);
+        }
 
         /// <summary>
-        /// A new project on a 64x32 screen of the given colour mode, loaded into ConstPara.
+        /// A new project on a 64x32 screen of the given colour mode and card, loaded into ConstPara
+        /// as WinMainForm.InitUseVar loads it, from the shipped data files (the application INI
+        /// copied to a temp folder).
         /// </summary>
-        private static void NewProject(string color)
+        private void NewProject(string color, string card = "F70-4A2")
         {
-            string dir = Path.Combine(Path.GetTempPath(), "dpanel" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            WriteFixtures(dir, color);
-            ConstPara.AppStartPath = dir + "/";
-            ConstPara.AppConfigFile = Path.Combine(dir, "Config.ini");
+            string dir = _temp;
+            string ini = Path.Combine(dir, "Config.ini");
+            File.Copy(Path.Combine(AppDir, "Config.ini"), ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", card, ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", color, ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Width", "64", ini);
+            ConstPara.AppStartPath = AppDir + "\\";
+            ConstPara.AppLogFile = Path.Combine(dir, "LogFile.txt");
+            ConstPara.AppConfigFile = ini;
             ConstPara.LanguageFile = Path.Combine(AppDir, "Language", "en-US.ini");
-            ConstPara.CartFileName = Path.Combine(dir, "CardList.xml");
-            ConstPara.EffectFileName = Path.Combine(dir, "EffectList.xml");
-            Assembly app = typeof(ConstPara).Assembly;
-            app.GetType("TelveNo.F60.CartXMLOperation").GetMethod("ReadCardList").Invoke(null, new object[] { ConstPara.CartFileName });
-            app.GetType("TelveNo.F60.EffectXMLOperation").GetMethod("ReadEffectList").Invoke(null, new object[] { ConstPara.EffectFileName });
+            ConstPara.CartFileName = Path.Combine(AppDir, "CardList.xml");
+            ConstPara.EffectFileName = Path.Combine(AppDir, "EffectList.xml");
+            CartXMLOperation.ReadCardList(ConstPara.CartFileName);
+            EffectXMLOperation.ReadEffectList(ConstPara.EffectFileName);
             Application.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
 
-            ProjApplication.CreateProj(null, null, null, Path.Combine(dir, "App1.F70Proj"), ConstPara.AppConfigFile);
+            ProjApplication.CreateProj(null, null, null, Path.Combine(dir, "App1.F70Proj"), ini);
             ConstPara.C_AppProj = ProjApplication.OutAppProj;
             ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
             ConstPara.C_FileData = ProjApplication.OutSubProjData;
             ConstPara.C_ActArea = ProjApplication.OutSubActArea;
             ConstPara.C_NowNodeType = ProjElemType.Act;
-        }
-
-        // Until the shipped data files land: the keys CreateProj reads, one card, a few effects.
-        private static void WriteFixtures(string dir, string color)
-        {
-            File.WriteAllText(Path.Combine(dir, "Config.ini"),
-                "[ScrDefault]\nScr_Card=F70-4A2\nScr_Colo=" + color + "\nScr_Width=64\nScr_Height=32\nScr_Prog=Program\n");
-            CardConfigList cards = new CardConfigList();
-            cards.CardList.Add(new CardConfig { Index = 3, Name = "F70-4A2", EnName = "F70-4A2", Value = "F70-4A2" });
-            using (FileStream fs = File.Create(Path.Combine(dir, "CardList.xml")))
-            {
-                new XmlSerializer(typeof(CardConfigList)).Serialize(fs, cards);
-            }
-            EffectList effects = new EffectList();
-            effects.Effects.Add(new EffectConfig { EffectIndex = 0, EffectName = "随机", EnEffectName = "Random", EffectValue = 32768, EffectValid = true });
-            effects.Effects.Add(new EffectConfig { EffectIndex = 1, EffectName = "静止显示", EnEffectName = "Static", EffectValue = 1, EffectValid = true });
-            effects.Effects.Add(new EffectConfig { EffectIndex = 16, EffectName = "向左连移", EnEffectName = "Scroll left", EffectValue = 16, EffectValid = true });
-            effects.Effects.Add(new EffectConfig { EffectIndex = 46, EffectName = "上下走动", EnEffectName = "Walk up and down", EffectValue = 46, EffectValid = true });
-            effects.Borders.Add(new BorderConfig { BorderIndex = 0, BorderName = "随机", EnBorderName = "Random", BorderValue = 32768, BorderValid = true });
-            effects.BackGrounds.Add(new BackConfig { BackIndex = 0, BackName = "随机", EnBackName = "Random", BackValue = 32768, BackValid = true });
-            using (FileStream fs = File.Create(Path.Combine(dir, "EffectList.xml")))
-            {
-                new XmlSerializer(typeof(EffectList)).Serialize(fs, effects);
-            }
         }
 
         /// <summary>
@@ -198,6 +188,29 @@ namespace TelveNo.F60.Tests
                 Assert.Equal(4, sp);
                 Assert.Equal(300, stop);
                 Assert.Equal(3, attrEvents);
+            }
+        }
+
+        /// <summary>
+        /// The animation panel (DCart, the template) stores the effect's EffectName as well, which
+        /// LedFileSerial compares for the walk effects, not the English item text.
+        /// </summary>
+        [Fact]
+        public void Animation_panel_stores_the_effect_name_the_card_data_compares()
+        {
+            NewProject("单色", "F70-4A0");
+            DataEntity de = AddElem(DataEntity.EntityType.Cart);
+            using (DCart panel = new DCart())
+            {
+                int attrEvents = 0;
+                panel.AttrChangEvent += () => attrEvents++;
+                panel.ControlRefresh();
+                Assert.Equal("Static", Find<ComboBox>(panel, "EffNamecmd").Text);
+
+                Find<ComboBox>(panel, "EffNamecmd").SelectedItem = "Walk up and down";
+
+                Assert.Equal("上下走动", ((DataEntityParaObj.CartParaObj)de.DataEntityObj).S_CartEff);
+                Assert.Equal(1, attrEvents);
             }
         }
 
