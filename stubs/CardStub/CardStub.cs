@@ -95,6 +95,10 @@ namespace CardStub
             int start = lines.FindIndex(l => l.Trim().Equals("[" + section + "]", StringComparison.OrdinalIgnoreCase));
             if (start < 0)
             {
+                if (lines.Count > 0 && lines[lines.Count - 1].Trim().Length > 0)
+                {
+                    lines.Add("");
+                }
                 lines.Add("[" + section + "]");
                 lines.Add(key + "=" + value);
             }
@@ -113,6 +117,10 @@ namespace CardStub
                 }
                 else
                 {
+                    while (end > start + 1 && lines[end - 1].Trim().Length == 0)
+                    {
+                        end--;
+                    }
                     lines.Insert(end, key + "=" + value);
                 }
             }
