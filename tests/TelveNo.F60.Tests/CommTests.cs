@@ -107,8 +107,7 @@ namespace TelveNo.F60.Tests
 
         /// <summary>
         /// The network side as InitUseVar joins it: LedSocket, with the replies going to
-        /// WinMainForm's parser (a WinMainForm needs resources that are not there yet, so the
-        /// parser runs on an uninitialised instance).
+        /// WinMainForm's parser (on an uninitialised WinMainForm: the parser uses no field of it).
         /// </summary>
         private void StartSocket()
         {
