@@ -34,11 +34,11 @@ namespace TelveNo.F60
         public const uint EditText001 = 1;
         /// <summary>单行文字，按页排版</summary>
         public const uint EditText002 = 2;
-        /// <summary>单行文字，垂直连续长条 (上下连移)</summary>
+        /// <summary>单行或多行文字，垂直连续长条 (上下连移)</summary>
         public const uint EditText003 = 3;
         /// <summary>多行文字，按页排版</summary>
         public const uint EditText004 = 4;
-        /// <summary>多行文字，水平连续长条</summary>
+        /// <summary>多行文字，按页排版、各页左右相接 (左右连移)</summary>
         public const uint EditText005 = 5;
         #endregion
 
