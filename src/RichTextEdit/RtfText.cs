@@ -82,7 +82,15 @@ namespace RichTextEdit
                 Font f;
                 if (!_fonts.TryGetValue(key, out f))
                 {
-                    f = new Font(name, size, style);
+                    try
+                    {
+                        f = new Font(name, size, style);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // 没有这种字形的字体
+                        f = new Font(FontFamily.GenericSansSerif, size, style);
+                    }
                     _fonts[key] = f;
                 }
                 return f;

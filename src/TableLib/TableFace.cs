@@ -197,7 +197,7 @@ namespace TableLib
             }
 
             /// <summary>改行列数, 保留原有的格子; 超出新范围的合并单元格收缩到范围内</summary>
-            public void Resize(int prows, int pcols)
+            internal void Resize(int prows, int pcols)
             {
                 GridCell[] cells = new GridCell[prows * pcols];
                 for (int r = 0; r < prows; r++)
@@ -243,7 +243,7 @@ namespace TableLib
             }
 
             /// <summary>覆盖 (prow, pcol) 的合并单元格的左上格, 没有时为 null</summary>
-            public GridCell Owner(int prow, int pcol)
+            internal GridCell Owner(int prow, int pcol)
             {
                 for (int r = 0; r <= prow; r++)
                 {
@@ -307,7 +307,7 @@ namespace TableLib
             }
 
             /// <summary>有合并单元格跨过第 prow 行和第 pnext 行之间</summary>
-            public bool Spans(int prow, int pnext)
+            internal bool Spans(int prow, int pnext)
             {
                 for (int c = 0; c < ColNum; c++)
                 {

@@ -321,6 +321,17 @@ namespace TelveNo.F60.Tests
             Assert.True(Lit(pages, new Rectangle(33, 33, 62, 30)) > 0);
             Assert.Equal(0, Lit(pages, new Rectangle(1, 17, 94, 14)));
 
+            // the table is saved inside the project file (BinaryFormatter) and comes back merged
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+            {
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Serialize(ms, table);
+                ms.Position = 0;
+                TableFace.GridTableStruct copy = (TableFace.GridTableStruct)bf.Deserialize(ms);
+                Assert.Equal("M", copy.GetCell(1, 1).Text);
+                Assert.Equal(Color.Black.ToArgb(), face.GetFirstGridMergeBmp(96, 48, copy).GetPixel(64, 24).ToArgb());
+            }
+
             // splitting gives the four cells back
             table.Split(2, 2);
             Assert.Equal(Color.Red.ToArgb(), face.GetFirstGridMergeBmp(96, 48, table).GetPixel(64, 24).ToArgb());
