@@ -1,18 +1,10 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
-
 namespace TelveNo.F60.UserForms
 {
-    public class NewAboutForm : System.Windows.Forms.Form
+    /// <summary>
+    /// 关于, shown by Help › About when Config.ini gives the program another title than the one
+    /// AboutForm is for; it shows that title and the version as AboutForm does.
+    /// </summary>
+    public class NewAboutForm : AboutForm
     {
-
     }
 }

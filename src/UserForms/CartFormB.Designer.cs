@@ -1,0 +1,137 @@
+namespace TelveNo.F60.UserForms
+{
+    partial class CartFormB
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.Filelbl = new System.Windows.Forms.Label();
+            this.Filetxt = new System.Windows.Forms.TextBox();
+            this.Browsebtn = new System.Windows.Forms.Button();
+            this.Pictpic = new System.Windows.Forms.PictureBox();
+            this.Infolbl = new System.Windows.Forms.Label();
+            this.OKbtn = new System.Windows.Forms.Button();
+            this.Cancelbtn = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.Pictpic)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Filelbl
+            // 
+            this.Filelbl.AutoSize = true;
+            this.Filelbl.Location = new System.Drawing.Point(12, 15);
+            this.Filelbl.Name = "Filelbl";
+            this.Filelbl.TabIndex = 0;
+            this.Filelbl.Text = "文件";
+            // 
+            // Filetxt
+            // 
+            this.Filetxt.Location = new System.Drawing.Point(70, 12);
+            this.Filetxt.Name = "Filetxt";
+            this.Filetxt.ReadOnly = true;
+            this.Filetxt.Size = new System.Drawing.Size(290, 21);
+            this.Filetxt.TabIndex = 1;
+            this.Filetxt.TextChanged += new System.EventHandler(this.Filetxt_TextChanged);
+            // 
+            // Browsebtn
+            // 
+            this.Browsebtn.Location = new System.Drawing.Point(366, 11);
+            this.Browsebtn.Name = "Browsebtn";
+            this.Browsebtn.Size = new System.Drawing.Size(32, 23);
+            this.Browsebtn.TabIndex = 2;
+            this.Browsebtn.Text = "...";
+            this.Browsebtn.UseVisualStyleBackColor = true;
+            this.Browsebtn.Click += new System.EventHandler(this.Browsebtn_Click);
+            // 
+            // Pictpic
+            // 
+            this.Pictpic.BackColor = System.Drawing.Color.Black;
+            this.Pictpic.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.Pictpic.Location = new System.Drawing.Point(12, 42);
+            this.Pictpic.Name = "Pictpic";
+            this.Pictpic.Size = new System.Drawing.Size(386, 220);
+            this.Pictpic.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.Pictpic.TabIndex = 3;
+            this.Pictpic.TabStop = false;
+            // 
+            // Infolbl
+            // 
+            this.Infolbl.ForeColor = System.Drawing.Color.Red;
+            this.Infolbl.Location = new System.Drawing.Point(12, 268);
+            this.Infolbl.Name = "Infolbl";
+            this.Infolbl.Size = new System.Drawing.Size(386, 14);
+            this.Infolbl.TabIndex = 4;
+            // 
+            // OKbtn
+            // 
+            this.OKbtn.Location = new System.Drawing.Point(242, 288);
+            this.OKbtn.Name = "OKbtn";
+            this.OKbtn.Size = new System.Drawing.Size(75, 23);
+            this.OKbtn.TabIndex = 5;
+            this.OKbtn.Text = "确定";
+            this.OKbtn.UseVisualStyleBackColor = true;
+            this.OKbtn.Click += new System.EventHandler(this.OKbtn_Click);
+            // 
+            // Cancelbtn
+            // 
+            this.Cancelbtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.Cancelbtn.Location = new System.Drawing.Point(323, 288);
+            this.Cancelbtn.Name = "Cancelbtn";
+            this.Cancelbtn.Size = new System.Drawing.Size(75, 23);
+            this.Cancelbtn.TabIndex = 6;
+            this.Cancelbtn.Text = "取消";
+            this.Cancelbtn.UseVisualStyleBackColor = true;
+            // 
+            // CartFormB
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.Cancelbtn;
+            this.ClientSize = new System.Drawing.Size(410, 323);
+            this.Controls.Add(this.Cancelbtn);
+            this.Controls.Add(this.OKbtn);
+            this.Controls.Add(this.Infolbl);
+            this.Controls.Add(this.Pictpic);
+            this.Controls.Add(this.Browsebtn);
+            this.Controls.Add(this.Filetxt);
+            this.Controls.Add(this.Filelbl);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "CartFormB";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.Text = "动画";
+            ((System.ComponentModel.ISupportInitialize)(this.Pictpic)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label Filelbl;
+        private System.Windows.Forms.TextBox Filetxt;
+        private System.Windows.Forms.Button Browsebtn;
+        private System.Windows.Forms.PictureBox Pictpic;
+        private System.Windows.Forms.Label Infolbl;
+        private System.Windows.Forms.Button OKbtn;
+        private System.Windows.Forms.Button Cancelbtn;
+    }
+}
