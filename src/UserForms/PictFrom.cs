@@ -51,16 +51,8 @@ namespace TelveNo.F60.UserForms
 
         #region 资源文件
         /// <summary>
-        /// ProjApplication.ProjResource with the separators of this system, so that the path also
-        /// works for GDI+ under Mono.
-        /// </summary>
-        private static string ResourceDir()
-        {
-            return ProjApplication.ProjResource.Replace('\\', Path.DirectorySeparatorChar);
-        }
-
-        /// <summary>
-        /// The element's file in the Resources folder; empty when it has none.
+        /// The element's file in the Resources folder, as the drawing code builds it; empty when
+        /// the element has none.
         /// </summary>
         internal static string ResourceFile(DataEntity pden)
         {
@@ -68,7 +60,7 @@ namespace TelveNo.F60.UserForms
             {
                 return string.Empty;
             }
-            return ResourceDir() + pden.DataEntityStr.Replace('\\', Path.DirectorySeparatorChar);
+            return ProjApplication.ProjResource + pden.DataEntityStr;
         }
 
         /// <summary>
@@ -79,11 +71,11 @@ namespace TelveNo.F60.UserForms
         internal static string CopyToResource(string file)
         {
             string name = Path.GetFileName(file);
-            string dest = Path.Combine(ResourceDir(), name);
+            string dest = Path.Combine(ProjApplication.ProjResource, name);
             for (int i = 1; File.Exists(dest) && !File.ReadAllBytes(dest).SequenceEqual(File.ReadAllBytes(file)); i++)
             {
                 name = Path.GetFileNameWithoutExtension(file) + "_" + i + Path.GetExtension(file);
-                dest = Path.Combine(ResourceDir(), name);
+                dest = Path.Combine(ProjApplication.ProjResource, name);
             }
             if (!File.Exists(dest))
             {
@@ -93,8 +85,8 @@ namespace TelveNo.F60.UserForms
         }
 
         /// <summary>
-        /// Shows the first frame of the file named in ptxt, or the error text when it is not a picture.
-        /// The file is read through a stream, so it is not kept open.
+        /// Shows the first frame of the file named in ptxt, or the error text when it is not a
+        /// picture. The file is read through a stream, so it is not kept open.
         /// </summary>
         internal static void ShowPicture(TextBox ptxt, PictureBox ppic, Label pinfo)
         {

@@ -47,7 +47,7 @@ namespace TelveNo.F60.UserForms
             if (Visible)
             {
                 LanguageChanged();
-                FillScrList(ConstPara.C_AppProj.ProjScrData.IndexOf(FindElem(ConstPara.C_FileHeaer)));
+                FillScrList(ScrIndexOf(ConstPara.C_FileHeaer));
             }
         }
 
@@ -120,16 +120,19 @@ namespace TelveNo.F60.UserForms
         }
         #endregion
 
-        private static ProjFormat.ProjElem FindElem(LedFileHeader header)
+        /// <summary>
+        /// The place of the screen in the project; -1 when it is not there.
+        /// </summary>
+        private static int ScrIndexOf(LedFileHeader header)
         {
-            foreach (ProjFormat.ProjElem elem in ConstPara.C_AppProj.ProjScrData)
+            for (int i = 0; i < ConstPara.C_AppProj.ProjScrData.Count; i++)
             {
-                if (elem.ProjHeader == header)
+                if (((ProjFormat.ProjElem)ConstPara.C_AppProj.ProjScrData[i]).ProjHeader == header)
                 {
-                    return elem;
+                    return i;
                 }
             }
-            return null;
+            return -1;
         }
 
         private LedFileHeader SelHeader
