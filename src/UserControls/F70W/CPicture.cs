@@ -1,24 +1,28 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
-
 namespace TelveNo.F60.UserControls.F70W
 {
-    public class CPicture : System.Windows.Forms.UserControl
+    /// <summary>
+    /// 图片属性: a picture element (PictParaObj) on F70-6xx cards; the picture itself, its cut, zoom and turn are chosen in PictFrom.
+    /// </summary>
+    public class CPicture : CElemPanel
     {
-        public delegate void AttrEventHandler();
-        public event AttrEventHandler AttrChangEvent;
-        public event AttrEventHandler SizeChangEvent;
-        public event AttrEventHandler NameChangEvent;
-        public void LanguageChanged() { throw new NotImplementedException(); }
-        public void ControlRefresh() { throw new NotImplementedException(); }
-        public void ChangViewSize() { throw new NotImplementedException(); }
+        protected override string GetObjFile(bool pborder)
+        {
+            DataEntityParaObj.PictParaObj obj = (DataEntityParaObj.PictParaObj)_entity.DataEntityObj;
+            return pborder ? obj.S_BorderFilePath : obj.S_BackFilePath;
+        }
+
+        protected override void SetObjFile(bool pborder, string pfile)
+        {
+            DataEntityParaObj.PictParaObj obj = (DataEntityParaObj.PictParaObj)_entity.DataEntityObj;
+            if (pborder)
+            {
+                obj.S_BorderFilePath = pfile;
+            }
+            else
+            {
+                obj.S_BackFilePath = pfile;
+            }
+            _entity.DataEntityObj = obj;
+        }
     }
 }

@@ -1,22 +1,230 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
-using TelveNo.F60;
 
 namespace TelveNo.F60.UserControls.F70W
 {
-    public class CProgram : System.Windows.Forms.UserControl
+    /// <summary>
+    /// 节目属性: the selected program (ConstPara.C_ActArea) on F70-6xx cards, with the W cards'
+    /// program border and background, as the canvas (ShowProgram) and the preview
+    /// (F70WEffect.MakeProgram) read them. Until ControlRefresh runs the change handlers do
+    /// nothing.
+    /// </summary>
+    public partial class CProgram : UserControl
     {
+        public CProgram()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The host keeps the elements inside the program border on SizeChangEvent
+        /// (ReDrawiiiegal) and redraws; every border and background change raises it. The name
+        /// raises NameChangEvent.
+        /// </summary>
         public delegate void AttrEventHandler();
         public event AttrEventHandler SizeChangEvent;
         public event AttrEventHandler NameChangEvent;
-        public void LanguageChanged() { throw new NotImplementedException(); }
-        public void ControlRefresh() { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// While false, the change handlers ignore events, so values written by code are not
+        /// written back to the program or reported to the host.
+        /// </summary>
+        private bool _isAuto = true;
+        private ActArea _act;
+
+        #region ************************wincall组件**************************
+        /// <summary>
+        /// Reloads the labels and the border and background lists for the current language, then
+        /// selects the program's entries again without storing anything.
+        /// </summary>
+        public void LanguageChanged()
+        {
+            bool auto = _isAuto;
+            _isAuto = false;
+            StringBuilder sb = new StringBuilder(255);
+            SetLangText(ProgNamelbl, "Name_Text", sb);
+            SetLangText(BorderUsechk, "Border_Text", sb);
+            SetLangText(BorderSpeedlbl, "Speed_Text", sb);
+            SetLangText(BorderFilebtn, "Picture_Text", sb);
+            SetLangText(BackUsechk, "Background_Text", sb);
+            SetLangText(BackSpeedlbl, "Speed_Text", sb);
+            SetLangText(BackFilebtn, "Picture_Text", sb);
+            ProgNametxt.Font = ConstPara.AppFont;
+
+            BorderNamecmd.Items.Clear();
+            BorderNamecmd.Font = ConstPara.AppFont;
+            foreach (BorderXmlStruct bor in F70WStatic.BorderList)
+            {
+                BorderNamecmd.Items.Add(bor.s_name);
+            }
+            BackNamecmd.Items.Clear();
+            BackNamecmd.Font = ConstPara.AppFont;
+            foreach (BackgroundXmlStruct back in F70WStatic.BackgroundList)
+            {
+                BackNamecmd.Items.Add(back.s_name);
+            }
+            // Found by the value the canvas and the preview read; a value the list does not hold
+            // leaves the box without a selection.
+            if (_act != null)
+            {
+                BorderNamecmd.SelectedIndex = F70WStatic.BorderList.FindIndex(x => x.s_value == _act.BorderEff.s_value);
+                BackNamecmd.SelectedIndex = F70WStatic.BackgroundList.FindIndex(x => x.s_value == _act.BackGroundEff.s_value);
+            }
+            _isAuto = auto;
+        }
+
+        /// <summary>
+        /// Loads ConstPara.C_ActArea into the panel.
+        /// </summary>
+        public void ControlRefresh()
+        {
+            _isAuto = false;
+            _act = ConstPara.C_ActArea;
+            LanguageChanged();
+            ProgNametxt.Text = _act.ActAreaName;
+            faceTitlePanel1.TitleStr = _act.ActAreaName;
+            BorderUsechk.Checked = _act.IsUseBorder;
+            BorderSpeednud.Value = _act.BorderEff.s_speed;
+            BorderFilelbl.Text = Path.GetFileName(_act.BorderFile);
+            BackUsechk.Checked = _act.IsUseBackground;
+            BackSpeednud.Value = _act.BackGroundEff.s_speed;
+            BackFilelbl.Text = Path.GetFileName(_act.BackFile);
+            _isAuto = true;
+        }
+        #endregion
+
+        #region ************************内部函数**************************
+        private void SetLangText(Control pctl, string pkey, StringBuilder psb)
+        {
+            SystemAPI.GetPrivateProfileString("CProgram", pkey, "unknow", psb, psb.Capacity,
+                ConstPara.LanguageFile);
+            pctl.Font = ConstPara.AppFont;
+            pctl.Text = psb.ToString();
+        }
+
+        private void RaiseSize()
+        {
+            if (SizeChangEvent != null) SizeChangEvent();
+        }
+        #endregion
+
+        #region ********************控件响应函数**********************
+        private void ProgNametxt_TextChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                _act.ActAreaName = ProgNametxt.Text;
+                faceTitlePanel1.TitleStr = _act.ActAreaName;
+                if (NameChangEvent != null) NameChangEvent();
+            }
+        }
+
+        /// <summary>
+        /// The canvas draws the program border from BorderFile; while the program has none, the
+        /// program's own border picture (sourcebmp\d19-03.bmp, the one the random border uses)
+        /// is taken.
+        /// </summary>
+        private void BorderUsechk_CheckedChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                _act.IsUseBorder = BorderUsechk.Checked;
+                if (_act.IsUseBorder && !File.Exists(_act.BorderFile))
+                {
+                    _act.BorderFile = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
+                    BorderFilelbl.Text = Path.GetFileName(_act.BorderFile);
+                }
+                RaiseSize();
+            }
+        }
+
+        /// <summary>
+        /// The entry gives the border its width and value; the value is also the border
+        /// animation the preview plays (BorderEffNumber, 32768 for a random one). The speed stays
+        /// the program's own.
+        /// </summary>
+        private void BorderNamecmd_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                BorderXmlStruct bor = F70WStatic.BorderList[BorderNamecmd.SelectedIndex];
+                bor.s_speed = _act.BorderEff.s_speed;
+                _act.BorderEff = bor;
+                _act.SelBorderIndex = BorderNamecmd.SelectedIndex;
+                _act.BorderEffNumber = bor.s_value;
+                RaiseSize();
+            }
+        }
+
+        private void BorderSpeednud_ValueChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                BorderXmlStruct bor = _act.BorderEff;
+                bor.s_speed = (byte)BorderSpeednud.Value;
+                _act.BorderEff = bor;
+                RaiseSize();
+            }
+        }
+
+        private void BorderFilebtn_Click(object sender, EventArgs e)
+        {
+            string file = CElemPanel.AskPicture();
+            if (_act != null && file != null)
+            {
+                _act.BorderFile = file;
+                BorderFilelbl.Text = Path.GetFileName(file);
+                RaiseSize();
+            }
+        }
+
+        private void BackUsechk_CheckedChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                _act.IsUseBackground = BackUsechk.Checked;
+                RaiseSize();
+            }
+        }
+
+        private void BackNamecmd_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                BackgroundXmlStruct back = F70WStatic.BackgroundList[BackNamecmd.SelectedIndex];
+                back.s_speed = _act.BackGroundEff.s_speed;
+                _act.BackGroundEff = back;
+                _act.SelBackgdIndex = BackNamecmd.SelectedIndex;
+                RaiseSize();
+            }
+        }
+
+        private void BackSpeednud_ValueChanged(object sender, EventArgs e)
+        {
+            if (_isAuto && _act != null)
+            {
+                BackgroundXmlStruct back = _act.BackGroundEff;
+                back.s_speed = (byte)BackSpeednud.Value;
+                _act.BackGroundEff = back;
+                RaiseSize();
+            }
+        }
+
+        /// <summary>
+        /// The background picture is what the picture background (value 1) shows.
+        /// </summary>
+        private void BackFilebtn_Click(object sender, EventArgs e)
+        {
+            string file = CElemPanel.AskPicture();
+            if (_act != null && file != null)
+            {
+                _act.BackFile = file;
+                BackFilelbl.Text = Path.GetFileName(file);
+                RaiseSize();
+            }
+        }
+        #endregion
     }
 }

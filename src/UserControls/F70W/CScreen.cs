@@ -1,19 +1,11 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
-
 namespace TelveNo.F60.UserControls.F70W
 {
-    public class CScreen : System.Windows.Forms.UserControl
+    /// <summary>
+    /// 显示屏属性: the selected screen's header (ConstPara.C_FileHeaer) on F70-6xx cards, read
+    /// only, shown exactly as DScreen shows it for the other cards (DScreen already takes the W
+    /// unit list for card indexes of 100 and above).
+    /// </summary>
+    public class CScreen : TelveNo.F60.UserControls.F70D.DScreen
     {
-        public void LanguageChanged() { throw new NotImplementedException(); }
-        public void ControlRefresh() { throw new NotImplementedException(); }
     }
 }

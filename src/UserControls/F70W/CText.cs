@@ -1,25 +1,41 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
-
 namespace TelveNo.F60.UserControls.F70W
 {
-    public class CText : System.Windows.Forms.UserControl
+    /// <summary>
+    /// 多行文本属性: a multi-line text element (MTextParaObj) on F70-6xx cards.
+    /// </summary>
+    public class CText : CElemPanel
     {
-        public delegate void AttrEventHandler();
-        public event AttrEventHandler AttrChangEvent;
-        public event AttrEventHandler SizeChangEvent;
-        public event AttrEventHandler NameChangEvent;
-        public void LanguageChanged() { throw new NotImplementedException(); }
-        public void ControlRefresh() { throw new NotImplementedException(); }
-        public void ChangViewSize() { throw new NotImplementedException(); }
-        public void RefreshRTF(TelveNo.F60.DataEntity pden) { throw new NotImplementedException(); }
+        public CText()
+        {
+            AddTextView();
+        }
+
+        /// <summary>
+        /// Shows the element's text again after the text editor changed it.
+        /// </summary>
+        public void RefreshRTF(DataEntity pden)
+        {
+            ShowText(pden);
+        }
+
+        protected override string GetObjFile(bool pborder)
+        {
+            DataEntityParaObj.MTextParaObj obj = (DataEntityParaObj.MTextParaObj)_entity.DataEntityObj;
+            return pborder ? obj.S_BorderFilePath : obj.S_BackFilePath;
+        }
+
+        protected override void SetObjFile(bool pborder, string pfile)
+        {
+            DataEntityParaObj.MTextParaObj obj = (DataEntityParaObj.MTextParaObj)_entity.DataEntityObj;
+            if (pborder)
+            {
+                obj.S_BorderFilePath = pfile;
+            }
+            else
+            {
+                obj.S_BackFilePath = pfile;
+            }
+            _entity.DataEntityObj = obj;
+        }
     }
 }
