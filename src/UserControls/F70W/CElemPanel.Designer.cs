@@ -34,8 +34,6 @@ namespace TelveNo.F60.UserControls.F70W
             this.BackNamecmd = new System.Windows.Forms.ComboBox();
             this.BackUsechk = new System.Windows.Forms.CheckBox();
             this.faceDashedPanel3 = new TelveNo.F60.UserFace.FaceDashedPanel(this.components);
-            this.BorderFilelbl = new System.Windows.Forms.Label();
-            this.BorderFilebtn = new System.Windows.Forms.Button();
             this.BorderSpeednud = new System.Windows.Forms.NumericUpDown();
             this.BorderSpeedlbl = new System.Windows.Forms.Label();
             this.BorderNamecmd = new System.Windows.Forms.ComboBox();
@@ -174,8 +172,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // faceDashedPanel3
             // 
-            this.faceDashedPanel3.Controls.Add(this.BorderFilelbl);
-            this.faceDashedPanel3.Controls.Add(this.BorderFilebtn);
             this.faceDashedPanel3.Controls.Add(this.BorderSpeednud);
             this.faceDashedPanel3.Controls.Add(this.BorderSpeedlbl);
             this.faceDashedPanel3.Controls.Add(this.BorderNamecmd);
@@ -185,24 +181,6 @@ namespace TelveNo.F60.UserControls.F70W
             this.faceDashedPanel3.Name = "faceDashedPanel3";
             this.faceDashedPanel3.Size = new System.Drawing.Size(150, 224);
             this.faceDashedPanel3.TabIndex = 8;
-            // 
-            // BorderFilelbl
-            // 
-            this.BorderFilelbl.AutoSize = true;
-            this.BorderFilelbl.Location = new System.Drawing.Point(15, 137);
-            this.BorderFilelbl.Name = "BorderFilelbl";
-            this.BorderFilelbl.Size = new System.Drawing.Size(0, 12);
-            this.BorderFilelbl.TabIndex = 5;
-            // 
-            // BorderFilebtn
-            // 
-            this.BorderFilebtn.Location = new System.Drawing.Point(17, 108);
-            this.BorderFilebtn.Name = "BorderFilebtn";
-            this.BorderFilebtn.Size = new System.Drawing.Size(120, 23);
-            this.BorderFilebtn.TabIndex = 4;
-            this.BorderFilebtn.Text = "图片";
-            this.BorderFilebtn.UseVisualStyleBackColor = true;
-            this.BorderFilebtn.Click += new System.EventHandler(this.BorderFilebtn_Click);
             // 
             // BorderSpeednud
             // 
@@ -505,8 +483,6 @@ namespace TelveNo.F60.UserControls.F70W
         private System.Windows.Forms.ComboBox BorderNamecmd;
         private System.Windows.Forms.Label BorderSpeedlbl;
         private System.Windows.Forms.NumericUpDown BorderSpeednud;
-        private System.Windows.Forms.Button BorderFilebtn;
-        private System.Windows.Forms.Label BorderFilelbl;
         private System.Windows.Forms.CheckBox BackUsechk;
         private System.Windows.Forms.ComboBox BackNamecmd;
         private System.Windows.Forms.Label BackSpeedlbl;

@@ -41,11 +41,11 @@ namespace TelveNo.F60.UserControls.F70W
         private RichTextBox _textView;
 
         /// <summary>
-        /// The border picture and the background picture live in the element's own parameter
-        /// object (S_BorderFilePath, S_BackFilePath), whose type differs per panel.
+        /// The background picture lives in the element's own parameter object (S_BackFilePath),
+        /// whose type differs per panel.
         /// </summary>
-        protected abstract string GetObjFile(bool pborder);
-        protected abstract void SetObjFile(bool pborder, string pfile);
+        protected abstract string GetBackFile();
+        protected abstract void SetBackFile(string pfile);
 
         #region ************************wincall组件**************************
         /// <summary>
@@ -65,7 +65,6 @@ namespace TelveNo.F60.UserControls.F70W
             SetLangText(EffStoplbl, "Stay_Text", sb);
             SetLangText(BorderUsechk, "Border_Text", sb);
             SetLangText(BorderSpeedlbl, "Speed_Text", sb);
-            SetLangText(BorderFilebtn, "Picture_Text", sb);
             SetLangText(BackUsechk, "Background_Text", sb);
             SetLangText(BackSpeedlbl, "Speed_Text", sb);
             SetLangText(BackFilebtn, "Picture_Text", sb);
@@ -93,13 +92,13 @@ namespace TelveNo.F60.UserControls.F70W
             {
                 BackNamecmd.Items.Add(back.s_name);
             }
-            // The entry is found by the value the preview and the card read; a value the list
-            // does not hold leaves the box without a selection.
+            // The element keeps the position of its entries (Sel*Index; a new single-line text
+            // starts at 1, a multi-line text at 2, as the lists are ordered).
             if (_entity != null)
             {
-                EffNamecmd.SelectedIndex = F70WStatic.EffectList.FindIndex(x => x.s_value == _entity.Eff.s_value);
-                BorderNamecmd.SelectedIndex = F70WStatic.BorderList.FindIndex(x => x.s_value == _entity.BorderEff.s_value);
-                BackNamecmd.SelectedIndex = F70WStatic.BackgroundList.FindIndex(x => x.s_value == _entity.BackGroundEff.s_value);
+                SelectIndex(EffNamecmd, _entity.SelEffIndex);
+                SelectIndex(BorderNamecmd, _entity.SelBorderIndex);
+                SelectIndex(BackNamecmd, _entity.SelBackgdIndex);
             }
             _isAuto = auto;
         }
@@ -120,10 +119,9 @@ namespace TelveNo.F60.UserControls.F70W
             EffStopnud.Value = _entity.Eff.s_stop;
             BorderUsechk.Checked = _entity.IsUSEBorder;
             BorderSpeednud.Value = _entity.BorderEff.s_speed;
-            BorderFilelbl.Text = Path.GetFileName(GetObjFile(true));
             BackUsechk.Checked = _entity.IsUseBackground;
             BackSpeednud.Value = _entity.BackGroundEff.s_speed;
-            BackFilelbl.Text = Path.GetFileName(GetObjFile(false));
+            BackFilelbl.Text = Path.GetFileName(GetBackFile());
             if (_textView != null)
             {
                 ShowText(_entity);
@@ -229,21 +227,16 @@ namespace TelveNo.F60.UserControls.F70W
         }
 
         /// <summary>
-        /// A border needs a picture to draw; while the element has none, the program's own border
-        /// picture (sourcebmp\d19-03.bmp, the one the random border uses) is taken.
+        /// Selects a list position; one the list does not have (a list file missing for the
+        /// language) leaves the box without a selection.
         /// </summary>
-        private void EnsureBorderFile()
+        internal static void SelectIndex(ComboBox pcmb, int pindex)
         {
-            if (!File.Exists(GetObjFile(true)))
-            {
-                SetObjFile(true, ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp");
-                BorderFilelbl.Text = Path.GetFileName(GetObjFile(true));
-            }
+            pcmb.SelectedIndex = pindex < pcmb.Items.Count ? pindex : -1;
         }
 
         /// <summary>
-        /// Asks for a picture file (border or background picture, also for CProgram); null when
-        /// the user cancels.
+        /// Asks for a background picture (also for CProgram); null when the user cancels.
         /// </summary>
         internal static string AskPicture()
         {
@@ -297,18 +290,19 @@ namespace TelveNo.F60.UserControls.F70W
         }
 
         /// <summary>
-        /// The chosen list entry becomes the element's effect; the speed and stay time stay the
-        /// element's own.
+        /// The chosen list entry becomes the element's effect, with the entry's speed and stay
+        /// time.
         /// </summary>
         private void EffNamecmd_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_isAuto && _entity != null)
             {
-                EffeXmlStruct eff = F70WStatic.EffectList[EffNamecmd.SelectedIndex];
-                eff.s_speed = _entity.Eff.s_speed;
-                eff.s_stop = _entity.Eff.s_stop;
-                _entity.Eff = eff;
+                _entity.Eff = F70WStatic.EffectList[EffNamecmd.SelectedIndex];
                 _entity.SelEffIndex = EffNamecmd.SelectedIndex;
+                _isAuto = false;
+                EffSpeednud.Value = _entity.Eff.s_speed;
+                EffStopnud.Value = _entity.Eff.s_stop;
+                _isAuto = true;
                 RaiseAttr();
             }
         }
@@ -340,27 +334,25 @@ namespace TelveNo.F60.UserControls.F70W
             if (_isAuto && _entity != null)
             {
                 _entity.IsUSEBorder = BorderUsechk.Checked;
-                if (_entity.IsUSEBorder)
-                {
-                    EnsureBorderFile();
-                }
                 RaiseAttr();
             }
         }
 
         /// <summary>
-        /// The entry gives the border its width and value; the value is also the border
-        /// animation the preview plays (BorderEffNumber, 32768 for a random one).
+        /// The entry gives the border its width and its value (32768: the bundled border picture
+        /// the canvas and the preview draw); its type is the border animation the preview plays
+        /// (BorderEffNumber, 32768 for a random one); the speed is the entry's.
         /// </summary>
         private void BorderNamecmd_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_isAuto && _entity != null)
             {
-                BorderXmlStruct bor = F70WStatic.BorderList[BorderNamecmd.SelectedIndex];
-                bor.s_speed = _entity.BorderEff.s_speed;
-                _entity.BorderEff = bor;
+                _entity.BorderEff = F70WStatic.BorderList[BorderNamecmd.SelectedIndex];
                 _entity.SelBorderIndex = BorderNamecmd.SelectedIndex;
-                _entity.BorderEffNumber = bor.s_value;
+                _entity.BorderEffNumber = _entity.BorderEff.s_type;
+                _isAuto = false;
+                BorderSpeednud.Value = _entity.BorderEff.s_speed;
+                _isAuto = true;
                 RaiseAttr();
             }
         }
@@ -372,17 +364,6 @@ namespace TelveNo.F60.UserControls.F70W
                 BorderXmlStruct bor = _entity.BorderEff;
                 bor.s_speed = (byte)BorderSpeednud.Value;
                 _entity.BorderEff = bor;
-                RaiseAttr();
-            }
-        }
-
-        private void BorderFilebtn_Click(object sender, EventArgs e)
-        {
-            string file = AskPicture();
-            if (_entity != null && file != null)
-            {
-                SetObjFile(true, file);
-                BorderFilelbl.Text = Path.GetFileName(file);
                 RaiseAttr();
             }
         }
@@ -400,10 +381,11 @@ namespace TelveNo.F60.UserControls.F70W
         {
             if (_isAuto && _entity != null)
             {
-                BackgroundXmlStruct back = F70WStatic.BackgroundList[BackNamecmd.SelectedIndex];
-                back.s_speed = _entity.BackGroundEff.s_speed;
-                _entity.BackGroundEff = back;
+                _entity.BackGroundEff = F70WStatic.BackgroundList[BackNamecmd.SelectedIndex];
                 _entity.SelBackgdIndex = BackNamecmd.SelectedIndex;
+                _isAuto = false;
+                BackSpeednud.Value = _entity.BackGroundEff.s_speed;
+                _isAuto = true;
                 RaiseAttr();
             }
         }
@@ -424,10 +406,10 @@ namespace TelveNo.F60.UserControls.F70W
         /// </summary>
         private void BackFilebtn_Click(object sender, EventArgs e)
         {
-            string file = AskPicture();
-            if (_entity != null && file != null)
+            string file = _entity != null ? AskPicture() : null;
+            if (file != null)
             {
-                SetObjFile(false, file);
+                SetBackFile(file);
                 BackFilelbl.Text = Path.GetFileName(file);
                 RaiseAttr();
             }

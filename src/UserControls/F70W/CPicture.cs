@@ -5,23 +5,15 @@ namespace TelveNo.F60.UserControls.F70W
     /// </summary>
     public class CPicture : CElemPanel
     {
-        protected override string GetObjFile(bool pborder)
+        protected override string GetBackFile()
         {
-            DataEntityParaObj.PictParaObj obj = (DataEntityParaObj.PictParaObj)_entity.DataEntityObj;
-            return pborder ? obj.S_BorderFilePath : obj.S_BackFilePath;
+            return ((DataEntityParaObj.PictParaObj)_entity.DataEntityObj).S_BackFilePath;
         }
 
-        protected override void SetObjFile(bool pborder, string pfile)
+        protected override void SetBackFile(string pfile)
         {
             DataEntityParaObj.PictParaObj obj = (DataEntityParaObj.PictParaObj)_entity.DataEntityObj;
-            if (pborder)
-            {
-                obj.S_BorderFilePath = pfile;
-            }
-            else
-            {
-                obj.S_BackFilePath = pfile;
-            }
+            obj.S_BackFilePath = pfile;
             _entity.DataEntityObj = obj;
         }
     }

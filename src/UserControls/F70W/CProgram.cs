@@ -47,7 +47,6 @@ namespace TelveNo.F60.UserControls.F70W
             SetLangText(ProgNamelbl, "Name_Text", sb);
             SetLangText(BorderUsechk, "Border_Text", sb);
             SetLangText(BorderSpeedlbl, "Speed_Text", sb);
-            SetLangText(BorderFilebtn, "Picture_Text", sb);
             SetLangText(BackUsechk, "Background_Text", sb);
             SetLangText(BackSpeedlbl, "Speed_Text", sb);
             SetLangText(BackFilebtn, "Picture_Text", sb);
@@ -65,12 +64,11 @@ namespace TelveNo.F60.UserControls.F70W
             {
                 BackNamecmd.Items.Add(back.s_name);
             }
-            // Found by the value the canvas and the preview read; a value the list does not hold
-            // leaves the box without a selection.
+            // The program keeps the position of its entries (Sel*Index).
             if (_act != null)
             {
-                BorderNamecmd.SelectedIndex = F70WStatic.BorderList.FindIndex(x => x.s_value == _act.BorderEff.s_value);
-                BackNamecmd.SelectedIndex = F70WStatic.BackgroundList.FindIndex(x => x.s_value == _act.BackGroundEff.s_value);
+                CElemPanel.SelectIndex(BorderNamecmd, _act.SelBorderIndex);
+                CElemPanel.SelectIndex(BackNamecmd, _act.SelBackgdIndex);
             }
             _isAuto = auto;
         }
@@ -87,7 +85,6 @@ namespace TelveNo.F60.UserControls.F70W
             faceTitlePanel1.TitleStr = _act.ActAreaName;
             BorderUsechk.Checked = _act.IsUseBorder;
             BorderSpeednud.Value = _act.BorderEff.s_speed;
-            BorderFilelbl.Text = Path.GetFileName(_act.BorderFile);
             BackUsechk.Checked = _act.IsUseBackground;
             BackSpeednud.Value = _act.BackGroundEff.s_speed;
             BackFilelbl.Text = Path.GetFileName(_act.BackFile);
@@ -121,39 +118,30 @@ namespace TelveNo.F60.UserControls.F70W
             }
         }
 
-        /// <summary>
-        /// The canvas draws the program border from BorderFile; while the program has none, the
-        /// program's own border picture (sourcebmp\d19-03.bmp, the one the random border uses)
-        /// is taken.
-        /// </summary>
         private void BorderUsechk_CheckedChanged(object sender, EventArgs e)
         {
             if (_isAuto && _act != null)
             {
                 _act.IsUseBorder = BorderUsechk.Checked;
-                if (_act.IsUseBorder && !File.Exists(_act.BorderFile))
-                {
-                    _act.BorderFile = ConstPara.AppStartPath + "sourcebmp\\d19-03.bmp";
-                    BorderFilelbl.Text = Path.GetFileName(_act.BorderFile);
-                }
                 RaiseSize();
             }
         }
 
         /// <summary>
-        /// The entry gives the border its width and value; the value is also the border
-        /// animation the preview plays (BorderEffNumber, 32768 for a random one). The speed stays
-        /// the program's own.
+        /// The entry gives the border its width and its value (32768: the bundled border picture
+        /// the canvas and the preview draw); its type is the border animation the preview plays
+        /// (BorderEffNumber, 32768 for a random one); the speed is the entry's.
         /// </summary>
         private void BorderNamecmd_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_isAuto && _act != null)
             {
-                BorderXmlStruct bor = F70WStatic.BorderList[BorderNamecmd.SelectedIndex];
-                bor.s_speed = _act.BorderEff.s_speed;
-                _act.BorderEff = bor;
+                _act.BorderEff = F70WStatic.BorderList[BorderNamecmd.SelectedIndex];
                 _act.SelBorderIndex = BorderNamecmd.SelectedIndex;
-                _act.BorderEffNumber = bor.s_value;
+                _act.BorderEffNumber = _act.BorderEff.s_type;
+                _isAuto = false;
+                BorderSpeednud.Value = _act.BorderEff.s_speed;
+                _isAuto = true;
                 RaiseSize();
             }
         }
@@ -165,17 +153,6 @@ namespace TelveNo.F60.UserControls.F70W
                 BorderXmlStruct bor = _act.BorderEff;
                 bor.s_speed = (byte)BorderSpeednud.Value;
                 _act.BorderEff = bor;
-                RaiseSize();
-            }
-        }
-
-        private void BorderFilebtn_Click(object sender, EventArgs e)
-        {
-            string file = CElemPanel.AskPicture();
-            if (_act != null && file != null)
-            {
-                _act.BorderFile = file;
-                BorderFilelbl.Text = Path.GetFileName(file);
                 RaiseSize();
             }
         }
@@ -193,10 +170,11 @@ namespace TelveNo.F60.UserControls.F70W
         {
             if (_isAuto && _act != null)
             {
-                BackgroundXmlStruct back = F70WStatic.BackgroundList[BackNamecmd.SelectedIndex];
-                back.s_speed = _act.BackGroundEff.s_speed;
-                _act.BackGroundEff = back;
+                _act.BackGroundEff = F70WStatic.BackgroundList[BackNamecmd.SelectedIndex];
                 _act.SelBackgdIndex = BackNamecmd.SelectedIndex;
+                _isAuto = false;
+                BackSpeednud.Value = _act.BackGroundEff.s_speed;
+                _isAuto = true;
                 RaiseSize();
             }
         }
@@ -217,8 +195,8 @@ namespace TelveNo.F60.UserControls.F70W
         /// </summary>
         private void BackFilebtn_Click(object sender, EventArgs e)
         {
-            string file = CElemPanel.AskPicture();
-            if (_act != null && file != null)
+            string file = _act != null ? CElemPanel.AskPicture() : null;
+            if (file != null)
             {
                 _act.BackFile = file;
                 BackFilelbl.Text = Path.GetFileName(file);
