@@ -27,10 +27,18 @@ namespace TelveNo.F60.UserForms
             this.Filetxt = new System.Windows.Forms.TextBox();
             this.Browsebtn = new System.Windows.Forms.Button();
             this.Pictpic = new System.Windows.Forms.PictureBox();
+            this.Zoomchk = new System.Windows.Forms.CheckBox();
+            this.Rotelbl = new System.Windows.Forms.Label();
+            this.Rotecmd = new System.Windows.Forms.ComboBox();
+            this.Cutlbl = new System.Windows.Forms.Label();
+            this.CutXnud = new System.Windows.Forms.NumericUpDown();
+            this.CutYnud = new System.Windows.Forms.NumericUpDown();
             this.Infolbl = new System.Windows.Forms.Label();
             this.OKbtn = new System.Windows.Forms.Button();
             this.Cancelbtn = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.Pictpic)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CutXnud)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CutYnud)).BeginInit();
             this.SuspendLayout();
             // 
             // Filelbl
@@ -66,25 +74,77 @@ namespace TelveNo.F60.UserForms
             this.Pictpic.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Pictpic.Location = new System.Drawing.Point(12, 42);
             this.Pictpic.Name = "Pictpic";
-            this.Pictpic.Size = new System.Drawing.Size(386, 220);
+            this.Pictpic.Size = new System.Drawing.Size(386, 180);
             this.Pictpic.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.Pictpic.TabIndex = 3;
             this.Pictpic.TabStop = false;
             // 
+            // Zoomchk
+            // 
+            this.Zoomchk.AutoSize = true;
+            this.Zoomchk.Location = new System.Drawing.Point(12, 230);
+            this.Zoomchk.Name = "Zoomchk";
+            this.Zoomchk.TabIndex = 4;
+            this.Zoomchk.Text = "自动缩放";
+            this.Zoomchk.UseVisualStyleBackColor = true;
+            // 
+            // Rotelbl
+            // 
+            this.Rotelbl.AutoSize = true;
+            this.Rotelbl.Location = new System.Drawing.Point(12, 259);
+            this.Rotelbl.Name = "Rotelbl";
+            this.Rotelbl.TabIndex = 5;
+            this.Rotelbl.Text = "旋转";
+            // 
+            // Rotecmd
+            // 
+            this.Rotecmd.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.Rotecmd.FormattingEnabled = true;
+            this.Rotecmd.Location = new System.Drawing.Point(70, 256);
+            this.Rotecmd.Name = "Rotecmd";
+            this.Rotecmd.Size = new System.Drawing.Size(130, 20);
+            this.Rotecmd.TabIndex = 6;
+            // 
+            // Cutlbl
+            // 
+            this.Cutlbl.AutoSize = true;
+            this.Cutlbl.Location = new System.Drawing.Point(210, 259);
+            this.Cutlbl.Name = "Cutlbl";
+            this.Cutlbl.TabIndex = 7;
+            this.Cutlbl.Text = "剪裁";
+            // 
+            // CutXnud
+            // 
+            this.CutXnud.Location = new System.Drawing.Point(280, 256);
+            this.CutXnud.Maximum = new decimal(new int[] { 5000, 0, 0, 0 });
+            this.CutXnud.Minimum = new decimal(new int[] { 5000, 0, 0, -2147483648 });
+            this.CutXnud.Name = "CutXnud";
+            this.CutXnud.Size = new System.Drawing.Size(56, 21);
+            this.CutXnud.TabIndex = 8;
+            // 
+            // CutYnud
+            // 
+            this.CutYnud.Location = new System.Drawing.Point(342, 256);
+            this.CutYnud.Maximum = new decimal(new int[] { 5000, 0, 0, 0 });
+            this.CutYnud.Minimum = new decimal(new int[] { 5000, 0, 0, -2147483648 });
+            this.CutYnud.Name = "CutYnud";
+            this.CutYnud.Size = new System.Drawing.Size(56, 21);
+            this.CutYnud.TabIndex = 9;
+            // 
             // Infolbl
             // 
             this.Infolbl.ForeColor = System.Drawing.Color.Red;
-            this.Infolbl.Location = new System.Drawing.Point(12, 268);
+            this.Infolbl.Location = new System.Drawing.Point(12, 284);
             this.Infolbl.Name = "Infolbl";
             this.Infolbl.Size = new System.Drawing.Size(386, 14);
-            this.Infolbl.TabIndex = 4;
+            this.Infolbl.TabIndex = 10;
             // 
             // OKbtn
             // 
-            this.OKbtn.Location = new System.Drawing.Point(242, 288);
+            this.OKbtn.Location = new System.Drawing.Point(242, 304);
             this.OKbtn.Name = "OKbtn";
             this.OKbtn.Size = new System.Drawing.Size(75, 23);
-            this.OKbtn.TabIndex = 5;
+            this.OKbtn.TabIndex = 11;
             this.OKbtn.Text = "确定";
             this.OKbtn.UseVisualStyleBackColor = true;
             this.OKbtn.Click += new System.EventHandler(this.OKbtn_Click);
@@ -92,10 +152,10 @@ namespace TelveNo.F60.UserForms
             // Cancelbtn
             // 
             this.Cancelbtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.Cancelbtn.Location = new System.Drawing.Point(323, 288);
+            this.Cancelbtn.Location = new System.Drawing.Point(323, 304);
             this.Cancelbtn.Name = "Cancelbtn";
             this.Cancelbtn.Size = new System.Drawing.Size(75, 23);
-            this.Cancelbtn.TabIndex = 6;
+            this.Cancelbtn.TabIndex = 12;
             this.Cancelbtn.Text = "取消";
             this.Cancelbtn.UseVisualStyleBackColor = true;
             // 
@@ -104,10 +164,16 @@ namespace TelveNo.F60.UserForms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.Cancelbtn;
-            this.ClientSize = new System.Drawing.Size(410, 323);
+            this.ClientSize = new System.Drawing.Size(410, 339);
             this.Controls.Add(this.Cancelbtn);
             this.Controls.Add(this.OKbtn);
             this.Controls.Add(this.Infolbl);
+            this.Controls.Add(this.CutYnud);
+            this.Controls.Add(this.CutXnud);
+            this.Controls.Add(this.Cutlbl);
+            this.Controls.Add(this.Rotecmd);
+            this.Controls.Add(this.Rotelbl);
+            this.Controls.Add(this.Zoomchk);
             this.Controls.Add(this.Pictpic);
             this.Controls.Add(this.Browsebtn);
             this.Controls.Add(this.Filetxt);
@@ -120,6 +186,8 @@ namespace TelveNo.F60.UserForms
             this.ShowInTaskbar = false;
             this.Text = "图片";
             ((System.ComponentModel.ISupportInitialize)(this.Pictpic)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CutXnud)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CutYnud)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -130,6 +198,12 @@ namespace TelveNo.F60.UserForms
         private System.Windows.Forms.TextBox Filetxt;
         private System.Windows.Forms.Button Browsebtn;
         private System.Windows.Forms.PictureBox Pictpic;
+        private System.Windows.Forms.CheckBox Zoomchk;
+        private System.Windows.Forms.Label Rotelbl;
+        private System.Windows.Forms.ComboBox Rotecmd;
+        private System.Windows.Forms.Label Cutlbl;
+        private System.Windows.Forms.NumericUpDown CutXnud;
+        private System.Windows.Forms.NumericUpDown CutYnud;
         private System.Windows.Forms.Label Infolbl;
         private System.Windows.Forms.Button OKbtn;
         private System.Windows.Forms.Button Cancelbtn;

@@ -8,9 +8,10 @@ using System.Windows.Forms;
 namespace TelveNo.F60.UserForms
 {
     /// <summary>
-    /// 图片窗口: chooses the picture of the selected picture element. On OK the file is copied
-    /// into the project's Resources folder and its name, with a leading separator, is stored in
-    /// DataEntityStr, which the drawing code appends to ProjApplication.ProjResource.
+    /// 图片窗口: chooses the picture of the selected picture element, with its zoom, turn and
+    /// cut. On OK the file is copied into the project's Resources folder and its name, with a
+    /// leading separator, is stored in DataEntityStr, which the drawing code appends to
+    /// ProjApplication.ProjResource. CartFormB is this dialog for animations.
     /// </summary>
     public partial class PictFrom : Form
     {
@@ -20,55 +21,137 @@ namespace TelveNo.F60.UserForms
         /// </summary>
         public event AttrEventHandler AttrChangEvent;
 
-        private DataEntity _pictEntity;
+        /// <summary>
+        /// The turns the drawing code handles, in the order of Rotecmd.
+        /// </summary>
+        private static readonly RotateFlipType[] Rotes = { RotateFlipType.RotateNoneFlipNone,
+            RotateFlipType.Rotate90FlipNone, RotateFlipType.Rotate180FlipNone, RotateFlipType.Rotate270FlipNone,
+            RotateFlipType.RotateNoneFlipX, RotateFlipType.Rotate180FlipX };
+
+        protected DataEntity _entity;
 
         public PictFrom()
         {
             InitializeComponent();
         }
 
+        private static string Lang(string section, string key)
+        {
+            StringBuilder sb = new StringBuilder(255);
+            SystemAPI.GetPrivateProfileString(section, key, "unknow", sb, sb.Capacity, ConstPara.LanguageFile);
+            return sb.ToString();
+        }
+
         /// <summary>
-        /// 刷新窗口内容: loads the current element (ConstPara.C_DataEntity) and its picture.
+        /// 刷新窗口内容: loads the current element (ConstPara.C_DataEntity) and its file.
         /// </summary>
         public void ReDrawForm()
         {
-            StringBuilder sb = new StringBuilder(255);
+            this._entity = ConstPara.C_DataEntity;
             this.Font = ConstPara.AppFont;
-            SystemAPI.GetPrivateProfileString("MainForm", "Picturetsb_Text", "unknow", sb, sb.Capacity, ConstPara.LanguageFile);
-            this.Text = sb.ToString();
-            SystemAPI.GetPrivateProfileString("PictFrom", "Pict_File_Text", "unknow", sb, sb.Capacity, ConstPara.LanguageFile);
-            this.Filelbl.Text = sb.ToString();
-            SystemAPI.GetPrivateProfileString("PictFrom", "Pict_OK_btn", "unknow", sb, sb.Capacity, ConstPara.LanguageFile);
-            this.OKbtn.Text = sb.ToString();
-            SystemAPI.GetPrivateProfileString("Button", "Const_Cancel_btn", "unknow", sb, sb.Capacity, ConstPara.LanguageFile);
-            this.Cancelbtn.Text = sb.ToString();
-            this._pictEntity = ConstPara.C_DataEntity;
-            this.Text = this.Text + " - " + this._pictEntity.DataEntityName;
-            string file = ResourceFile(this._pictEntity);
+            this.Text = Lang("MainForm", TitleKey) + " - " + this._entity.DataEntityName;
+            this.Filelbl.Text = Lang("PictFrom", "Pict_File_Text");
+            this.Zoomchk.Text = Lang("PictFrom", "Pict_Zoom_Text");
+            this.Rotelbl.Text = Lang("PictFrom", "Pict_Rote_Text");
+            this.Cutlbl.Text = Lang("PictFrom", "Pict_Cut_Text");
+            this.OKbtn.Text = Lang("PictFrom", "Pict_OK_btn");
+            this.Cancelbtn.Text = Lang("Button", "Const_Cancel_btn");
+            this.Rotecmd.Items.Clear();
+            for (int i = 0; i < Rotes.Length; i++)
+            {
+                this.Rotecmd.Items.Add(Lang("PictFrom", "Pict_Rote_" + i));
+            }
+            LoadPara();
+            string file = string.IsNullOrEmpty(this._entity.DataEntityStr) ? string.Empty
+                : ProjApplication.ProjResource + this._entity.DataEntityStr;
             this.Filetxt.Text = File.Exists(file) ? file : string.Empty;
-            ShowPicture(this.Filetxt, this.Pictpic, this.Infolbl);
+            ShowPicture();
         }
 
-        #region 资源文件
-        /// <summary>
-        /// The element's file in the Resources folder, as the drawing code builds it; empty when
-        /// the element has none.
-        /// </summary>
-        internal static string ResourceFile(DataEntity pden)
+        #region 图片参数
+        protected virtual string TitleKey
         {
-            if (string.IsNullOrEmpty(pden.DataEntityStr) || string.IsNullOrEmpty(ProjApplication.ProjResource))
-            {
-                return string.Empty;
-            }
-            return ProjApplication.ProjResource + pden.DataEntityStr;
+            get { return "Picturetsb_Text"; }
         }
+
+        protected virtual string FileFilter
+        {
+            get { return "Image(*.bmp;*.jpg;*.jpeg;*.png;*.gif)|*.bmp;*.jpg;*.jpeg;*.png;*.gif|*.*|*.*"; }
+        }
+
+        /// <summary>
+        /// Shows the element's zoom, turn and cut.
+        /// </summary>
+        protected virtual void LoadPara()
+        {
+            DataEntityParaObj.PictParaObj pictObj = (DataEntityParaObj.PictParaObj)this._entity.DataEntityObj;
+            SetTurn(pictObj.S_IsAutoZoom, pictObj.S_PicRote, pictObj.S_PicCutPot);
+        }
+
+        /// <summary>
+        /// Writes the chosen file's size and the zoom, turn and cut into the element. The drawing
+        /// cuts from S_PicCutPot within S_PicOldSize (the unturned size), or, when zooming, fits
+        /// S_PicZoomRec of the turned picture: the whole of it.
+        /// </summary>
+        protected virtual void SavePara(string pfile)
+        {
+            DataEntityParaObj.PictParaObj pictObj = (DataEntityParaObj.PictParaObj)this._entity.DataEntityObj;
+            pictObj.S_PicOldSize = this.Pictpic.Image.Size;
+            pictObj.S_IsAutoZoom = this.Zoomchk.Checked;
+            pictObj.S_PicRote = TurnRote;
+            pictObj.S_PicZoomRec = TurnRect(pictObj.S_PicOldSize);
+            pictObj.S_PicCutPot = TurnCut;
+            this._entity.DataEntityObj = pictObj;
+        }
+
+        protected virtual void RaiseEvents()
+        {
+            if (this.AttrChangEvent != null)
+            {
+                this.AttrChangEvent();
+            }
+        }
+
+        protected void SetTurn(bool pzoom, RotateFlipType prote, Point pcut)
+        {
+            this.Zoomchk.Checked = pzoom;
+            this.Rotecmd.SelectedIndex = Math.Max(0, Array.IndexOf(Rotes, prote));
+            this.CutXnud.Value = Math.Max(this.CutXnud.Minimum, Math.Min(this.CutXnud.Maximum, pcut.X));
+            this.CutYnud.Value = Math.Max(this.CutYnud.Minimum, Math.Min(this.CutYnud.Maximum, pcut.Y));
+        }
+
+        protected bool TurnZoom
+        {
+            get { return this.Zoomchk.Checked; }
+        }
+
+        protected RotateFlipType TurnRote
+        {
+            get { return Rotes[Math.Max(0, this.Rotecmd.SelectedIndex)]; }
+        }
+
+        protected Point TurnCut
+        {
+            get { return new Point((int)this.CutXnud.Value, (int)this.CutYnud.Value); }
+        }
+
+        /// <summary>
+        /// The whole picture of the size given after the chosen turn.
+        /// </summary>
+        protected Rectangle TurnRect(Size psize)
+        {
+            RotateFlipType rote = TurnRote;
+            return rote == RotateFlipType.Rotate90FlipNone || rote == RotateFlipType.Rotate270FlipNone
+                ? new Rectangle(0, 0, psize.Height, psize.Width) : new Rectangle(Point.Empty, psize);
+        }
+        #endregion
 
         /// <summary>
         /// Copies the file into the Resources folder and returns the name to store in
         /// DataEntityStr. A file of that name already there with other content keeps its place
         /// (another element may use it); the copy then gets a numbered name.
         /// </summary>
-        internal static string CopyToResource(string file)
+        private static string CopyToResource(string file)
         {
             string name = Path.GetFileName(file);
             string dest = Path.Combine(ProjApplication.ProjResource, name);
@@ -85,62 +168,49 @@ namespace TelveNo.F60.UserForms
         }
 
         /// <summary>
-        /// Shows the first frame of the file named in ptxt, or the error text when it is not a
+        /// Shows the first frame of the file named in Filetxt, or the error text when it is not a
         /// picture. The file is read through a stream, so it is not kept open.
         /// </summary>
-        internal static void ShowPicture(TextBox ptxt, PictureBox ppic, Label pinfo)
+        private void ShowPicture()
         {
-            if (ppic.Image != null)
+            if (this.Pictpic.Image != null)
             {
-                ppic.Image.Dispose();
-                ppic.Image = null;
+                this.Pictpic.Image.Dispose();
+                this.Pictpic.Image = null;
             }
-            pinfo.Text = string.Empty;
-            if (ptxt.Text.Length == 0)
+            this.Infolbl.Text = string.Empty;
+            if (this.Filetxt.Text.Length == 0)
             {
                 return;
             }
             try
             {
-                using (FileStream fs = new FileStream(ptxt.Text, FileMode.Open, FileAccess.Read))
+                using (FileStream fs = new FileStream(this.Filetxt.Text, FileMode.Open, FileAccess.Read))
                 using (Image img = Image.FromStream(fs))
                 {
-                    ppic.Image = new Bitmap(img);
+                    this.Pictpic.Image = new Bitmap(img);
                 }
             }
             catch (Exception)
             {
-                pinfo.Text = FileError();
+                this.Infolbl.Text = Lang("PictFrom", "Pict_Err_File");
             }
         }
-
-        internal static string FileError()
-        {
-            StringBuilder sb = new StringBuilder(255);
-            SystemAPI.GetPrivateProfileString("PictFrom", "Pict_Err_File", "unknow", sb, sb.Capacity, ConstPara.LanguageFile);
-            return sb.ToString();
-        }
-
-        internal static void BrowseFile(TextBox ptxt, string pfilter)
-        {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = pfilter;
-            if (dialog.ShowDialog() == DialogResult.OK)
-            {
-                ptxt.Text = dialog.FileName;
-            }
-            dialog.Dispose();
-        }
-        #endregion
 
         private void Browsebtn_Click(object sender, EventArgs e)
         {
-            BrowseFile(this.Filetxt, "Image(*.bmp;*.jpg;*.jpeg;*.png;*.gif)|*.bmp;*.jpg;*.jpeg;*.png;*.gif|*.*|*.*");
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = FileFilter;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                this.Filetxt.Text = dialog.FileName;
+            }
+            dialog.Dispose();
         }
 
         private void Filetxt_TextChanged(object sender, EventArgs e)
         {
-            ShowPicture(this.Filetxt, this.Pictpic, this.Infolbl);
+            ShowPicture();
         }
 
         private void OKbtn_Click(object sender, EventArgs e)
@@ -148,23 +218,13 @@ namespace TelveNo.F60.UserForms
             // ShowPicture leaves no image when no file or no picture file is chosen.
             if (this.Pictpic.Image == null)
             {
-                this.Infolbl.Text = FileError();
+                this.Infolbl.Text = Lang("PictFrom", "Pict_Err_File");
                 return;
             }
-            Size oldSize = this.Pictpic.Image.Size;
-            this._pictEntity.DataEntityStr = CopyToResource(this.Filetxt.Text);
-            DataEntityParaObj.PictParaObj pictObj = (DataEntityParaObj.PictParaObj)this._pictEntity.DataEntityObj;
-            // The drawing cuts from S_PicCutPot within S_PicOldSize, and zooms S_PicZoomRec: the
-            // new picture starts uncut and zooms whole.
-            pictObj.S_PicOldSize = oldSize;
-            pictObj.S_PicZoomRec = new Rectangle(Point.Empty, oldSize);
-            pictObj.S_PicCutPot = Point.Empty;
-            this._pictEntity.DataEntityObj = pictObj;
+            SavePara(this.Filetxt.Text);
+            this._entity.DataEntityStr = CopyToResource(this.Filetxt.Text);
             ConstPara.C_IsProjEdit = true;
-            if (this.AttrChangEvent != null)
-            {
-                this.AttrChangEvent();
-            }
+            RaiseEvents();
             this.DialogResult = DialogResult.OK;
         }
     }

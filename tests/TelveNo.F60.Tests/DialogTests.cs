@@ -179,9 +179,12 @@ namespace TelveNo.F60.Tests
                 Find<Button>(form, "OKbtn").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal(1, changed);
-                // Another picture of the same name keeps the first one in place.
+                // Another picture of the same name keeps the first one in place; turned and
+                // fitted into the element.
                 form.ReDrawForm();
                 Find<TextBox>(form, "Filetxt").Text = other;
+                Find<ComboBox>(form, "Rotecmd").SelectedIndex = 1;
+                Find<CheckBox>(form, "Zoomchk").Checked = true;
                 Find<Button>(form, "OKbtn").PerformClick();
             }
             Assert.Equal(2, changed);
@@ -194,7 +197,10 @@ namespace TelveNo.F60.Tests
             }
             DataEntityParaObj.PictParaObj obj = (DataEntityParaObj.PictParaObj)pict.DataEntityObj;
             Assert.Equal(new Size(30, 10), obj.S_PicOldSize);
-            Assert.Equal(new Rectangle(0, 0, 30, 10), obj.S_PicZoomRec);
+            Assert.Equal(RotateFlipType.Rotate90FlipNone, obj.S_PicRote);
+            Assert.True(obj.S_IsAutoZoom);
+            // The zoom takes the whole picture as turned.
+            Assert.Equal(new Rectangle(0, 0, 10, 30), obj.S_PicZoomRec);
         }
 
         [Fact]
@@ -217,6 +223,7 @@ namespace TelveNo.F60.Tests
                 form.ReDrawForm();
                 form.Show();
                 Find<TextBox>(form, "Filetxt").Text = file;
+                Find<NumericUpDown>(form, "CutXnud").Value = -4;
                 Find<Button>(form, "OKbtn").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -230,6 +237,7 @@ namespace TelveNo.F60.Tests
             // GetCartBitmap draws the second frame three times: four slots.
             Assert.Equal(4, obj.S_CartCountNum);
             Assert.Equal(new Size(2, 1), obj.S_CartOldSize);
+            Assert.Equal(new Point(-4, 0), obj.S_CartCutPot);
         }
 
         [Fact]
