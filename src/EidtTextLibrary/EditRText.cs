@@ -113,19 +113,24 @@ namespace EidtTextLibrary
             get { return _model.IsEmpty; }
         }
 
-        /// <summary>工具栏提示 ([TextForm] Text_Label_8 起, 依次为字体、字号、粗体、斜体、下划线、七种颜色、左中右对齐、上下偏移、分散)</summary>
+        /// <summary>工具栏提示, 35 条依次为 [TextForm] Text_Label_8..42</summary>
         public string[] TipTextStr
         {
             get { return _tipTextStr; }
             set
             {
                 _tipTextStr = value;
+                // 各按钮用的是第几条: 字体、字号、粗斜下划线、七种颜色、左中右对齐、分散、上下偏移
                 ToolStripItem[] items = { cbFont, cbSize, btBold, btItalic, btUnderline,
                     _colorButtons[0], _colorButtons[1], _colorButtons[2], _colorButtons[3], _colorButtons[4], _colorButtons[5], _colorButtons[6],
-                    btLeft, btCenter, btRight, hostVertOff, btScattered };
-                for (int i = 0; i < items.Length && value != null && i < value.Length; i++)
+                    btLeft, btCenter, btRight, btScattered, hostVertOff };
+                int[] tips = { 0, 1, 2, 3, 4, 7, 8, 9, 10, 11, 12, 13, 15, 16, 17, 21, 22 };
+                for (int i = 0; i < items.Length && value != null; i++)
                 {
-                    items[i].ToolTipText = value[i];
+                    if (tips[i] < value.Length)
+                    {
+                        items[i].ToolTipText = value[tips[i]];
+                    }
                 }
             }
         }
