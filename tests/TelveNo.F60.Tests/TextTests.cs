@@ -155,6 +155,7 @@ namespace TelveNo.F60.Tests
             eff.s_speed = 2;
             eff.s_stop = 100;
             den.Eff = eff;
+            ConstPara.AppStartPath = System.AppDomain.CurrentDomain.BaseDirectory;
             ActArea act = new ActArea();
             act.DataAdd(den);
             F70WEffect preview = new F70WEffect(64, 32, act);
