@@ -474,7 +474,7 @@ namespace TelveNo.F60
                 return null;
             uint rtffile=0;
             Bitmap bmp=null;//存放段落中所有页的串联后的总图形
-            int effval=pden.Eff.s_value;
+            int effval=pden.Eff.s_index;
             //段落中所有页的页号,咱没有备用
             string[] allpageno=new string[1];
             //富文本分页对象    
@@ -564,7 +564,7 @@ namespace TelveNo.F60
                 return null;
             uint rtffile=0;
             Bitmap bmp=null;//存放段落中所有页的串联后的总图形
-            int effval=pden.Eff.s_value;
+            int effval=pden.Eff.s_index;
             //段落中所有页的页号,咱没有备用
             string[] allpageno=new string[1];
             //富文本分页对象    
@@ -643,7 +643,7 @@ namespace TelveNo.F60
             if(pden.DataEntityStr==System.String.Empty)
                 return null;
             Bitmap bmp=null;
-            int effval=pden.Eff.s_value;
+            int effval=pden.Eff.s_index;
             DataEntityParaObj.MTableParaObj tpar=(DataEntityParaObj.MTableParaObj)pden.DataEntityObj;
             TableLib.TableFace ctable = new TableLib.TableFace();  
             if(effval==0x0010||effval==0x0011||effval==0x0014||effval==0x0015)
