@@ -1020,6 +1020,9 @@ namespace TelveNo.F60
                         {
                             string vnum = (i == 0 ? 12 : i / 5).ToString();
                             SizeF vn = g.MeasureString(vnum, vco.S_HShapeFont, int.MaxValue, StringFormat.GenericTypographic);
+                            // 数字收进表盘内: 中心离圈半个字
+                            float vin = Math.Max(vn.Width, vn.Height) / 2;
+                            vp = new PointF((float)(vp.X - vin * vs), (float)(vp.Y - vin * vk));
                             g.DrawString(vnum, vco.S_HShapeFont, new SolidBrush(vco.S_HShapeColor), vp.X - vn.Width / 2, vp.Y - vn.Height / 2, StringFormat.GenericTypographic);
                         }
                         else
