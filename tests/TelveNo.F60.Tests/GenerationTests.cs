@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Text;
-using System.Xml.Serialization;
 using TelveNo.F60;
 using Xunit;
 
@@ -12,39 +11,37 @@ namespace TelveNo.F60.Tests
     /// <summary>
     /// Card data generation (LedFileSerial) as the send path drives it, and the lunar calendar (F70W).
     /// </summary>
-    public class GenerationTests
+    public class GenerationTests : IDisposable
     {
-        private const string Unit = "P10";
+        private readonly string _temp = Path.Combine(Path.GetTempPath(), "F70GenerationTests-" + Guid.NewGuid().ToString("N"));
+        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(GenerationTests).Assembly.CodeBase).LocalPath);
 
         /// <summary>
-        /// Loads a card list and an effect list through the program's own readers, then creates a
-        /// project on the given card from the [ScrDefault] INI section as File > New does.
+        /// Loads the shipped lists as WinMainForm.InitUseVar does, then creates a project from the
+        /// [ScrDefault] section of the application INI (copied, with the card and the size set) as
+        /// File > New does, on a two-colour unit.
         /// </summary>
-        private static void NewProject(string pcard, string pcolor, int pwidth, int pheight)
+        private void NewProject(string pcard, string pcolor, int pwidth, int pheight)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gen-" + Guid.NewGuid().ToString("N"));
+            string dir = _temp;
             Directory.CreateDirectory(dir);
-            CardConfigList cards = new CardConfigList();
-            cards.CardList.Add(new CardConfig { Index = 1, Name = "F70-4A0", Value = "F70-4A0" });
-            cards.CardList.Add(new CardConfig { Index = 2, Name = "F70-4A2", Value = "F70-4A2" });
-            cards.CardList.Add(new CardConfig { Index = 101, Name = "F70-6W1", Value = "F70-6W1" });
-            EffectList effects = new EffectList();
-            effects.Effects.Add(new EffectConfig(0, "随机", "", "", "", "", "", "", "", "", "", 2, 2, 0x8000, true));
-            effects.Effects.Add(new EffectConfig(1, "静止显示", "", "", "", "", "", "", "", "", "", 1, 100, 1, true));
-            effects.Borders.Add(new BorderConfig(0, "随机", "", "", "", "", "", "", "", "", "", 0, 2, 0x8000, true));
-            effects.BackGrounds.Add(new BackConfig(0, "随机", "", "", "", "", "", "", "", "", "", 2, 2, true));
-            Load("CartXMLOperation", "ReadCardList", Save(dir, "CardList.xml", cards));
-            Load("EffectXMLOperation", "ReadEffectList", Save(dir, "EffectList.xml", effects));
-
-            UnitConfig unit = new UnitConfig(1, Unit, Unit, Unit, Unit, Unit, Unit, Unit, 32, 16, 8, 400, 0, 0, 0, 2);
-            unit.UnitConfigHeight = 16;
-            unit.UnitLight = "10,20,30,40,50";
-            ConstPara.C_AllUnitConf = new UnitConfigList();
-            ConstPara.C_AllUnitConf.UnitList.Add(unit);
-            ConstPara.C_AllUnitConfW = ConstPara.C_AllUnitConf;
             string ini = Path.Combine(dir, "Config.ini");
-            File.WriteAllText(ini, "[ScrDefault]\nScr_Card=" + pcard + "\nScr_Colo=" + pcolor + "\nScr_HV=横屏\nScr_Unit=" + Unit
-                + "\nScr_DataP=255\nScr_OEP=0\nScr_Width=" + pwidth + "\nScr_Height=" + pheight + "\nScr_CommMode=0\nScr_Prog=Program\n", Encoding.UTF8);
+            File.Copy(Path.Combine(AppDir, "Config.ini"), ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", pcard, ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", pcolor, ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Unit", "P10双色32x16 1/4扫描", ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_DataP", "255", ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Width", pwidth.ToString(), ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Height", pheight.ToString(), ini);
+            ConstPara.AppStartPath = AppDir + "\\";
+            ConstPara.AppLogFile = Path.Combine(dir, "LogFile.txt");
+            ConstPara.AppConfigFile = ini;
+            ConstPara.LanguageFile = Path.Combine(AppDir, "Language", "en-US.ini");
+            CartXMLOperation.ReadCardList(Path.Combine(AppDir, "CardList.xml"));
+            EffectXMLOperation.ReadEffectList(Path.Combine(AppDir, "EffectList.xml"));
+            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(Path.Combine(AppDir, "UnitList.xml"));
+            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(Path.Combine(AppDir, "UnitListW.xml"));
+            UnitXMLOperation.GetUnitList = new UnitConfigList();
             ProjApplication.CreateProj(null, null, null, Path.Combine(dir, "App1.F70Proj"), ini);
             ConstPara.C_AppProj = ProjApplication.OutAppProj;
             ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
@@ -53,19 +50,12 @@ namespace TelveNo.F60.Tests
             ConstPara.C_ActArea = ProjApplication.OutSubActArea;
         }
 
-        private static string Save(string pdir, string pname, object plist)
+        public void Dispose()
         {
-            string path = Path.Combine(pdir, pname);
-            using (FileStream fs = new FileStream(path, FileMode.Create))
+            if (Directory.Exists(_temp))
             {
-                new XmlSerializer(plist.GetType()).Serialize(fs, plist);
+                Directory.Delete(_temp, true);
             }
-            return path;
-        }
-
-        private static void Load(string pclass, string pmethod, string pfile)
-        {
-            typeof(ConstPara).Assembly.GetType("TelveNo.F60." + pclass).GetMethod(pmethod).Invoke(null, new object[] { pfile });
         }
 
         /// <summary>
