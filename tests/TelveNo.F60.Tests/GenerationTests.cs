@@ -205,26 +205,32 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void SendBytesOfAnF70SixCardProject()
         {
-            NewProject("F70-6W1", "双色", 192, 32);
+            NewProject("F70-6W1", "双色", 320, 32);
             Assert.True(ConstPara.C_FileHeaer.FileHeaderWCard);
             AddRedPicture(32, 16);
             DataEntity time = AddElem(DataEntity.EntityType.F70WTime, 32, 0, 64, 32);
             DataEntity timer = AddElem(DataEntity.EntityType.F70WTimer, 96, 0, 48, 32);
             DataEntity clock = AddElem(DataEntity.EntityType.F70WClock, 144, 0, 32, 32);
-            // the inner sizes InitF70W*Bitmap sets for an element without border
+            AddElem(DataEntity.EntityType.Lunar, 176, 0, 64, 32);
+            DataEntity temper = AddElem(DataEntity.EntityType.Temperature, 240, 0, 64, 32);
+            // the inner sizes the editor's InitF70W*Bitmap and InitTemperBitmap set without border
             ((DataEntityParaObj.F70WDiaitall)time.DataEntityObj).S_Width = 64;
             ((DataEntityParaObj.F70WDiaitall)time.DataEntityObj).S_Height = 32;
             ((DataEntityParaObj.F70WTimer)timer.DataEntityObj).S_Width = 48;
             ((DataEntityParaObj.F70WTimer)timer.DataEntityObj).S_Height = 32;
             ((DataEntityParaObj.F70WClock)clock.DataEntityObj).S_Width = 32;
             ((DataEntityParaObj.F70WClock)clock.DataEntityObj).S_Height = 32;
+            DataEntityParaObj.TemperatureObj tobj = (DataEntityParaObj.TemperatureObj)temper.DataEntityObj;
+            tobj.S_Width = 64;
+            tobj.S_Height = 32;
+            temper.DataEntityObj = tobj;
 
             LedFileSerial gen = Generate(new ArrayList());
 
             Assert.Equal(266, gen.HeaderBytes.Length);
             Assert.Equal(0x1000u, U32(gen.HeaderBytes, 64));
             Assert.Equal("FWB0V100", Encoding.ASCII.GetString(gen.HeaderBytes, 0, 8));
-            int[] effects = CheckProgram(gen.DataBytes, 60, 7);
+            int[] effects = CheckProgram(gen.DataBytes, 60, 9);
             Assert.Equal(new[] { 15, 64, 14 }, new[] { effects[2], effects[4], effects[6] });
             // the time block: 62-byte head, 13 positions on the screen with the colour bits in Y
             int dt = (int)U32(gen.DataBytes, 10 + 2 * 60 + 10);
