@@ -980,8 +980,8 @@ namespace TelveNo.F60
 
         /// <summary>
         /// 指针式钟表 (ClockParaObj).
-        /// 表盘形状 S_Shape: 0 圆形, 1 方形; 时标 S_HShape: 0 圆点, 1 方点, 2 数字(S_HShapeFont), 3 短线;
-        /// 分标 S_MShape: 0 圆点, 1 方点, 2 短线 (S_Msize 为 0 时不画). 时标、分标的大小为点的直径或线长.
+        /// 表盘形状 S_Shape: 0 圆形, 1 方形; 时标 S_HShape: 0 圆点, 1 菱形, 2 方点, 3 数字(S_HShapeFont);
+        /// 分标 S_MShape: 0 圆点, 1 菱形, 2 方点 (S_Msize 为 0 时不画). 标记的大小为点的边长(直径).
         /// </summary>
         public static class ClockCode
         {
@@ -1016,7 +1016,7 @@ namespace TelveNo.F60
                     PointF vp = new PointF((float)(vc.X + vr * vs), (float)(vc.Y + vr * vk));
                     if (i % 5 == 0)
                     {
-                        if (vco.S_HShape == 2)
+                        if (vco.S_HShape == 3)
                         {
                             string vnum = (i == 0 ? 12 : i / 5).ToString();
                             SizeF vn = g.MeasureString(vnum, vco.S_HShapeFont, int.MaxValue, StringFormat.GenericTypographic);
@@ -1027,12 +1027,12 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            DrawMark(g, vco.S_HShape == 3 ? 2 : vco.S_HShape, vco.S_Hsize, vco.S_HShapeColor, vp, vc);
+                            DrawMark(g, vco.S_HShape, vco.S_Hsize, vco.S_HShapeColor, vp);
                         }
                     }
                     else if (vco.S_Msize > 0)
                     {
-                        DrawMark(g, vco.S_MShape, vco.S_Msize, vco.S_MShapeColor, vp, vc);
+                        DrawMark(g, vco.S_MShape, vco.S_Msize, vco.S_MShapeColor, vp);
                     }
                 }
                 if (vco.S_Text != null && vco.S_Text.Trim() != string.Empty)
@@ -1081,33 +1081,23 @@ namespace TelveNo.F60
             }
 
             /// <summary>
-            /// 标记: 0 圆点, 1 方点, 2 指向中心的短线
+            /// 标记: 0 圆点, 1 菱形, 2 方点; 两个点以下只画方点
             /// </summary>
-            private static void DrawMark(Graphics g, int pshape, int psize, Color pcolor, PointF pp, Point pc)
+            private static void DrawMark(Graphics g, int pshape, int psize, Color pcolor, PointF pp)
             {
-                int vsize = Math.Max(psize, 1);
+                float vh = Math.Max(psize, 1) / 2f;
                 Brush vbrush = new SolidBrush(pcolor);
-                switch (pshape)
+                if (psize > 2 && pshape == 0)
                 {
-                    case 0:
-                        if (vsize > 2)
-                        {
-                            g.FillEllipse(vbrush, pp.X - vsize / 2f, pp.Y - vsize / 2f, vsize, vsize);
-                        }
-                        else
-                        {
-                            g.FillRectangle(vbrush, (int)pp.X - vsize / 2, (int)pp.Y - vsize / 2, vsize, vsize);
-                        }
-                        break;
-                    case 1:
-                        g.FillRectangle(vbrush, (int)pp.X - vsize / 2, (int)pp.Y - vsize / 2, vsize, vsize);
-                        break;
-                    default:
-                        double vlen = Math.Sqrt((pp.X - pc.X) * (pp.X - pc.X) + (pp.Y - pc.Y) * (pp.Y - pc.Y));
-                        float vdx = (float)((pc.X - pp.X) * vsize / vlen);
-                        float vdy = (float)((pc.Y - pp.Y) * vsize / vlen);
-                        g.DrawLine(new Pen(pcolor), pp.X, pp.Y, pp.X + vdx, pp.Y + vdy);
-                        break;
+                    g.FillEllipse(vbrush, pp.X - vh, pp.Y - vh, vh * 2, vh * 2);
+                }
+                else if (psize > 2 && pshape == 1)
+                {
+                    g.FillPolygon(vbrush, new PointF[] { new PointF(pp.X, pp.Y - vh), new PointF(pp.X + vh, pp.Y), new PointF(pp.X, pp.Y + vh), new PointF(pp.X - vh, pp.Y) });
+                }
+                else
+                {
+                    g.FillRectangle(vbrush, (int)(pp.X - vh + 0.5f), (int)(pp.Y - vh + 0.5f), (int)(vh * 2), (int)(vh * 2));
                 }
                 vbrush.Dispose();
             }
