@@ -488,14 +488,21 @@ namespace TelveNo.F60
         private byte[] GetEntityBytes(DataEntity pden, RecordDescription prd)
         {
             Bitmap vbmp = pden.DataEntityBitmap;
+            // 排版按特技号; F70-6U 的特技表中特技值是设备码, 排版按序号 (同 F70UEffect)
+            int vlayout = prd.RunEffect;
+            string vcard = CartXMLOperation.GetCartValue(_header.FileHeaderCard);
+            if (vcard == "F70-6U0" || vcard == "F70-6U1")
+            {
+                vlayout = pden.Eff.s_index;
+            }
             switch (pden.DataEntityType)
             {
                 case DataEntity.EntityType.SText:
                 case DataEntity.EntityType.MText:
-                    vbmp = GetTextBitmap(pden, prd.RunEffect);
+                    vbmp = GetTextBitmap(pden, vlayout);
                     break;
                 case DataEntity.EntityType.Table:
-                    vbmp = GetTableBitmap(pden, prd.RunEffect);
+                    vbmp = GetTableBitmap(pden, vlayout);
                     break;
                 case DataEntity.EntityType.Cart:
                     vbmp = EffectCode.GetCartBitmap(pden, _header);

@@ -140,6 +140,29 @@ namespace TelveNo.F60.Tests
             return effects;
         }
 
+        /// <summary>
+        /// A text as RichEditForm stores it (the RTF in DataEntityStr), 32 x 16 at (px, py).
+        /// </summary>
+        private static DataEntity AddText(int px, int py)
+        {
+            DataEntity text = AddElem(DataEntity.EntityType.SText, px, py, 32, 16);
+            text.DataEntityStr = @"{\rtf1\ansi{\fonttbl{\f0 DejaVu Sans;}}{\colortbl ;\red255\green0\blue0;}\pard\f0\fs24\cf1 Hello LED screen}";
+            return text;
+        }
+
+        /// <summary>
+        /// The text record at prec covers its 32 x 16 box; its data is the whole line as one strip,
+        /// wider than the box and as high as the box (two planes).
+        /// </summary>
+        private static void CheckScrollingText(byte[] pdata, int prec)
+        {
+            Assert.Equal(16 * 2, U16(pdata, prec + 4));
+            Assert.Equal(31, U16(pdata, prec + 6));
+            int block = (int)U32(pdata, prec + 10);
+            Assert.True(U16(pdata, block) > 32);
+            Assert.Equal(16 * 2, U16(pdata, block + 2));
+        }
+
         private static byte[] Copy(byte[] pb, int po, int pn)
         {
             byte[] r = new byte[pn];
@@ -154,6 +177,11 @@ namespace TelveNo.F60.Tests
         {
             NewProject(pcard, "双色", 192, 32);
             AddRedPicture(32, 16);
+            // a text scrolling left, chosen in DSubtitle
+            DataEntity text = AddText(0, 16);
+            DataEntityParaObj.STextParaObj sobj = (DataEntityParaObj.STextParaObj)text.DataEntityObj;
+            sobj.S_RunEff = "向左连移";
+            text.DataEntityObj = sobj;
             AddElem(DataEntity.EntityType.Time, 32, 0, 64, 32);
             AddElem(DataEntity.EntityType.Timer, 96, 0, 48, 32);
             AddElem(DataEntity.EntityType.Clock, 144, 0, 32, 32);
@@ -173,9 +201,10 @@ namespace TelveNo.F60.Tests
             Assert.Equal(192, U16(head, 8));
             Assert.Equal(2, head[14]);
             Assert.Equal(2, U16(head, 62));
-            // picture, time, timer + its digits, clock + its hands, then the time's digits
-            int[] effects = CheckProgram(gen.DataBytes, 44, 7);
-            Assert.Equal(new[] { 64, 14, 15 }, new[] { effects[3], effects[5], effects[6] });
+            // picture, text, time, timer + its digits, clock + its hands, then the time's digits
+            int[] effects = CheckProgram(gen.DataBytes, 44, 8);
+            Assert.Equal(new[] { 16, 64, 14, 15 }, new[] { effects[1], effects[4], effects[6], effects[7] });
+            CheckScrollingText(gen.DataBytes, 10 + 44);
             uint second = U32(head, 68);
             Assert.Equal(0x1000u, U32(head, 64));
             Assert.True(second > 0x1000 && second - 0x1000 < gen.DataBytes.Length);
@@ -185,15 +214,15 @@ namespace TelveNo.F60.Tests
             // the time block, last of the first program: 62-byte head, then ten digit and seven
             // weekday glyphs, each packed in two planes (the heights in the head are doubled)
             byte[] data = gen.DataBytes;
-            int time = (int)U32(data, 10 + 6 * 44 + 10);
+            int time = (int)U32(data, 10 + 7 * 44 + 10);
             Assert.Equal(0xE0 | 0x10 | 0x0E, data[time]);
             int digit = (U16(data, time + 2) * U16(data, time + 4) + 7) / 8;
             int week = (U16(data, time + 6) * U16(data, time + 8) + 7) / 8;
             Assert.Equal(0, U16(data, time + 4) % 2);
             Assert.Equal(62 + 10 * digit + 7 * week, (int)second - 0x1000 - time);
             // the project itself is left as it was (no TimeStruct inserted), progress never overruns
-            Assert.Equal(4, first.Data.Count);
-            Assert.Equal(4, first.Record.Count);
+            Assert.Equal(5, first.Data.Count);
+            Assert.Equal(5, first.Record.Count);
             Assert.NotEmpty(progress);
             foreach (int[] p in progress)
             {
@@ -208,6 +237,9 @@ namespace TelveNo.F60.Tests
             NewProject("F70-6W1", "双色", 320, 32);
             Assert.True(ConstPara.C_FileHeaer.FileHeaderWCard);
             AddRedPicture(32, 16);
+            // a text scrolling left, chosen in CSubtitle from the F70W effect list
+            DataEntity text = AddText(0, 16);
+            text.Eff = ((EffeXmlStruct[])XmlOperation.XmlReadList(Path.Combine(AppDir, "Language", "F70W", "enUS_EffectList.xml"), typeof(EffeXmlStruct[])))[1];
             DataEntity time = AddElem(DataEntity.EntityType.F70WTime, 32, 0, 64, 32);
             DataEntity timer = AddElem(DataEntity.EntityType.F70WTimer, 96, 0, 48, 32);
             DataEntity clock = AddElem(DataEntity.EntityType.F70WClock, 144, 0, 32, 32);
@@ -230,10 +262,11 @@ namespace TelveNo.F60.Tests
             Assert.Equal(266, gen.HeaderBytes.Length);
             Assert.Equal(0x1000u, U32(gen.HeaderBytes, 64));
             Assert.Equal("FWB0V100", Encoding.ASCII.GetString(gen.HeaderBytes, 0, 8));
-            int[] effects = CheckProgram(gen.DataBytes, 60, 9);
-            Assert.Equal(new[] { 15, 64, 14 }, new[] { effects[2], effects[4], effects[6] });
+            int[] effects = CheckProgram(gen.DataBytes, 60, 10);
+            Assert.Equal(new[] { 16, 15, 64, 14 }, new[] { effects[1], effects[3], effects[5], effects[7] });
+            CheckScrollingText(gen.DataBytes, 10 + 60);
             // the time block: 62-byte head, 13 positions on the screen with the colour bits in Y
-            int dt = (int)U32(gen.DataBytes, 10 + 2 * 60 + 10);
+            int dt = (int)U32(gen.DataBytes, 10 + 3 * 60 + 10);
             Assert.Equal(0xE0 | 0x10 | 0x0E, gen.DataBytes[dt]);
             Assert.True(U16(gen.DataBytes, dt + 10) >= 32);
             Assert.Equal(0x8000, U16(gen.DataBytes, dt + 36) & 0xE000);
