@@ -1,0 +1,155 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using TelveNo.F60.UserControls.F70D;
+using Xunit;
+
+namespace TelveNo.F60.Tests
+{
+    /// <summary>
+    /// Play on an F70-4/5 card: a program built as the program builds it (ProjApplication.CreateProj,
+    /// elements added as AddObjData adds them, effects set through the DSubtitle panel), played
+    /// as WinMainForm.toolStripButton10_Click and timer1_Tick play it: F70DCEffect, MakeProgram,
+    /// GetCurBitmap(ms).
+    /// </summary>
+    public class PreviewTests : IDisposable
+    {
+        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(PreviewTests).Assembly.CodeBase).LocalPath);
+        private readonly string _temp = Path.Combine(Path.GetTempPath(), "PreviewTests-" + Guid.NewGuid().ToString("N"));
+
+        public PreviewTests()
+        {
+            Directory.CreateDirectory(_temp);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_temp, true);
+        }
+
+        /// <summary>
+        /// A new full-colour 128x32 project on an F70-5D0 card from the shipped data files.
+        /// </summary>
+        private void NewProject()
+        {
+            string ini = Path.Combine(_temp, "Config.ini");
+            File.Copy(Path.Combine(AppDir, "Config.ini"), ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", "F70-5D0", ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", "彩色", ini);
+            ConstPara.AppStartPath = AppDir + "\\";
+            ConstPara.AppLogFile = Path.Combine(_temp, "LogFile.txt");
+            ConstPara.AppConfigFile = ini;
+            ConstPara.LanguageFile = Path.Combine(AppDir, "Language", "en-US.ini");
+            ConstPara.CartFileName = Path.Combine(AppDir, "CardList.xml");
+            ConstPara.EffectFileName = Path.Combine(AppDir, "EffectList.xml");
+            CartXMLOperation.ReadCardList(ConstPara.CartFileName);
+            EffectXMLOperation.ReadEffectList(ConstPara.EffectFileName);
+            Application.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+            ProjApplication.CreateProj(null, null, null, Path.Combine(_temp, "App1.F70Proj"), ini);
+            ConstPara.C_AppProj = ProjApplication.OutAppProj;
+            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
+            ConstPara.C_FileData = ProjApplication.OutSubProjData;
+            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+        }
+
+        /// <summary>
+        /// Adds a 64x32 element as WinMainForm.AddObjData does and sets its effect, speed and stay
+        /// through the DSubtitle panel.
+        /// </summary>
+        private static DataEntity AddElem(DataEntity.EntityType type, int x, string effect, int speed, int stay)
+        {
+            int index = ConstPara.C_ActArea.GetDataIndex();
+            DataEntity de = new DataEntity(index, type, new Point(0, 0), new Size(64, 32));
+            ConstPara.C_DataEntity = de;
+            ConstPara.C_RecordDesc = new RecordDescription(index.ToString());
+            ConstPara.C_ActArea.DataAdd(de);
+            ConstPara.C_ActArea.RecordAdd(ConstPara.C_RecordDesc);
+            using (DSubtitle panel = new DSubtitle())
+            {
+                panel.ControlRefresh();
+                ((NumericUpDown)panel.Controls.Find("LocationXnud", true)[0]).Value = x;
+                ((ComboBox)panel.Controls.Find("EffNamecmd", true)[0]).SelectedItem = effect;
+                ((NumericUpDown)panel.Controls.Find("Speednud", true)[0]).Value = speed;
+                ((NumericUpDown)panel.Controls.Find("Stopnud", true)[0]).Value = stay;
+            }
+            return de;
+        }
+
+        /// <summary>
+        /// A picture element showing a white 64x32 picture, chosen as PictFrom stores it: the file in
+        /// the project's Resources folder, its name with a leading separator, its size, no zoom.
+        /// </summary>
+        private static DataEntity AddPicture(int x, string effect, int speed, int stay)
+        {
+            DataEntity de = AddElem(DataEntity.EntityType.Pict, x, effect, speed, stay);
+            using (Bitmap bmp = new Bitmap(64, 32))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                }
+                bmp.Save(Path.Combine(ProjApplication.ProjResource, "white.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            de.DataEntityStr = Path.DirectorySeparatorChar + "white.bmp";
+            DataEntityParaObj.PictParaObj po = (DataEntityParaObj.PictParaObj)de.DataEntityObj;
+            po.S_PicOldSize = new Size(64, 32);
+            po.S_PicZoomRec = new Rectangle(0, 0, 64, 32);
+            de.DataEntityObj = po;
+            return de;
+        }
+
+        private static int Count(Bitmap bmp, Rectangle rect, Color color)
+        {
+            int n = 0;
+            for (int y = rect.Top; y < rect.Bottom; y++)
+            {
+                for (int x = rect.Left; x < rect.Right; x++)
+                {
+                    if (bmp.GetPixel(x, y).ToArgb() == color.ToArgb())
+                    {
+                        n++;
+                    }
+                }
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// The picture closes in from both sides (中闭合: 29 steps of 10 ms over its 58-pixel inner
+        /// area, inside the 3-pixel random border) and then stays whole for 1 s; the random border
+        /// is drawn on the element's edge only.
+        /// </summary>
+        [Fact]
+        public void Play_runs_each_elements_entry_effect_and_ends_on_its_still_image()
+        {
+            NewProject();
+            AddPicture(0, "Close to centre", 1, 100);
+            Rectangle inner = new Rectangle(3, 3, 58, 26);
+
+            using (F70DCEffect preview = new F70DCEffect(128, 32, ConstPara.C_ActArea))
+            {
+                preview.MakeProgram();
+                int[] pict = new int[3];
+                long[] times = { 50, 150, 510 };
+                for (int i = 0; i < times.Length; i++)
+                {
+                    using (Bitmap frame = preview.GetCurBitmap(times[i]))
+                    {
+                        pict[i] = Count(frame, inner, Color.White);
+                        Assert.Equal(0, Count(frame, new Rectangle(0, 0, 64, 32), Color.White) - pict[i]);
+                        if (i == 2)
+                        {
+                            Assert.True(Count(frame, new Rectangle(0, 0, 64, 32), Color.Red) > 0);
+                            Assert.Equal(0, Count(frame, inner, Color.Red));
+                        }
+                    }
+                }
+                Assert.Equal(2 * 5 * 26, pict[0]);
+                Assert.Equal(2 * 15 * 26, pict[1]);
+                Assert.Equal(58 * 26, pict[2]);
+            }
+        }
+    }
+}
