@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using RichTextEdit;
 using TelveNo.F60.UserControls.F70D;
+using TelveNo.F60.UserForms;
 using Xunit;
 
 namespace TelveNo.F60.Tests
@@ -100,14 +102,46 @@ namespace TelveNo.F60.Tests
             return de;
         }
 
-        private static int Count(Bitmap bmp, Rectangle rect, Color color)
+        /// <summary>
+        /// A single-line text element whose text is typed into the text editor (RichEditForm).
+        /// </summary>
+        private static DataEntity AddText(int x, string text, string effect, int speed, int stay)
+        {
+            DataEntity de = AddElem(DataEntity.EntityType.SText, x, effect, speed, stay);
+            using (RichEditForm form = new RichEditForm())
+            {
+                form.ReDrawForm();
+                RichTextBox box = FindBox(form);
+                box.SelectedText = text;
+            }
+            return de;
+        }
+
+        private static RichTextBox FindBox(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                RichTextBox box = c as RichTextBox ?? FindBox(c);
+                if (box != null)
+                {
+                    return box;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Pixels of the colour in rect, or with a null colour the lit (not black, not transparent) ones.
+        /// </summary>
+        private static int Count(Bitmap bmp, Rectangle rect, Color? color)
         {
             int n = 0;
             for (int y = rect.Top; y < rect.Bottom; y++)
             {
                 for (int x = rect.Left; x < rect.Right; x++)
                 {
-                    if (bmp.GetPixel(x, y).ToArgb() == color.ToArgb())
+                    Color c = bmp.GetPixel(x, y);
+                    if (color.HasValue ? c.ToArgb() == color.Value.ToArgb() : c.A != 0 && (c.R | c.G | c.B) != 0)
                     {
                         n++;
                     }
@@ -118,29 +152,46 @@ namespace TelveNo.F60.Tests
 
         /// <summary>
         /// The picture closes in from both sides (中闭合: 29 steps of 10 ms over its 58-pixel inner
-        /// area, inside the 3-pixel random border) and then stays whole for 1 s; the random border
-        /// is drawn on the element's edge only.
+        /// area, inside the 3-pixel random border) and then stays whole for 1 s; the text beside it
+        /// is uncovered from the left (向右拉幕: 58 steps of 10 ms) and then stays as the editor
+        /// draws it (the first page at the inner size); the random border is drawn on the
+        /// element's edge only.
         /// </summary>
         [Fact]
         public void Play_runs_each_elements_entry_effect_and_ends_on_its_still_image()
         {
             NewProject();
             AddPicture(0, "Close to centre", 1, 100);
+            DataEntity text = AddText(64, "LED LED", "Curtain right", 1, 100);
             Rectangle inner = new Rectangle(3, 3, 58, 26);
+            Rectangle textInner = new Rectangle(67, 3, 58, 26);
+            RtfPaging paging = new RtfPaging();
+            paging.LoadRtfPar(text.DataEntityStr, 58, 26, ConstPara.EditText002);
+            Bitmap still = paging.GetFirstPage();
 
             using (F70DCEffect preview = new F70DCEffect(128, 32, ConstPara.C_ActArea))
             {
                 preview.MakeProgram();
                 int[] pict = new int[3];
-                long[] times = { 50, 150, 510 };
+                int[] lit = new int[3];
+                long[] times = { 50, 150, 610 };
                 for (int i = 0; i < times.Length; i++)
                 {
                     using (Bitmap frame = preview.GetCurBitmap(times[i]))
                     {
                         pict[i] = Count(frame, inner, Color.White);
+                        lit[i] = Count(frame, textInner, null);
                         Assert.Equal(0, Count(frame, new Rectangle(0, 0, 64, 32), Color.White) - pict[i]);
                         if (i == 2)
                         {
+                            for (int y = 0; y < 26; y++)
+                            {
+                                for (int x = 0; x < 58; x++)
+                                {
+                                    Color c = still.GetPixel(x, y);
+                                    Assert.Equal((c.R | c.G | c.B) == 0 ? 0 : c.ToArgb(), frame.GetPixel(67 + x, 3 + y).A == 0 ? 0 : frame.GetPixel(67 + x, 3 + y).ToArgb());
+                                }
+                            }
                             Assert.True(Count(frame, new Rectangle(0, 0, 64, 32), Color.Red) > 0);
                             Assert.Equal(0, Count(frame, inner, Color.Red));
                         }
@@ -149,6 +200,32 @@ namespace TelveNo.F60.Tests
                 Assert.Equal(2 * 5 * 26, pict[0]);
                 Assert.Equal(2 * 15 * 26, pict[1]);
                 Assert.Equal(58 * 26, pict[2]);
+                Assert.True(0 < lit[0] && lit[0] < lit[1] && lit[1] < lit[2], string.Join(",", lit));
+            }
+        }
+
+        /// <summary>
+        /// Effects the preview has no routine for on a picture play as 静止显示: a per-character
+        /// effect (no character positions in a picture) and one the base class leaves empty. The
+        /// picture shows whole after its stay has begun, and an element whose text was deleted
+        /// shows nothing instead of stopping the preview.
+        /// </summary>
+        [Theory]
+        [InlineData("Drop character by character")]
+        [InlineData("Walk left and right")]
+        public void Effects_without_a_routine_show_the_still_picture(string effect)
+        {
+            NewProject();
+            AddPicture(0, effect, 1, 100);
+            AddText(64, "", "Curtain right", 1, 100);
+            using (F70DCEffect preview = new F70DCEffect(128, 32, ConstPara.C_ActArea))
+            {
+                preview.MakeProgram();
+                using (Bitmap frame = preview.GetCurBitmap(500))
+                {
+                    Assert.Equal(58 * 26, Count(frame, new Rectangle(3, 3, 58, 26), Color.White));
+                    Assert.Equal(0, Count(frame, new Rectangle(67, 3, 58, 26), null));
+                }
             }
         }
     }
