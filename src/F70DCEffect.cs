@@ -381,8 +381,8 @@ namespace TelveNo.F60
         }
 
         /// <summary>
-        /// 按特技值调用基类同值的特技函数。基类函数为空的特技(中缩放、下缩放、左右晃动、单字缩放、
-        /// 单字摆动、上下走动、左右走动)按静止显示播放。
+        /// 按特技值调用基类同值的特技函数。基类函数为空或不随时间变化的特技(中缩放、下缩放、左右晃动、
+        /// 单字缩放、单字摆动、上下走动、左右走动)按静止显示播放,各页依次停留。
         /// </summary>
         protected override void GetElemBmp(long ptime, ref PreviewElemStruct pb, ref Bitmap pbmp)
         {
@@ -617,6 +617,11 @@ namespace TelveNo.F60
             {
                 return null;
             }
+            // 帧的大小:内容区(编辑器 InitCartBitmap 同样写入 S_Width、S_Height)
+            int inset = GetInset(pden);
+            co.S_Width = pden.DataEntitySize.Width - inset * 2;
+            co.S_Height = pden.DataEntitySize.Height - inset * 2;
+            pden.DataEntityObj = co;
             Bitmap bmp = LedFileSerial.EffectCode.GetCartBitmap(pden, ConstPara.C_FileHeaer);
             if (co.S_CartEff == "静止显示")
             {
