@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -34,6 +35,8 @@ namespace TelveNo.F60.Tests
             string outDir = Path.GetDirectoryName(new Uri(typeof(CommTests).Assembly.CodeBase).LocalPath);
             string ini = Path.Combine(_dir, "Config.ini");
             File.Copy(Path.Combine(outDir, "Config.ini"), ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Width", "256", ini);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Height", "64", ini);
             ConstPara.AppStartPath = outDir + "\\";
             ConstPara.AppLogFile = Path.Combine(_dir, "LogFile.txt");
             ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
@@ -47,6 +50,7 @@ namespace TelveNo.F60.Tests
             ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
             ConstPara.C_FileData = ProjApplication.OutSubProjData;
             ConstPara.C_UnitConfig = ProjApplication.OutSubProjUnit;
+            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
             ConstPara.LocalIP = null;
             ConstPara.LocalSubnet = null;
             ConstPara.CurIP = new byte[4];
@@ -168,6 +172,47 @@ namespace TelveNo.F60.Tests
             }
         }
 
+        /// <summary>
+        /// A picture over the whole screen in the program, as AddObjData adds it (about 2 KB).
+        /// </summary>
+        private static void AddPicture()
+        {
+            DataEntity pict = new DataEntity(ConstPara.C_ActArea.GetDataIndex(), DataEntity.EntityType.Pict, new Point(0, 0), new Size(256, 64));
+            ConstPara.C_ActArea.DataAdd(pict);
+            ConstPara.C_ActArea.RecordAdd(new RecordDescription(pict.DataEntityIndex.ToString()));
+            pict.DataEntityStr = "\\logo.bmp";
+            Bitmap bmp = new Bitmap(256, 64);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Red);
+                g.FillEllipse(Brushes.Black, 10, 5, 200, 50);
+            }
+            pict.DataEntityBitmap = bmp;
+        }
+
+        /// <summary>
+        /// The screen's bytes as SendForm and ProgressFrom generate them: HeaderBytes + DataBytes.
+        /// </summary>
+        private static byte[] Generated()
+        {
+            using (Form owner = new Form())
+            {
+                LedFileSerial data = new LedFileSerial(ConstPara.C_FileHeaer, ConstPara.C_FileData, ConstPara.C_UnitConfig, owner);
+                data.F60XGetLedFileSerialBytes();
+                byte[] bytes = data.HeaderBytes.Concat(data.DataBytes).ToArray();
+                data.Dispose();
+                return bytes;
+            }
+        }
+
+        /// <summary>
+        /// The upload as the stand-in reassembled it.
+        /// </summary>
+        private byte[] Kept()
+        {
+            return File.ReadAllBytes(Path.Combine(_dir, "upload.bin"));
+        }
+
         private string[] CardLog()
         {
             return File.ReadAllLines(Path.Combine(_dir, "card.log"));
@@ -178,6 +223,29 @@ namespace TelveNo.F60.Tests
             return BitConverter.ToString(bytes).Replace("-", "");
         }
         #endregion
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void SerialProgramsAreSent(int commMode)
+        {
+            ConstPara.C_FileHeaer.FileHeaderCommMode = commMode;
+            AddPicture();
+            StartCard();
+            Assert.True(Send(SendForm.SendType.All));
+            Assert.Equal(Generated(), Kept());
+        }
+
+        [Fact]
+        public void SerialCardWithTooLittleCapacityIsRefused()
+        {
+            // the capacity in KB must exceed the bytes' whole KB
+            AddPicture();
+            StartCard("--capacity", (Generated().Length / 1024).ToString());
+            Assert.False(Send(SendForm.SendType.All));
+            Assert.Equal(1, _boxes);
+            Assert.Equal(new[] { "serial 01 test" }, CardLog().Skip(1));
+        }
 
         [Fact]
         public void SerialClockIsSet()
@@ -233,6 +301,24 @@ namespace TelveNo.F60.Tests
             // the connection test written four times, the time-out shown, nothing else sent
             Assert.Equal(new[] { "serial 01 test", "serial 01 repeat", "serial 01 repeat", "serial 01 repeat" }, CardLog().Skip(1));
             Assert.Equal(1, _boxes);
+        }
+
+        [Fact]
+        public void NetworkProgramsAreSent()
+        {
+            ConstPara.C_FileHeaer.FileHeaderCommMode = 2;
+            AddPicture();
+            StartCard();
+            StartSocket();
+            using (ProgressFrom form = new ProgressFrom())
+            {
+                form.LoadLanguage();
+                Run(() => form.Show());
+                ProgressBar bar = (ProgressBar)form.Controls.Find("progressBar1", true)[0];
+                Assert.Equal(bar.Maximum, bar.Value);
+            }
+            Assert.Equal(0, _boxes);
+            Assert.Equal(ConstPara.C_SendData.HeaderBytes.Concat(ConstPara.C_SendData.DataBytes), Kept());
         }
 
         [Fact]
