@@ -21,11 +21,11 @@ namespace CardStub
 {
     internal static class Program
     {
-        const string Usage = "usage: mono stubs/bin/CardStub.exe [--version F70A00V0] [--capacity KB] "
+        const string Usage = "usage: mono stubs/bin/CardStub.exe [--version FWB0V100] [--capacity KB] "
             + "[--ip 127.0.0.2] [--ini <program Config.ini>] [--dir <folder>] [--silent]";
         const int Port = 10102;
 
-        static string _version = "F70A00V0";
+        static string _version = "FWB0V100";
         static int _capacity = 8192;
         static IPAddress _ip = IPAddress.Parse("127.0.0.2");
         static bool _silent;
