@@ -282,13 +282,13 @@ namespace TelveNo.F60.UserControls.F70W
             this.faceDashedPanel2.Dock = System.Windows.Forms.DockStyle.Left;
             this.faceDashedPanel2.Location = new System.Drawing.Point(155, 0);
             this.faceDashedPanel2.Name = "faceDashedPanel2";
-            this.faceDashedPanel2.Size = new System.Drawing.Size(185, 224);
+            this.faceDashedPanel2.Size = new System.Drawing.Size(175, 224);
             this.faceDashedPanel2.TabIndex = 1;
             // 
             // MarkSizelbl
             // 
             this.MarkSizelbl.AutoSize = true;
-            this.MarkSizelbl.Location = new System.Drawing.Point(68, 15);
+            this.MarkSizelbl.Location = new System.Drawing.Point(63, 15);
             this.MarkSizelbl.Name = "MarkSizelbl";
             this.MarkSizelbl.Size = new System.Drawing.Size(24, 12);
             this.MarkSizelbl.TabIndex = 0;
@@ -297,7 +297,7 @@ namespace TelveNo.F60.UserControls.F70W
             // MarkColorlbl
             // 
             this.MarkColorlbl.AutoSize = true;
-            this.MarkColorlbl.Location = new System.Drawing.Point(123, 15);
+            this.MarkColorlbl.Location = new System.Drawing.Point(113, 15);
             this.MarkColorlbl.Name = "MarkColorlbl";
             this.MarkColorlbl.Size = new System.Drawing.Size(24, 12);
             this.MarkColorlbl.TabIndex = 1;
@@ -314,14 +314,14 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // CSizenud
             // 
-            this.CSizenud.Location = new System.Drawing.Point(70, 31);
+            this.CSizenud.Location = new System.Drawing.Point(65, 31);
             this.CSizenud.Maximum = new decimal(new int[] {
             20,
             0,
             0,
             0});
             this.CSizenud.Name = "CSizenud";
-            this.CSizenud.Size = new System.Drawing.Size(50, 21);
+            this.CSizenud.Size = new System.Drawing.Size(45, 21);
             this.CSizenud.TabIndex = 3;
             this.CSizenud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
@@ -337,7 +337,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.CColorcmb.Location = new System.Drawing.Point(125, 31);
+            this.CColorcmb.Location = new System.Drawing.Point(115, 31);
             this.CColorcmb.Name = "CColorcmb";
             this.CColorcmb.Size = new System.Drawing.Size(55, 20);
             this.CColorcmb.TabIndex = 4;
@@ -354,14 +354,14 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // HSizenud
             // 
-            this.HSizenud.Location = new System.Drawing.Point(70, 70);
+            this.HSizenud.Location = new System.Drawing.Point(65, 70);
             this.HSizenud.Maximum = new decimal(new int[] {
             20,
             0,
             0,
             0});
             this.HSizenud.Name = "HSizenud";
-            this.HSizenud.Size = new System.Drawing.Size(50, 21);
+            this.HSizenud.Size = new System.Drawing.Size(45, 21);
             this.HSizenud.TabIndex = 6;
             this.HSizenud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
@@ -377,7 +377,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.HColorcmb.Location = new System.Drawing.Point(125, 70);
+            this.HColorcmb.Location = new System.Drawing.Point(115, 70);
             this.HColorcmb.Name = "HColorcmb";
             this.HColorcmb.Size = new System.Drawing.Size(55, 20);
             this.HColorcmb.TabIndex = 7;
@@ -394,14 +394,14 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // MSizenud
             // 
-            this.MSizenud.Location = new System.Drawing.Point(70, 109);
+            this.MSizenud.Location = new System.Drawing.Point(65, 109);
             this.MSizenud.Maximum = new decimal(new int[] {
             20,
             0,
             0,
             0});
             this.MSizenud.Name = "MSizenud";
-            this.MSizenud.Size = new System.Drawing.Size(50, 21);
+            this.MSizenud.Size = new System.Drawing.Size(45, 21);
             this.MSizenud.TabIndex = 9;
             this.MSizenud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
@@ -417,7 +417,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.MColorcmb.Location = new System.Drawing.Point(125, 109);
+            this.MColorcmb.Location = new System.Drawing.Point(115, 109);
             this.MColorcmb.Name = "MColorcmb";
             this.MColorcmb.Size = new System.Drawing.Size(55, 20);
             this.MColorcmb.TabIndex = 10;
@@ -437,15 +437,15 @@ namespace TelveNo.F60.UserControls.F70W
             this.faceDashedPanel3.Controls.Add(this.SpinSizenud);
             this.faceDashedPanel3.Controls.Add(this.SpinColorcmb);
             this.faceDashedPanel3.Dock = System.Windows.Forms.DockStyle.Left;
-            this.faceDashedPanel3.Location = new System.Drawing.Point(340, 0);
+            this.faceDashedPanel3.Location = new System.Drawing.Point(330, 0);
             this.faceDashedPanel3.Name = "faceDashedPanel3";
-            this.faceDashedPanel3.Size = new System.Drawing.Size(185, 224);
+            this.faceDashedPanel3.Size = new System.Drawing.Size(175, 224);
             this.faceDashedPanel3.TabIndex = 2;
             // 
             // PinSizelbl
             // 
             this.PinSizelbl.AutoSize = true;
-            this.PinSizelbl.Location = new System.Drawing.Point(68, 15);
+            this.PinSizelbl.Location = new System.Drawing.Point(63, 15);
             this.PinSizelbl.Name = "PinSizelbl";
             this.PinSizelbl.Size = new System.Drawing.Size(24, 12);
             this.PinSizelbl.TabIndex = 0;
@@ -454,7 +454,7 @@ namespace TelveNo.F60.UserControls.F70W
             // PinColorlbl
             // 
             this.PinColorlbl.AutoSize = true;
-            this.PinColorlbl.Location = new System.Drawing.Point(123, 15);
+            this.PinColorlbl.Location = new System.Drawing.Point(113, 15);
             this.PinColorlbl.Name = "PinColorlbl";
             this.PinColorlbl.Size = new System.Drawing.Size(24, 12);
             this.PinColorlbl.TabIndex = 1;
@@ -471,7 +471,7 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // HpinSizenud
             // 
-            this.HpinSizenud.Location = new System.Drawing.Point(70, 31);
+            this.HpinSizenud.Location = new System.Drawing.Point(65, 31);
             this.HpinSizenud.Maximum = new decimal(new int[] {
             20,
             0,
@@ -483,7 +483,7 @@ namespace TelveNo.F60.UserControls.F70W
             0,
             0});
             this.HpinSizenud.Name = "HpinSizenud";
-            this.HpinSizenud.Size = new System.Drawing.Size(50, 21);
+            this.HpinSizenud.Size = new System.Drawing.Size(45, 21);
             this.HpinSizenud.TabIndex = 3;
             this.HpinSizenud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
@@ -499,7 +499,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.HpinColorcmb.Location = new System.Drawing.Point(125, 31);
+            this.HpinColorcmb.Location = new System.Drawing.Point(115, 31);
             this.HpinColorcmb.Name = "HpinColorcmb";
             this.HpinColorcmb.Size = new System.Drawing.Size(55, 20);
             this.HpinColorcmb.TabIndex = 4;
@@ -516,7 +516,7 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // MpinSizenud
             // 
-            this.MpinSizenud.Location = new System.Drawing.Point(70, 70);
+            this.MpinSizenud.Location = new System.Drawing.Point(65, 70);
             this.MpinSizenud.Maximum = new decimal(new int[] {
             20,
             0,
@@ -528,7 +528,7 @@ namespace TelveNo.F60.UserControls.F70W
             0,
             0});
             this.MpinSizenud.Name = "MpinSizenud";
-            this.MpinSizenud.Size = new System.Drawing.Size(50, 21);
+            this.MpinSizenud.Size = new System.Drawing.Size(45, 21);
             this.MpinSizenud.TabIndex = 6;
             this.MpinSizenud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
@@ -544,7 +544,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.MpinColorcmb.Location = new System.Drawing.Point(125, 70);
+            this.MpinColorcmb.Location = new System.Drawing.Point(115, 70);
             this.MpinColorcmb.Name = "MpinColorcmb";
             this.MpinColorcmb.Size = new System.Drawing.Size(55, 20);
             this.MpinColorcmb.TabIndex = 7;
@@ -561,7 +561,7 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // SpinSizenud
             // 
-            this.SpinSizenud.Location = new System.Drawing.Point(70, 109);
+            this.SpinSizenud.Location = new System.Drawing.Point(65, 109);
             this.SpinSizenud.Maximum = new decimal(new int[] {
             20,
             0,
@@ -573,7 +573,7 @@ namespace TelveNo.F60.UserControls.F70W
             0,
             0});
             this.SpinSizenud.Name = "SpinSizenud";
-            this.SpinSizenud.Size = new System.Drawing.Size(50, 21);
+            this.SpinSizenud.Size = new System.Drawing.Size(45, 21);
             this.SpinSizenud.TabIndex = 9;
             this.SpinSizenud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
@@ -589,7 +589,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.SpinColorcmb.Location = new System.Drawing.Point(125, 109);
+            this.SpinColorcmb.Location = new System.Drawing.Point(115, 109);
             this.SpinColorcmb.Name = "SpinColorcmb";
             this.SpinColorcmb.Size = new System.Drawing.Size(55, 20);
             this.SpinColorcmb.TabIndex = 10;
@@ -619,15 +619,15 @@ namespace TelveNo.F60.UserControls.F70W
             this.faceDashedPanel4.Controls.Add(this.WeekXnud);
             this.faceDashedPanel4.Controls.Add(this.WeekYnud);
             this.faceDashedPanel4.Dock = System.Windows.Forms.DockStyle.Left;
-            this.faceDashedPanel4.Location = new System.Drawing.Point(525, 0);
+            this.faceDashedPanel4.Location = new System.Drawing.Point(505, 0);
             this.faceDashedPanel4.Name = "faceDashedPanel4";
-            this.faceDashedPanel4.Size = new System.Drawing.Size(380, 224);
+            this.faceDashedPanel4.Size = new System.Drawing.Size(350, 224);
             this.faceDashedPanel4.TabIndex = 3;
             // 
             // ShowColorlbl
             // 
             this.ShowColorlbl.AutoSize = true;
-            this.ShowColorlbl.Location = new System.Drawing.Point(223, 15);
+            this.ShowColorlbl.Location = new System.Drawing.Point(208, 15);
             this.ShowColorlbl.Name = "ShowColorlbl";
             this.ShowColorlbl.Size = new System.Drawing.Size(24, 12);
             this.ShowColorlbl.TabIndex = 0;
@@ -636,7 +636,7 @@ namespace TelveNo.F60.UserControls.F70W
             // ShowXlbl
             // 
             this.ShowXlbl.AutoSize = true;
-            this.ShowXlbl.Location = new System.Drawing.Point(283, 15);
+            this.ShowXlbl.Location = new System.Drawing.Point(268, 15);
             this.ShowXlbl.Name = "ShowXlbl";
             this.ShowXlbl.Size = new System.Drawing.Size(12, 12);
             this.ShowXlbl.TabIndex = 1;
@@ -645,7 +645,7 @@ namespace TelveNo.F60.UserControls.F70W
             // ShowYlbl
             // 
             this.ShowYlbl.AutoSize = true;
-            this.ShowYlbl.Location = new System.Drawing.Point(328, 15);
+            this.ShowYlbl.Location = new System.Drawing.Point(308, 15);
             this.ShowYlbl.Name = "ShowYlbl";
             this.ShowYlbl.Size = new System.Drawing.Size(12, 12);
             this.ShowYlbl.TabIndex = 2;
@@ -654,7 +654,7 @@ namespace TelveNo.F60.UserControls.F70W
             // TextShowchk
             // 
             this.TextShowchk.AutoSize = true;
-            this.TextShowchk.Location = new System.Drawing.Point(12, 33);
+            this.TextShowchk.Location = new System.Drawing.Point(10, 33);
             this.TextShowchk.Name = "TextShowchk";
             this.TextShowchk.Size = new System.Drawing.Size(24, 12);
             this.TextShowchk.TabIndex = 3;
@@ -664,15 +664,15 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // Texttxt
             // 
-            this.Texttxt.Location = new System.Drawing.Point(85, 31);
+            this.Texttxt.Location = new System.Drawing.Point(75, 31);
             this.Texttxt.Name = "Texttxt";
-            this.Texttxt.Size = new System.Drawing.Size(85, 21);
+            this.Texttxt.Size = new System.Drawing.Size(80, 21);
             this.Texttxt.TabIndex = 4;
             this.Texttxt.TextChanged += new System.EventHandler(this.Para_Changed);
             // 
             // TextFontbtn
             // 
-            this.TextFontbtn.Location = new System.Drawing.Point(175, 30);
+            this.TextFontbtn.Location = new System.Drawing.Point(160, 30);
             this.TextFontbtn.Name = "TextFontbtn";
             this.TextFontbtn.Size = new System.Drawing.Size(45, 23);
             this.TextFontbtn.TabIndex = 5;
@@ -692,7 +692,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.TextColorcmb.Location = new System.Drawing.Point(225, 31);
+            this.TextColorcmb.Location = new System.Drawing.Point(210, 31);
             this.TextColorcmb.Name = "TextColorcmb";
             this.TextColorcmb.Size = new System.Drawing.Size(55, 20);
             this.TextColorcmb.TabIndex = 6;
@@ -700,34 +700,34 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // TextXnud
             // 
-            this.TextXnud.Location = new System.Drawing.Point(285, 31);
+            this.TextXnud.Location = new System.Drawing.Point(270, 31);
             this.TextXnud.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
             this.TextXnud.Name = "TextXnud";
-            this.TextXnud.Size = new System.Drawing.Size(42, 21);
+            this.TextXnud.Size = new System.Drawing.Size(36, 21);
             this.TextXnud.TabIndex = 7;
             this.TextXnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // TextYnud
             // 
-            this.TextYnud.Location = new System.Drawing.Point(330, 31);
+            this.TextYnud.Location = new System.Drawing.Point(310, 31);
             this.TextYnud.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
             this.TextYnud.Name = "TextYnud";
-            this.TextYnud.Size = new System.Drawing.Size(42, 21);
+            this.TextYnud.Size = new System.Drawing.Size(36, 21);
             this.TextYnud.TabIndex = 8;
             this.TextYnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // DateShowchk
             // 
             this.DateShowchk.AutoSize = true;
-            this.DateShowchk.Location = new System.Drawing.Point(12, 72);
+            this.DateShowchk.Location = new System.Drawing.Point(10, 72);
             this.DateShowchk.Name = "DateShowchk";
             this.DateShowchk.Size = new System.Drawing.Size(24, 12);
             this.DateShowchk.TabIndex = 9;
@@ -745,15 +745,15 @@ namespace TelveNo.F60.UserControls.F70W
             "yyyy-MM-dd",
             "yyyy/MM/dd",
             "MM/dd/yyyy"});
-            this.DateFormatcmb.Location = new System.Drawing.Point(85, 70);
+            this.DateFormatcmb.Location = new System.Drawing.Point(75, 70);
             this.DateFormatcmb.Name = "DateFormatcmb";
-            this.DateFormatcmb.Size = new System.Drawing.Size(85, 20);
+            this.DateFormatcmb.Size = new System.Drawing.Size(80, 20);
             this.DateFormatcmb.TabIndex = 10;
             this.DateFormatcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
             // 
             // DateFontbtn
             // 
-            this.DateFontbtn.Location = new System.Drawing.Point(175, 69);
+            this.DateFontbtn.Location = new System.Drawing.Point(160, 69);
             this.DateFontbtn.Name = "DateFontbtn";
             this.DateFontbtn.Size = new System.Drawing.Size(45, 23);
             this.DateFontbtn.TabIndex = 11;
@@ -773,7 +773,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.DateColorcmb.Location = new System.Drawing.Point(225, 70);
+            this.DateColorcmb.Location = new System.Drawing.Point(210, 70);
             this.DateColorcmb.Name = "DateColorcmb";
             this.DateColorcmb.Size = new System.Drawing.Size(55, 20);
             this.DateColorcmb.TabIndex = 12;
@@ -781,34 +781,34 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // DateXnud
             // 
-            this.DateXnud.Location = new System.Drawing.Point(285, 70);
+            this.DateXnud.Location = new System.Drawing.Point(270, 70);
             this.DateXnud.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
             this.DateXnud.Name = "DateXnud";
-            this.DateXnud.Size = new System.Drawing.Size(42, 21);
+            this.DateXnud.Size = new System.Drawing.Size(36, 21);
             this.DateXnud.TabIndex = 13;
             this.DateXnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // DateYnud
             // 
-            this.DateYnud.Location = new System.Drawing.Point(330, 70);
+            this.DateYnud.Location = new System.Drawing.Point(310, 70);
             this.DateYnud.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
             this.DateYnud.Name = "DateYnud";
-            this.DateYnud.Size = new System.Drawing.Size(42, 21);
+            this.DateYnud.Size = new System.Drawing.Size(36, 21);
             this.DateYnud.TabIndex = 14;
             this.DateYnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // WeekShowchk
             // 
             this.WeekShowchk.AutoSize = true;
-            this.WeekShowchk.Location = new System.Drawing.Point(12, 111);
+            this.WeekShowchk.Location = new System.Drawing.Point(10, 111);
             this.WeekShowchk.Name = "WeekShowchk";
             this.WeekShowchk.Size = new System.Drawing.Size(24, 12);
             this.WeekShowchk.TabIndex = 15;
@@ -823,15 +823,15 @@ namespace TelveNo.F60.UserControls.F70W
             this.WeekFormatcmb.Items.AddRange(new object[] {
             "星期一",
             "Mon"});
-            this.WeekFormatcmb.Location = new System.Drawing.Point(85, 109);
+            this.WeekFormatcmb.Location = new System.Drawing.Point(75, 109);
             this.WeekFormatcmb.Name = "WeekFormatcmb";
-            this.WeekFormatcmb.Size = new System.Drawing.Size(85, 20);
+            this.WeekFormatcmb.Size = new System.Drawing.Size(80, 20);
             this.WeekFormatcmb.TabIndex = 16;
             this.WeekFormatcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
             // 
             // WeekFontbtn
             // 
-            this.WeekFontbtn.Location = new System.Drawing.Point(175, 108);
+            this.WeekFontbtn.Location = new System.Drawing.Point(160, 108);
             this.WeekFontbtn.Name = "WeekFontbtn";
             this.WeekFontbtn.Size = new System.Drawing.Size(45, 23);
             this.WeekFontbtn.TabIndex = 17;
@@ -851,7 +851,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.WeekColorcmb.Location = new System.Drawing.Point(225, 109);
+            this.WeekColorcmb.Location = new System.Drawing.Point(210, 109);
             this.WeekColorcmb.Name = "WeekColorcmb";
             this.WeekColorcmb.Size = new System.Drawing.Size(55, 20);
             this.WeekColorcmb.TabIndex = 18;
@@ -859,27 +859,27 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // WeekXnud
             // 
-            this.WeekXnud.Location = new System.Drawing.Point(285, 109);
+            this.WeekXnud.Location = new System.Drawing.Point(270, 109);
             this.WeekXnud.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
             this.WeekXnud.Name = "WeekXnud";
-            this.WeekXnud.Size = new System.Drawing.Size(42, 21);
+            this.WeekXnud.Size = new System.Drawing.Size(36, 21);
             this.WeekXnud.TabIndex = 19;
             this.WeekXnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // WeekYnud
             // 
-            this.WeekYnud.Location = new System.Drawing.Point(330, 109);
+            this.WeekYnud.Location = new System.Drawing.Point(310, 109);
             this.WeekYnud.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
             this.WeekYnud.Name = "WeekYnud";
-            this.WeekYnud.Size = new System.Drawing.Size(42, 21);
+            this.WeekYnud.Size = new System.Drawing.Size(36, 21);
             this.WeekYnud.TabIndex = 20;
             this.WeekYnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 

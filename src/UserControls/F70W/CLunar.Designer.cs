@@ -322,7 +322,7 @@ namespace TelveNo.F60.UserControls.F70W
             // Colorlbl
             // 
             this.Colorlbl.AutoSize = true;
-            this.Colorlbl.Location = new System.Drawing.Point(118, 15);
+            this.Colorlbl.Location = new System.Drawing.Point(148, 15);
             this.Colorlbl.Name = "Colorlbl";
             this.Colorlbl.Size = new System.Drawing.Size(24, 12);
             this.Colorlbl.TabIndex = 0;
@@ -351,7 +351,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.TianGanColorcmb.Location = new System.Drawing.Point(120, 31);
+            this.TianGanColorcmb.Location = new System.Drawing.Point(150, 31);
             this.TianGanColorcmb.Name = "TianGanColorcmb";
             this.TianGanColorcmb.Size = new System.Drawing.Size(70, 20);
             this.TianGanColorcmb.TabIndex = 2;
@@ -380,7 +380,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.DayColorcmb.Location = new System.Drawing.Point(120, 70);
+            this.DayColorcmb.Location = new System.Drawing.Point(150, 70);
             this.DayColorcmb.Name = "DayColorcmb";
             this.DayColorcmb.Size = new System.Drawing.Size(70, 20);
             this.DayColorcmb.TabIndex = 4;
@@ -409,7 +409,7 @@ namespace TelveNo.F60.UserControls.F70W
             "紫色",
             "青色",
             "白色"});
-            this.DivisionColorcmb.Location = new System.Drawing.Point(120, 109);
+            this.DivisionColorcmb.Location = new System.Drawing.Point(150, 109);
             this.DivisionColorcmb.Name = "DivisionColorcmb";
             this.DivisionColorcmb.Size = new System.Drawing.Size(70, 20);
             this.DivisionColorcmb.TabIndex = 6;
