@@ -329,14 +329,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.CColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CColorcmb.FormattingEnabled = true;
-            this.CColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.CColorcmb.Location = new System.Drawing.Point(115, 31);
             this.CColorcmb.Name = "CColorcmb";
             this.CColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -369,14 +361,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.HColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.HColorcmb.FormattingEnabled = true;
-            this.HColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.HColorcmb.Location = new System.Drawing.Point(115, 70);
             this.HColorcmb.Name = "HColorcmb";
             this.HColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -409,14 +393,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.MColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.MColorcmb.FormattingEnabled = true;
-            this.MColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.MColorcmb.Location = new System.Drawing.Point(115, 109);
             this.MColorcmb.Name = "MColorcmb";
             this.MColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -491,14 +467,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.HpinColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.HpinColorcmb.FormattingEnabled = true;
-            this.HpinColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.HpinColorcmb.Location = new System.Drawing.Point(115, 31);
             this.HpinColorcmb.Name = "HpinColorcmb";
             this.HpinColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -536,14 +504,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.MpinColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.MpinColorcmb.FormattingEnabled = true;
-            this.MpinColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.MpinColorcmb.Location = new System.Drawing.Point(115, 70);
             this.MpinColorcmb.Name = "MpinColorcmb";
             this.MpinColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -581,14 +541,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.SpinColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.SpinColorcmb.FormattingEnabled = true;
-            this.SpinColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.SpinColorcmb.Location = new System.Drawing.Point(115, 109);
             this.SpinColorcmb.Name = "SpinColorcmb";
             this.SpinColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -684,14 +636,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TextColorcmb.Location = new System.Drawing.Point(210, 31);
             this.TextColorcmb.Name = "TextColorcmb";
             this.TextColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -765,14 +709,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.DateColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.DateColorcmb.FormattingEnabled = true;
-            this.DateColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.DateColorcmb.Location = new System.Drawing.Point(210, 70);
             this.DateColorcmb.Name = "DateColorcmb";
             this.DateColorcmb.Size = new System.Drawing.Size(55, 20);
@@ -843,14 +779,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.WeekColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.WeekColorcmb.FormattingEnabled = true;
-            this.WeekColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.WeekColorcmb.Location = new System.Drawing.Point(210, 109);
             this.WeekColorcmb.Name = "WeekColorcmb";
             this.WeekColorcmb.Size = new System.Drawing.Size(55, 20);

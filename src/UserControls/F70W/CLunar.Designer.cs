@@ -279,14 +279,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TextColorcmb.Location = new System.Drawing.Point(17, 109);
             this.TextColorcmb.Name = "TextColorcmb";
             this.TextColorcmb.Size = new System.Drawing.Size(80, 20);
@@ -343,14 +335,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TianGanColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TianGanColorcmb.FormattingEnabled = true;
-            this.TianGanColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TianGanColorcmb.Location = new System.Drawing.Point(150, 31);
             this.TianGanColorcmb.Name = "TianGanColorcmb";
             this.TianGanColorcmb.Size = new System.Drawing.Size(70, 20);
@@ -372,14 +356,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.DayColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.DayColorcmb.FormattingEnabled = true;
-            this.DayColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.DayColorcmb.Location = new System.Drawing.Point(150, 70);
             this.DayColorcmb.Name = "DayColorcmb";
             this.DayColorcmb.Size = new System.Drawing.Size(70, 20);
@@ -401,14 +377,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.DivisionColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.DivisionColorcmb.FormattingEnabled = true;
-            this.DivisionColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.DivisionColorcmb.Location = new System.Drawing.Point(150, 109);
             this.DivisionColorcmb.Name = "DivisionColorcmb";
             this.DivisionColorcmb.Size = new System.Drawing.Size(70, 20);

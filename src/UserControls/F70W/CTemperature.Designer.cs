@@ -279,14 +279,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TextColorcmb.Location = new System.Drawing.Point(17, 109);
             this.TextColorcmb.Name = "TextColorcmb";
             this.TextColorcmb.Size = new System.Drawing.Size(80, 20);
@@ -360,14 +352,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TemperColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TemperColorcmb.FormattingEnabled = true;
-            this.TemperColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TemperColorcmb.Location = new System.Drawing.Point(178, 31);
             this.TemperColorcmb.Name = "TemperColorcmb";
             this.TemperColorcmb.Size = new System.Drawing.Size(70, 20);
@@ -397,14 +381,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.HumidityColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.HumidityColorcmb.FormattingEnabled = true;
-            this.HumidityColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.HumidityColorcmb.Location = new System.Drawing.Point(178, 70);
             this.HumidityColorcmb.Name = "HumidityColorcmb";
             this.HumidityColorcmb.Size = new System.Drawing.Size(70, 20);

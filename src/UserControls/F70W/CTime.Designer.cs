@@ -282,14 +282,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TextColorcmb.Location = new System.Drawing.Point(17, 109);
             this.TextColorcmb.Name = "TextColorcmb";
             this.TextColorcmb.Size = new System.Drawing.Size(80, 20);
@@ -373,14 +365,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.DateColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.DateColorcmb.FormattingEnabled = true;
-            this.DateColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.DateColorcmb.Location = new System.Drawing.Point(240, 31);
             this.DateColorcmb.Name = "DateColorcmb";
             this.DateColorcmb.Size = new System.Drawing.Size(70, 20);
@@ -415,14 +399,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.WeekColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.WeekColorcmb.FormattingEnabled = true;
-            this.WeekColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.WeekColorcmb.Location = new System.Drawing.Point(240, 70);
             this.WeekColorcmb.Name = "WeekColorcmb";
             this.WeekColorcmb.Size = new System.Drawing.Size(70, 20);
@@ -461,14 +437,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TimeColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TimeColorcmb.FormattingEnabled = true;
-            this.TimeColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TimeColorcmb.Location = new System.Drawing.Point(240, 109);
             this.TimeColorcmb.Name = "TimeColorcmb";
             this.TimeColorcmb.Size = new System.Drawing.Size(70, 20);

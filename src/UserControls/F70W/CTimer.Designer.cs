@@ -311,14 +311,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TextColorcmb.Location = new System.Drawing.Point(17, 148);
             this.TextColorcmb.Name = "TextColorcmb";
             this.TextColorcmb.Size = new System.Drawing.Size(80, 20);
@@ -388,14 +380,6 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             this.TimeColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.TimeColorcmb.FormattingEnabled = true;
-            this.TimeColorcmb.Items.AddRange(new object[] {
-            "红色",
-            "绿色",
-            "蓝色",
-            "黄色",
-            "紫色",
-            "青色",
-            "白色"});
             this.TimeColorcmb.Location = new System.Drawing.Point(202, 31);
             this.TimeColorcmb.Name = "TimeColorcmb";
             this.TimeColorcmb.Size = new System.Drawing.Size(70, 20);
