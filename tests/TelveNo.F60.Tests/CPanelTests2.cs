@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using TelveNo.F60.UserControls.F70W;
 using Xunit;
@@ -17,8 +16,7 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class CPanelTests2 : IDisposable
     {
-        // The program folder as InitUseVar makes it (StartupPath + "\\"); CodeBase, because the
-        // test runner runs a shadow copy of the program.
+        // The program folder as InitUseVar makes it: StartupPath + "\\".
         private readonly string _app = Path.GetDirectoryName(new Uri(typeof(ConstPara).Assembly.CodeBase).LocalPath) + "\\";
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "cpanels2-" + Guid.NewGuid().ToString("N"));
         private int _attr, _size, _name;
@@ -29,12 +27,9 @@ namespace TelveNo.F60.Tests
             ConstPara.AppStartPath = _app;
             ConstPara.AppLogFile = _dir + "/LogFile.txt";
             ConstPara.LanguageFile = _app + "Language\\en-US.ini";
-            // CartXMLOperation and UnitXMLOperation are internal to the program.
-            Assembly prog = typeof(ConstPara).Assembly;
-            prog.GetType("TelveNo.F60.CartXMLOperation").GetMethod("ReadCardList").Invoke(null, new object[] { _app + "CardList.xml" });
-            MethodInfo units = prog.GetType("TelveNo.F60.UnitXMLOperation").GetMethod("ReadAllUnitConf");
-            ConstPara.C_AllUnitConf = (UnitConfigList)units.Invoke(null, new object[] { _app + "UnitList.xml" });
-            ConstPara.C_AllUnitConfW = (UnitConfigList)units.Invoke(null, new object[] { _app + "UnitListW.xml" });
+            CartXMLOperation.ReadCardList(_app + "CardList.xml");
+            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(_app + "UnitList.xml");
+            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(_app + "UnitListW.xml");
             F70WStatic.EffectList = new List<EffeXmlStruct>((EffeXmlStruct[])XmlOperation.XmlReadList(
                 _app + "Language\\F70W\\enUS_EffectList.xml", typeof(EffeXmlStruct[])));
         }
@@ -45,14 +40,14 @@ namespace TelveNo.F60.Tests
         }
 
         /// <summary>
-        /// A new project on a 128x64 F70-6W1 screen of the given colour mode (ScrDefault of the
-        /// config file, as FileNewmni_Click passes it), its first program current.
+        /// A new project as File New makes it from the shipped defaults (ScrDefault: a 128x32
+        /// F70-6W1 screen), in the given colour mode; its first program current.
         /// </summary>
         private void NewProject(string color)
         {
             string ini = _dir + "/Config.ini";
-            File.WriteAllLines(ini, new[] { "[ScrDefault]", "Scr_Name=Screen", "Scr_Card=F70-6W1", "Scr_Colo=" + color,
-                "Scr_HV=横屏", "Scr_Unit=P10", "Scr_Width=128", "Scr_Height=64", "Scr_Prog=Program" });
+            File.Copy(_app + "Config.ini", ini, true);
+            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", color, ini);
             ProjApplication.CreateProj(null, null, null, _dir + "/Test.F70Proj", ini);
             ConstPara.C_AppProj = ProjApplication.OutAppProj;
             ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
@@ -214,7 +209,7 @@ namespace TelveNo.F60.Tests
                 Assert.Equal(62, den.DataEntityLocation.X);
                 Assert.Equal(1, _attr);
                 Assert.Equal(2, _size);
-                // 63 + 64 passes the border at 126: not stored, nothing raised.
+                // 63 + 64 passes the border at 128 - 2: not stored, nothing raised.
                 x.Value = 63;
                 Assert.Equal(62, den.DataEntityLocation.X);
                 Assert.Equal(1, _attr);
