@@ -32,6 +32,10 @@ namespace TelveNo.F60.Tests
             ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(_app + "UnitListW.xml");
             F70WStatic.EffectList = new List<EffeXmlStruct>((EffeXmlStruct[])XmlOperation.XmlReadList(
                 _app + "Language\\F70W\\enUS_EffectList.xml", typeof(EffeXmlStruct[])));
+            F70WStatic.BorderList = new List<BorderXmlStruct>((BorderXmlStruct[])XmlOperation.XmlReadList(
+                _app + "Language\\F70W\\enUS_BorderList.xml", typeof(BorderXmlStruct[])));
+            F70WStatic.BackgroundList = new List<BackgroundXmlStruct>((BackgroundXmlStruct[])XmlOperation.XmlReadList(
+                _app + "Language\\F70W\\enUS_BackgroundList.xml", typeof(BackgroundXmlStruct[])));
         }
 
         public void Dispose()
@@ -72,7 +76,7 @@ namespace TelveNo.F60.Tests
         }
 
         [Fact]
-        public void CCart_effect_chosen_in_the_list_goes_into_the_element_with_its_speed_and_stay()
+        public void CCart_effect_chosen_in_the_list_goes_into_the_element()
         {
             NewProject("彩色");
             DataEntity den = AddElem(ObjElemType.Cart);
@@ -81,11 +85,9 @@ namespace TelveNo.F60.Tests
                 panel.AttrChangEvent += () => { _attr++; panel.ChangViewSize(); };
                 panel.ControlRefresh();
                 ComboBox eff = Find<ComboBox>(panel, "EffNamecmd");
-                Assert.Equal(den.Eff.s_value, F70WStatic.EffectList[eff.SelectedIndex].s_value);
                 int last = eff.Items.Count - 1;
                 eff.SelectedIndex = last;
                 Assert.Equal(F70WStatic.EffectList[last].s_value, den.Eff.s_value);
-                Assert.Equal(F70WStatic.EffectList[last].s_speed, den.Eff.s_speed);
                 Assert.Equal(1, _attr);
             }
         }

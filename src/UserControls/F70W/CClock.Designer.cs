@@ -63,25 +63,21 @@ namespace TelveNo.F60.UserControls.F70W
             this.SpinSizenud = new System.Windows.Forms.NumericUpDown();
             this.SpinColorcmb = new System.Windows.Forms.ComboBox();
             this.faceDashedPanel4 = new TelveNo.F60.UserFace.FaceDashedPanel(this.components);
-            this.ShowColorlbl = new System.Windows.Forms.Label();
             this.ShowXlbl = new System.Windows.Forms.Label();
             this.ShowYlbl = new System.Windows.Forms.Label();
             this.TextShowchk = new System.Windows.Forms.CheckBox();
             this.Texttxt = new System.Windows.Forms.TextBox();
             this.TextFontbtn = new System.Windows.Forms.Button();
-            this.TextColorcmb = new System.Windows.Forms.ComboBox();
             this.TextXnud = new System.Windows.Forms.NumericUpDown();
             this.TextYnud = new System.Windows.Forms.NumericUpDown();
             this.DateShowchk = new System.Windows.Forms.CheckBox();
             this.DateFormatcmb = new System.Windows.Forms.ComboBox();
             this.DateFontbtn = new System.Windows.Forms.Button();
-            this.DateColorcmb = new System.Windows.Forms.ComboBox();
             this.DateXnud = new System.Windows.Forms.NumericUpDown();
             this.DateYnud = new System.Windows.Forms.NumericUpDown();
             this.WeekShowchk = new System.Windows.Forms.CheckBox();
             this.WeekFormatcmb = new System.Windows.Forms.ComboBox();
             this.WeekFontbtn = new System.Windows.Forms.Button();
-            this.WeekColorcmb = new System.Windows.Forms.ComboBox();
             this.WeekXnud = new System.Windows.Forms.NumericUpDown();
             this.WeekYnud = new System.Windows.Forms.NumericUpDown();
             this.panel2.SuspendLayout();
@@ -549,58 +545,45 @@ namespace TelveNo.F60.UserControls.F70W
             // 
             // faceDashedPanel4
             // 
-            this.faceDashedPanel4.Controls.Add(this.ShowColorlbl);
             this.faceDashedPanel4.Controls.Add(this.ShowXlbl);
             this.faceDashedPanel4.Controls.Add(this.ShowYlbl);
             this.faceDashedPanel4.Controls.Add(this.TextShowchk);
             this.faceDashedPanel4.Controls.Add(this.Texttxt);
             this.faceDashedPanel4.Controls.Add(this.TextFontbtn);
-            this.faceDashedPanel4.Controls.Add(this.TextColorcmb);
             this.faceDashedPanel4.Controls.Add(this.TextXnud);
             this.faceDashedPanel4.Controls.Add(this.TextYnud);
             this.faceDashedPanel4.Controls.Add(this.DateShowchk);
             this.faceDashedPanel4.Controls.Add(this.DateFormatcmb);
             this.faceDashedPanel4.Controls.Add(this.DateFontbtn);
-            this.faceDashedPanel4.Controls.Add(this.DateColorcmb);
             this.faceDashedPanel4.Controls.Add(this.DateXnud);
             this.faceDashedPanel4.Controls.Add(this.DateYnud);
             this.faceDashedPanel4.Controls.Add(this.WeekShowchk);
             this.faceDashedPanel4.Controls.Add(this.WeekFormatcmb);
             this.faceDashedPanel4.Controls.Add(this.WeekFontbtn);
-            this.faceDashedPanel4.Controls.Add(this.WeekColorcmb);
             this.faceDashedPanel4.Controls.Add(this.WeekXnud);
             this.faceDashedPanel4.Controls.Add(this.WeekYnud);
             this.faceDashedPanel4.Dock = System.Windows.Forms.DockStyle.Left;
             this.faceDashedPanel4.Location = new System.Drawing.Point(505, 0);
             this.faceDashedPanel4.Name = "faceDashedPanel4";
-            this.faceDashedPanel4.Size = new System.Drawing.Size(350, 224);
+            this.faceDashedPanel4.Size = new System.Drawing.Size(305, 224);
             this.faceDashedPanel4.TabIndex = 3;
-            // 
-            // ShowColorlbl
-            // 
-            this.ShowColorlbl.AutoSize = true;
-            this.ShowColorlbl.Location = new System.Drawing.Point(208, 15);
-            this.ShowColorlbl.Name = "ShowColorlbl";
-            this.ShowColorlbl.Size = new System.Drawing.Size(24, 12);
-            this.ShowColorlbl.TabIndex = 0;
-            this.ShowColorlbl.Text = "颜色";
             // 
             // ShowXlbl
             // 
             this.ShowXlbl.AutoSize = true;
-            this.ShowXlbl.Location = new System.Drawing.Point(268, 15);
+            this.ShowXlbl.Location = new System.Drawing.Point(213, 15);
             this.ShowXlbl.Name = "ShowXlbl";
             this.ShowXlbl.Size = new System.Drawing.Size(12, 12);
-            this.ShowXlbl.TabIndex = 1;
+            this.ShowXlbl.TabIndex = 0;
             this.ShowXlbl.Text = "X";
             // 
             // ShowYlbl
             // 
             this.ShowYlbl.AutoSize = true;
-            this.ShowYlbl.Location = new System.Drawing.Point(308, 15);
+            this.ShowYlbl.Location = new System.Drawing.Point(253, 15);
             this.ShowYlbl.Name = "ShowYlbl";
             this.ShowYlbl.Size = new System.Drawing.Size(12, 12);
-            this.ShowYlbl.TabIndex = 2;
+            this.ShowYlbl.TabIndex = 1;
             this.ShowYlbl.Text = "Y";
             // 
             // TextShowchk
@@ -609,7 +592,7 @@ namespace TelveNo.F60.UserControls.F70W
             this.TextShowchk.Location = new System.Drawing.Point(10, 33);
             this.TextShowchk.Name = "TextShowchk";
             this.TextShowchk.Size = new System.Drawing.Size(24, 12);
-            this.TextShowchk.TabIndex = 3;
+            this.TextShowchk.TabIndex = 2;
             this.TextShowchk.UseVisualStyleBackColor = true;
             this.TextShowchk.Text = "文字";
             this.TextShowchk.CheckedChanged += new System.EventHandler(this.Para_Changed);
@@ -619,7 +602,7 @@ namespace TelveNo.F60.UserControls.F70W
             this.Texttxt.Location = new System.Drawing.Point(75, 31);
             this.Texttxt.Name = "Texttxt";
             this.Texttxt.Size = new System.Drawing.Size(80, 21);
-            this.Texttxt.TabIndex = 4;
+            this.Texttxt.TabIndex = 3;
             this.Texttxt.TextChanged += new System.EventHandler(this.Para_Changed);
             // 
             // TextFontbtn
@@ -627,24 +610,14 @@ namespace TelveNo.F60.UserControls.F70W
             this.TextFontbtn.Location = new System.Drawing.Point(160, 30);
             this.TextFontbtn.Name = "TextFontbtn";
             this.TextFontbtn.Size = new System.Drawing.Size(45, 23);
-            this.TextFontbtn.TabIndex = 5;
+            this.TextFontbtn.TabIndex = 4;
             this.TextFontbtn.UseVisualStyleBackColor = true;
             this.TextFontbtn.Text = "字体";
             this.TextFontbtn.Click += new System.EventHandler(this.Fontbtn_Click);
             // 
-            // TextColorcmb
-            // 
-            this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Location = new System.Drawing.Point(210, 31);
-            this.TextColorcmb.Name = "TextColorcmb";
-            this.TextColorcmb.Size = new System.Drawing.Size(55, 20);
-            this.TextColorcmb.TabIndex = 6;
-            this.TextColorcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
-            // 
             // TextXnud
             // 
-            this.TextXnud.Location = new System.Drawing.Point(270, 31);
+            this.TextXnud.Location = new System.Drawing.Point(215, 31);
             this.TextXnud.Maximum = new decimal(new int[] {
             5000,
             0,
@@ -652,12 +625,12 @@ namespace TelveNo.F60.UserControls.F70W
             0});
             this.TextXnud.Name = "TextXnud";
             this.TextXnud.Size = new System.Drawing.Size(36, 21);
-            this.TextXnud.TabIndex = 7;
+            this.TextXnud.TabIndex = 5;
             this.TextXnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // TextYnud
             // 
-            this.TextYnud.Location = new System.Drawing.Point(310, 31);
+            this.TextYnud.Location = new System.Drawing.Point(255, 31);
             this.TextYnud.Maximum = new decimal(new int[] {
             5000,
             0,
@@ -665,7 +638,7 @@ namespace TelveNo.F60.UserControls.F70W
             0});
             this.TextYnud.Name = "TextYnud";
             this.TextYnud.Size = new System.Drawing.Size(36, 21);
-            this.TextYnud.TabIndex = 8;
+            this.TextYnud.TabIndex = 6;
             this.TextYnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // DateShowchk
@@ -674,7 +647,7 @@ namespace TelveNo.F60.UserControls.F70W
             this.DateShowchk.Location = new System.Drawing.Point(10, 72);
             this.DateShowchk.Name = "DateShowchk";
             this.DateShowchk.Size = new System.Drawing.Size(24, 12);
-            this.DateShowchk.TabIndex = 9;
+            this.DateShowchk.TabIndex = 7;
             this.DateShowchk.UseVisualStyleBackColor = true;
             this.DateShowchk.Text = "日期";
             this.DateShowchk.CheckedChanged += new System.EventHandler(this.Para_Changed);
@@ -692,7 +665,7 @@ namespace TelveNo.F60.UserControls.F70W
             this.DateFormatcmb.Location = new System.Drawing.Point(75, 70);
             this.DateFormatcmb.Name = "DateFormatcmb";
             this.DateFormatcmb.Size = new System.Drawing.Size(80, 20);
-            this.DateFormatcmb.TabIndex = 10;
+            this.DateFormatcmb.TabIndex = 8;
             this.DateFormatcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
             // 
             // DateFontbtn
@@ -700,24 +673,14 @@ namespace TelveNo.F60.UserControls.F70W
             this.DateFontbtn.Location = new System.Drawing.Point(160, 69);
             this.DateFontbtn.Name = "DateFontbtn";
             this.DateFontbtn.Size = new System.Drawing.Size(45, 23);
-            this.DateFontbtn.TabIndex = 11;
+            this.DateFontbtn.TabIndex = 9;
             this.DateFontbtn.UseVisualStyleBackColor = true;
             this.DateFontbtn.Text = "字体";
             this.DateFontbtn.Click += new System.EventHandler(this.Fontbtn_Click);
             // 
-            // DateColorcmb
-            // 
-            this.DateColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.DateColorcmb.FormattingEnabled = true;
-            this.DateColorcmb.Location = new System.Drawing.Point(210, 70);
-            this.DateColorcmb.Name = "DateColorcmb";
-            this.DateColorcmb.Size = new System.Drawing.Size(55, 20);
-            this.DateColorcmb.TabIndex = 12;
-            this.DateColorcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
-            // 
             // DateXnud
             // 
-            this.DateXnud.Location = new System.Drawing.Point(270, 70);
+            this.DateXnud.Location = new System.Drawing.Point(215, 70);
             this.DateXnud.Maximum = new decimal(new int[] {
             5000,
             0,
@@ -725,12 +688,12 @@ namespace TelveNo.F60.UserControls.F70W
             0});
             this.DateXnud.Name = "DateXnud";
             this.DateXnud.Size = new System.Drawing.Size(36, 21);
-            this.DateXnud.TabIndex = 13;
+            this.DateXnud.TabIndex = 10;
             this.DateXnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // DateYnud
             // 
-            this.DateYnud.Location = new System.Drawing.Point(310, 70);
+            this.DateYnud.Location = new System.Drawing.Point(255, 70);
             this.DateYnud.Maximum = new decimal(new int[] {
             5000,
             0,
@@ -738,7 +701,7 @@ namespace TelveNo.F60.UserControls.F70W
             0});
             this.DateYnud.Name = "DateYnud";
             this.DateYnud.Size = new System.Drawing.Size(36, 21);
-            this.DateYnud.TabIndex = 14;
+            this.DateYnud.TabIndex = 11;
             this.DateYnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // WeekShowchk
@@ -747,7 +710,7 @@ namespace TelveNo.F60.UserControls.F70W
             this.WeekShowchk.Location = new System.Drawing.Point(10, 111);
             this.WeekShowchk.Name = "WeekShowchk";
             this.WeekShowchk.Size = new System.Drawing.Size(24, 12);
-            this.WeekShowchk.TabIndex = 15;
+            this.WeekShowchk.TabIndex = 12;
             this.WeekShowchk.UseVisualStyleBackColor = true;
             this.WeekShowchk.Text = "星期";
             this.WeekShowchk.CheckedChanged += new System.EventHandler(this.Para_Changed);
@@ -762,7 +725,7 @@ namespace TelveNo.F60.UserControls.F70W
             this.WeekFormatcmb.Location = new System.Drawing.Point(75, 109);
             this.WeekFormatcmb.Name = "WeekFormatcmb";
             this.WeekFormatcmb.Size = new System.Drawing.Size(80, 20);
-            this.WeekFormatcmb.TabIndex = 16;
+            this.WeekFormatcmb.TabIndex = 13;
             this.WeekFormatcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
             // 
             // WeekFontbtn
@@ -770,24 +733,14 @@ namespace TelveNo.F60.UserControls.F70W
             this.WeekFontbtn.Location = new System.Drawing.Point(160, 108);
             this.WeekFontbtn.Name = "WeekFontbtn";
             this.WeekFontbtn.Size = new System.Drawing.Size(45, 23);
-            this.WeekFontbtn.TabIndex = 17;
+            this.WeekFontbtn.TabIndex = 14;
             this.WeekFontbtn.UseVisualStyleBackColor = true;
             this.WeekFontbtn.Text = "字体";
             this.WeekFontbtn.Click += new System.EventHandler(this.Fontbtn_Click);
             // 
-            // WeekColorcmb
-            // 
-            this.WeekColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.WeekColorcmb.FormattingEnabled = true;
-            this.WeekColorcmb.Location = new System.Drawing.Point(210, 109);
-            this.WeekColorcmb.Name = "WeekColorcmb";
-            this.WeekColorcmb.Size = new System.Drawing.Size(55, 20);
-            this.WeekColorcmb.TabIndex = 18;
-            this.WeekColorcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
-            // 
             // WeekXnud
             // 
-            this.WeekXnud.Location = new System.Drawing.Point(270, 109);
+            this.WeekXnud.Location = new System.Drawing.Point(215, 109);
             this.WeekXnud.Maximum = new decimal(new int[] {
             5000,
             0,
@@ -795,12 +748,12 @@ namespace TelveNo.F60.UserControls.F70W
             0});
             this.WeekXnud.Name = "WeekXnud";
             this.WeekXnud.Size = new System.Drawing.Size(36, 21);
-            this.WeekXnud.TabIndex = 19;
+            this.WeekXnud.TabIndex = 15;
             this.WeekXnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // WeekYnud
             // 
-            this.WeekYnud.Location = new System.Drawing.Point(310, 109);
+            this.WeekYnud.Location = new System.Drawing.Point(255, 109);
             this.WeekYnud.Maximum = new decimal(new int[] {
             5000,
             0,
@@ -808,7 +761,7 @@ namespace TelveNo.F60.UserControls.F70W
             0});
             this.WeekYnud.Name = "WeekYnud";
             this.WeekYnud.Size = new System.Drawing.Size(36, 21);
-            this.WeekYnud.TabIndex = 20;
+            this.WeekYnud.TabIndex = 16;
             this.WeekYnud.ValueChanged += new System.EventHandler(this.Para_Changed);
             // 
             // CClock
@@ -890,25 +843,21 @@ namespace TelveNo.F60.UserControls.F70W
         private System.Windows.Forms.NumericUpDown SpinSizenud;
         private System.Windows.Forms.ComboBox SpinColorcmb;
         private TelveNo.F60.UserFace.FaceDashedPanel faceDashedPanel4;
-        private System.Windows.Forms.Label ShowColorlbl;
         private System.Windows.Forms.Label ShowXlbl;
         private System.Windows.Forms.Label ShowYlbl;
         private System.Windows.Forms.CheckBox TextShowchk;
         private System.Windows.Forms.TextBox Texttxt;
         private System.Windows.Forms.Button TextFontbtn;
-        private System.Windows.Forms.ComboBox TextColorcmb;
         private System.Windows.Forms.NumericUpDown TextXnud;
         private System.Windows.Forms.NumericUpDown TextYnud;
         private System.Windows.Forms.CheckBox DateShowchk;
         private System.Windows.Forms.ComboBox DateFormatcmb;
         private System.Windows.Forms.Button DateFontbtn;
-        private System.Windows.Forms.ComboBox DateColorcmb;
         private System.Windows.Forms.NumericUpDown DateXnud;
         private System.Windows.Forms.NumericUpDown DateYnud;
         private System.Windows.Forms.CheckBox WeekShowchk;
         private System.Windows.Forms.ComboBox WeekFormatcmb;
         private System.Windows.Forms.Button WeekFontbtn;
-        private System.Windows.Forms.ComboBox WeekColorcmb;
         private System.Windows.Forms.NumericUpDown WeekXnud;
         private System.Windows.Forms.NumericUpDown WeekYnud;
     }

@@ -73,8 +73,6 @@ namespace TelveNo.F60.UserControls.F70W
             MarkColorlbl.Text = CPanelShare.GetText("CClock", "Color_Text");
             PinColorlbl.Font = ConstPara.AppFont;
             PinColorlbl.Text = MarkColorlbl.Text;
-            ShowColorlbl.Font = ConstPara.AppFont;
-            ShowColorlbl.Text = MarkColorlbl.Text;
             CMarklbl.Font = ConstPara.AppFont;
             CMarklbl.Text = CPanelShare.GetText("CClock", "Mark_Quarter_Text");
             HMarklbl.Font = ConstPara.AppFont;
@@ -101,8 +99,7 @@ namespace TelveNo.F60.UserControls.F70W
             WeekFontbtn.Text = TextFontbtn.Text;
             if (ConstPara.C_FileHeaer != null)
             {
-                CPanelShare.FillColors(CColorcmb, HColorcmb, MColorcmb, HpinColorcmb, MpinColorcmb, SpinColorcmb,
-                    TextColorcmb, DateColorcmb, WeekColorcmb);
+                CPanelShare.FillColors(CColorcmb, HColorcmb, MColorcmb, HpinColorcmb, MpinColorcmb, SpinColorcmb);
             }
             if (_clockEntity != null)
             {
@@ -163,13 +160,10 @@ namespace TelveNo.F60.UserControls.F70W
             CPanelShare.SelectColor(SpinColorcmb, clo.SpinColor);
             TextShowchk.Checked = clo.TextShow;
             Texttxt.Text = clo.Text;
-            CPanelShare.SelectColor(TextColorcmb, clo.TextColor);
             DateShowchk.Checked = clo.DateShow;
             DateFormatcmb.SelectedItem = clo.DateFormat;
-            CPanelShare.SelectColor(DateColorcmb, clo.DateColor);
             WeekShowchk.Checked = clo.WeekShow;
             WeekFormatcmb.SelectedItem = clo.WeekFormat;
-            CPanelShare.SelectColor(WeekColorcmb, clo.WeekColor);
         }
 
         /// <summary>
@@ -245,15 +239,12 @@ namespace TelveNo.F60.UserControls.F70W
                 clo.SpinColor = UserAPI.IndexToColor(SpinColorcmb.SelectedIndex);
                 clo.TextShow = TextShowchk.Checked;
                 clo.Text = Texttxt.Text;
-                clo.TextColor = UserAPI.IndexToColor(TextColorcmb.SelectedIndex);
                 clo.TextLoca = new Point((int)TextXnud.Value, (int)TextYnud.Value);
                 clo.DateShow = DateShowchk.Checked;
                 clo.DateFormat = (string)DateFormatcmb.SelectedItem;
-                clo.DateColor = UserAPI.IndexToColor(DateColorcmb.SelectedIndex);
                 clo.DateLoca = new Point((int)DateXnud.Value, (int)DateYnud.Value);
                 clo.WeekShow = WeekShowchk.Checked;
                 clo.WeekFormat = (string)WeekFormatcmb.SelectedItem;
-                clo.WeekColor = UserAPI.IndexToColor(WeekColorcmb.SelectedIndex);
                 clo.WeekLoca = new Point((int)WeekXnud.Value, (int)WeekYnud.Value);
                 if (AttrChangEvent != null)
                 {
@@ -263,28 +254,34 @@ namespace TelveNo.F60.UserControls.F70W
         }
 
         /// <summary>
-        /// The three font buttons: text, date and week each have their own font.
+        /// The three font buttons: text, date and week each have their own font and colour, set
+        /// together as DClock sets its text's.
         /// </summary>
         private void Fontbtn_Click(object sender, EventArgs e)
         {
             DataEntityParaObj.F70WClock clo = (DataEntityParaObj.F70WClock)_clockEntity.DataEntityObj;
             Font font;
+            Color color;
+            bool ok;
             if (sender == TextFontbtn)
             {
-                font = CPanelShare.PickFont(this, clo.TextFont);
-                if (font != null) clo.TextFont = font;
+                ok = CPanelShare.PickFont(clo.TextFont, clo.TextColor, out font, out color);
+                clo.TextFont = font;
+                clo.TextColor = color;
             }
             else if (sender == DateFontbtn)
             {
-                font = CPanelShare.PickFont(this, clo.DateFont);
-                if (font != null) clo.DateFont = font;
+                ok = CPanelShare.PickFont(clo.DateFont, clo.DateColor, out font, out color);
+                clo.DateFont = font;
+                clo.DateColor = color;
             }
             else
             {
-                font = CPanelShare.PickFont(this, clo.WeekFont);
-                if (font != null) clo.WeekFont = font;
+                ok = CPanelShare.PickFont(clo.WeekFont, clo.WeekColor, out font, out color);
+                clo.WeekFont = font;
+                clo.WeekColor = color;
             }
-            if (font != null && AttrChangEvent != null)
+            if (ok && AttrChangEvent != null)
             {
                 AttrChangEvent();
             }

@@ -69,10 +69,8 @@ namespace TelveNo.F60.UserControls.F70W
             Mulichk.Text = CPanelShare.GetText("CLunar", "Muli_Text");
             TextShowchk.Font = ConstPara.AppFont;
             TextShowchk.Text = CPanelShare.GetText("CLunar", "Text_Show_Text");
-            TextColorlbl.Font = ConstPara.AppFont;
-            TextColorlbl.Text = CPanelShare.GetText("CLunar", "Color_Text");
             Colorlbl.Font = ConstPara.AppFont;
-            Colorlbl.Text = TextColorlbl.Text;
+            Colorlbl.Text = CPanelShare.GetText("CLunar", "Color_Text");
             Fontbtn.Font = ConstPara.AppFont;
             Fontbtn.Text = CPanelShare.GetText("Element", "Clock_Font_Text");
             TianGanchk.Font = ConstPara.AppFont;
@@ -84,7 +82,7 @@ namespace TelveNo.F60.UserControls.F70W
             Todaylbl.Font = ConstPara.AppFont;
             if (ConstPara.C_FileHeaer != null)
             {
-                CPanelShare.FillColors(TextColorcmb, TianGanColorcmb, DayColorcmb, DivisionColorcmb);
+                CPanelShare.FillColors(TianGanColorcmb, DayColorcmb, DivisionColorcmb);
             }
             if (_lunarEntity != null)
             {
@@ -132,7 +130,6 @@ namespace TelveNo.F60.UserControls.F70W
             Mulichk.Checked = lpo.S_IsMuli;
             TextShowchk.Checked = lpo.S_TextShow;
             Texttxt.Text = lpo.S_Text;
-            CPanelShare.SelectColor(TextColorcmb, F70BaseStatic.IndextoColor(lpo.S_TextColor));
             TianGanchk.Checked = lpo.S_ShowTianGan;
             CPanelShare.SelectColor(TianGanColorcmb, F70BaseStatic.IndextoColor(lpo.S_TianGanColor));
             Daychk.Checked = lpo.S_ShowDay;
@@ -204,13 +201,12 @@ namespace TelveNo.F60.UserControls.F70W
                 lpo.S_IsMuli = Mulichk.Checked;
                 lpo.S_TextShow = TextShowchk.Checked;
                 lpo.S_Text = Texttxt.Text;
-                lpo.S_TextColor = CPanelShare.ColorIndex(TextColorcmb);
                 lpo.S_ShowTianGan = TianGanchk.Checked;
-                lpo.S_TianGanColor = CPanelShare.ColorIndex(TianGanColorcmb);
+                lpo.S_TianGanColor = CPanelShare.ColorIndex(UserAPI.IndexToColor(TianGanColorcmb.SelectedIndex));
                 lpo.S_ShowDay = Daychk.Checked;
-                lpo.S_DayColor = CPanelShare.ColorIndex(DayColorcmb);
+                lpo.S_DayColor = CPanelShare.ColorIndex(UserAPI.IndexToColor(DayColorcmb.SelectedIndex));
                 lpo.S_ShowDivision = Divisionchk.Checked;
-                lpo.S_DivisionColor = CPanelShare.ColorIndex(DivisionColorcmb);
+                lpo.S_DivisionColor = CPanelShare.ColorIndex(UserAPI.IndexToColor(DivisionColorcmb.SelectedIndex));
                 _lunarEntity.DataEntityObj = lpo;
                 if (AttrChangEvent != null)
                 {
@@ -219,13 +215,18 @@ namespace TelveNo.F60.UserControls.F70W
             }
         }
 
+        /// <summary>
+        /// The font of all parts, with the colour of the text before them.
+        /// </summary>
         private void Fontbtn_Click(object sender, EventArgs e)
         {
             DataEntityParaObj.LunarParaObj lpo = (DataEntityParaObj.LunarParaObj)_lunarEntity.DataEntityObj;
-            Font font = CPanelShare.PickFont(this, lpo.S_Font);
-            if (font != null)
+            Font font;
+            Color color;
+            if (CPanelShare.PickFont(lpo.S_Font, F70BaseStatic.IndextoColor(lpo.S_TextColor), out font, out color))
             {
                 lpo.S_Font = font;
+                lpo.S_TextColor = CPanelShare.ColorIndex(color);
                 _lunarEntity.DataEntityObj = lpo;
                 if (AttrChangEvent != null)
                 {

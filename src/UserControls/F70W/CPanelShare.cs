@@ -1,12 +1,13 @@
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using TelveNo.F60.UserForms;
 
 namespace TelveNo.F60.UserControls.F70W
 {
     /// <summary>
     /// 元素属性面板共用: the place group (X, Y, width, height) and the colour and font choices of
-    /// the F70W element panels CCart, CTime, CTimer, CClock, CLunar and CTemperature.
+    /// the F70W panels of the live elements CTime, CTimer, CClock, CLunar and CTemperature.
     /// </summary>
     internal static class CPanelShare
     {
@@ -44,8 +45,8 @@ namespace TelveNo.F60.UserControls.F70W
             py.Minimum = parea.Y;
             px.Maximum = parea.Right;
             py.Maximum = parea.Bottom;
-            pw.Minimum = 5;
-            ph.Minimum = 5;
+            pw.Minimum = DataEntity.MinWidth;
+            ph.Minimum = DataEntity.MinHeight;
             pw.Maximum = parea.Width;
             ph.Maximum = parea.Height;
             ShowPlace(pden, px, py, pw, ph);
@@ -129,36 +130,39 @@ namespace TelveNo.F60.UserControls.F70W
         }
 
         /// <summary>
-        /// The colour index (0..6, F70BaseStatic.IndextoColor) of the chosen entry, for the
-        /// elements that store indexes (lunar, temperature). On a 双色 screen entry 2 is yellow,
-        /// index 3, as UserAPI.IndexToColor has it.
+        /// The colour index (0..6, F70BaseStatic.IndextoColor) of a colour, for the elements that
+        /// store indexes (lunar, temperature); on a 双色 screen yellow stays 3, where
+        /// UserAPI.ColorToIndex gives its list entry 2.
         /// </summary>
-        public static int ColorIndex(ComboBox pcmb)
+        public static int ColorIndex(Color pcolor)
         {
-            int index = pcmb.SelectedIndex;
-            if (ConstPara.C_FileHeaer.FileHeaderColor == "双色" && index == 2)
+            int index = 0;
+            for (int i = 0; i < 7; i++)
             {
-                index = 3;
+                if (F70BaseStatic.IndextoColor(i).ToArgb() == pcolor.ToArgb())
+                {
+                    index = i;
+                }
             }
             return index;
         }
 
         /// <summary>
-        /// Lets the user choose a font (the colour is chosen from the panel's colour lists, so the
-        /// dialog offers none). Returns null when cancelled.
+        /// Lets the user choose a font and its colour in SubFontForm, the way DClock does: the
+        /// colours offered are those of the screen's colour mode, the font is made in pixels.
+        /// Returns false when cancelled.
         /// </summary>
-        public static Font PickFont(IWin32Window powner, Font pfont)
+        public static bool PickFont(Font pfont, Color pcolor, out Font font, out Color color)
         {
-            FontDialog fd = new FontDialog();
-            fd.Font = pfont;
-            fd.ShowColor = false;
-            Font font = null;
-            if (fd.ShowDialog(powner) == DialogResult.OK)
-            {
-                font = fd.Font;
-            }
-            fd.Dispose();
-            return font;
+            SubFontForm sff = new SubFontForm();
+            sff.StartPosition = FormStartPosition.CenterParent;
+            sff.ScrColor = ConstPara.C_FileHeaer.FileHeaderColor;
+            sff.InitFontObj(pfont, pcolor);
+            bool ok = sff.ShowDialogFont() == DialogResult.OK;
+            font = ok ? new Font(sff.FontNmae, sff.FontSize, sff.FontStyle | sff.FontEffect, GraphicsUnit.Pixel) : pfont;
+            color = ok ? sff.FontColor : pcolor;
+            sff.Dispose();
+            return ok;
         }
 
         /// <summary>

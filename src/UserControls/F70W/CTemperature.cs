@@ -70,10 +70,8 @@ namespace TelveNo.F60.UserControls.F70W
             Mulichk.Text = CPanelShare.GetText("CTemperature", "Muli_Text");
             TextShowchk.Font = ConstPara.AppFont;
             TextShowchk.Text = CPanelShare.GetText("CTemperature", "Text_Show_Text");
-            TextColorlbl.Font = ConstPara.AppFont;
-            TextColorlbl.Text = CPanelShare.GetText("CTemperature", "Color_Text");
             Colorlbl.Font = ConstPara.AppFont;
-            Colorlbl.Text = TextColorlbl.Text;
+            Colorlbl.Text = CPanelShare.GetText("CTemperature", "Color_Text");
             Unitlbl.Font = ConstPara.AppFont;
             Unitlbl.Text = CPanelShare.GetText("CTemperature", "Unit_Text");
             Fontbtn.Font = ConstPara.AppFont;
@@ -84,7 +82,7 @@ namespace TelveNo.F60.UserControls.F70W
             Humiditychk.Text = CPanelShare.GetText("CTemperature", "Humidity_Text");
             if (ConstPara.C_FileHeaer != null)
             {
-                CPanelShare.FillColors(TextColorcmb, TemperColorcmb, HumidityColorcmb);
+                CPanelShare.FillColors(TemperColorcmb, HumidityColorcmb);
             }
             if (_temperEntity != null)
             {
@@ -132,7 +130,6 @@ namespace TelveNo.F60.UserControls.F70W
             Mulichk.Checked = tpo.S_IsMuli;
             TextShowchk.Checked = tpo.S_TextShow;
             Texttxt.Text = tpo.S_Text;
-            CPanelShare.SelectColor(TextColorcmb, F70BaseStatic.IndextoColor(tpo.S_TextColor));
             Temperchk.Checked = tpo.S_ShowTemperature;
             TemperStrtxt.Text = tpo.S_TemperatureStr;
             CPanelShare.SelectColor(TemperColorcmb, F70BaseStatic.IndextoColor(tpo.S_TemperatureColor));
@@ -183,13 +180,12 @@ namespace TelveNo.F60.UserControls.F70W
                 tpo.S_IsMuli = Mulichk.Checked;
                 tpo.S_TextShow = TextShowchk.Checked;
                 tpo.S_Text = Texttxt.Text;
-                tpo.S_TextColor = CPanelShare.ColorIndex(TextColorcmb);
                 tpo.S_ShowTemperature = Temperchk.Checked;
                 tpo.S_TemperatureStr = TemperStrtxt.Text;
-                tpo.S_TemperatureColor = CPanelShare.ColorIndex(TemperColorcmb);
+                tpo.S_TemperatureColor = CPanelShare.ColorIndex(UserAPI.IndexToColor(TemperColorcmb.SelectedIndex));
                 tpo.S_ShowHumidity = Humiditychk.Checked;
                 tpo.S_HumidityStr = HumidityStrtxt.Text;
-                tpo.S_HumidityColor = CPanelShare.ColorIndex(HumidityColorcmb);
+                tpo.S_HumidityColor = CPanelShare.ColorIndex(UserAPI.IndexToColor(HumidityColorcmb.SelectedIndex));
                 _temperEntity.DataEntityObj = tpo;
                 if (AttrChangEvent != null)
                 {
@@ -198,13 +194,18 @@ namespace TelveNo.F60.UserControls.F70W
             }
         }
 
+        /// <summary>
+        /// The font of all parts, with the colour of the text before them.
+        /// </summary>
         private void Fontbtn_Click(object sender, EventArgs e)
         {
             DataEntityParaObj.TemperatureObj tpo = (DataEntityParaObj.TemperatureObj)_temperEntity.DataEntityObj;
-            Font font = CPanelShare.PickFont(this, tpo.S_Font);
-            if (font != null)
+            Font font;
+            Color color;
+            if (CPanelShare.PickFont(tpo.S_Font, F70BaseStatic.IndextoColor(tpo.S_TextColor), out font, out color))
             {
                 tpo.S_Font = font;
+                tpo.S_TextColor = CPanelShare.ColorIndex(color);
                 _temperEntity.DataEntityObj = tpo;
                 if (AttrChangEvent != null)
                 {

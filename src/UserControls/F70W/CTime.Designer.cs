@@ -42,8 +42,6 @@ namespace TelveNo.F60.UserControls.F70W
             this.Singlechk = new System.Windows.Forms.CheckBox();
             this.TextShowchk = new System.Windows.Forms.CheckBox();
             this.Texttxt = new System.Windows.Forms.TextBox();
-            this.TextColorlbl = new System.Windows.Forms.Label();
-            this.TextColorcmb = new System.Windows.Forms.ComboBox();
             this.Fontbtn = new System.Windows.Forms.Button();
             this.faceDashedPanel3 = new TelveNo.F60.UserFace.FaceDashedPanel(this.components);
             this.Formatlbl = new System.Windows.Forms.Label();
@@ -230,8 +228,6 @@ namespace TelveNo.F60.UserControls.F70W
             this.faceDashedPanel2.Controls.Add(this.Singlechk);
             this.faceDashedPanel2.Controls.Add(this.TextShowchk);
             this.faceDashedPanel2.Controls.Add(this.Texttxt);
-            this.faceDashedPanel2.Controls.Add(this.TextColorlbl);
-            this.faceDashedPanel2.Controls.Add(this.TextColorcmb);
             this.faceDashedPanel2.Controls.Add(this.Fontbtn);
             this.faceDashedPanel2.Dock = System.Windows.Forms.DockStyle.Left;
             this.faceDashedPanel2.Location = new System.Drawing.Point(155, 0);
@@ -269,31 +265,12 @@ namespace TelveNo.F60.UserControls.F70W
             this.Texttxt.TabIndex = 2;
             this.Texttxt.TextChanged += new System.EventHandler(this.Para_Changed);
             // 
-            // TextColorlbl
-            // 
-            this.TextColorlbl.AutoSize = true;
-            this.TextColorlbl.Location = new System.Drawing.Point(15, 94);
-            this.TextColorlbl.Name = "TextColorlbl";
-            this.TextColorlbl.Size = new System.Drawing.Size(24, 12);
-            this.TextColorlbl.TabIndex = 3;
-            this.TextColorlbl.Text = "颜色";
-            // 
-            // TextColorcmb
-            // 
-            this.TextColorcmb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.TextColorcmb.FormattingEnabled = true;
-            this.TextColorcmb.Location = new System.Drawing.Point(17, 109);
-            this.TextColorcmb.Name = "TextColorcmb";
-            this.TextColorcmb.Size = new System.Drawing.Size(80, 20);
-            this.TextColorcmb.TabIndex = 4;
-            this.TextColorcmb.SelectedIndexChanged += new System.EventHandler(this.Para_Changed);
-            // 
             // Fontbtn
             // 
-            this.Fontbtn.Location = new System.Drawing.Point(17, 148);
+            this.Fontbtn.Location = new System.Drawing.Point(17, 94);
             this.Fontbtn.Name = "Fontbtn";
             this.Fontbtn.Size = new System.Drawing.Size(80, 23);
-            this.Fontbtn.TabIndex = 5;
+            this.Fontbtn.TabIndex = 3;
             this.Fontbtn.UseVisualStyleBackColor = true;
             this.Fontbtn.Text = "字体";
             this.Fontbtn.Click += new System.EventHandler(this.Fontbtn_Click);
@@ -487,8 +464,6 @@ namespace TelveNo.F60.UserControls.F70W
         private System.Windows.Forms.CheckBox Singlechk;
         private System.Windows.Forms.CheckBox TextShowchk;
         private System.Windows.Forms.TextBox Texttxt;
-        private System.Windows.Forms.Label TextColorlbl;
-        private System.Windows.Forms.ComboBox TextColorcmb;
         private System.Windows.Forms.Button Fontbtn;
         private TelveNo.F60.UserFace.FaceDashedPanel faceDashedPanel3;
         private System.Windows.Forms.Label Formatlbl;

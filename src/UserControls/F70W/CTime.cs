@@ -7,7 +7,7 @@ namespace TelveNo.F60.UserControls.F70W
     /// <summary>
     /// 时间属性(F70-6 卡): the digital time element, DataEntityParaObj.F70WDiaitall. Which parts
     /// are shown (text, date, week, time), their formats and colours, one or several lines, and
-    /// the one font all parts are drawn in, as GetdiaitallBitmap and ConvertToBytes read them.
+    /// the one font all parts are drawn in (chosen with the text's colour), as GetdiaitallBitmap and ConvertToBytes read them.
     /// </summary>
     public partial class CTime : UserControl
     {
@@ -68,10 +68,8 @@ namespace TelveNo.F60.UserControls.F70W
             Singlechk.Text = CPanelShare.GetText("CTime", "Single_Text");
             TextShowchk.Font = ConstPara.AppFont;
             TextShowchk.Text = CPanelShare.GetText("CTime", "Text_Show_Text");
-            TextColorlbl.Font = ConstPara.AppFont;
-            TextColorlbl.Text = CPanelShare.GetText("CTime", "Color_Text");
             Colorlbl.Font = ConstPara.AppFont;
-            Colorlbl.Text = TextColorlbl.Text;
+            Colorlbl.Text = CPanelShare.GetText("CTime", "Color_Text");
             Fontbtn.Font = ConstPara.AppFont;
             Fontbtn.Text = CPanelShare.GetText("Element", "Clock_Font_Text");
             Formatlbl.Font = ConstPara.AppFont;
@@ -84,7 +82,7 @@ namespace TelveNo.F60.UserControls.F70W
             Timechk.Text = CPanelShare.GetText("CTime", "Time_Text");
             if (ConstPara.C_FileHeaer != null)
             {
-                CPanelShare.FillColors(TextColorcmb, DateColorcmb, WeekColorcmb, TimeColorcmb);
+                CPanelShare.FillColors(DateColorcmb, WeekColorcmb, TimeColorcmb);
             }
             if (_timeEntity != null)
             {
@@ -132,7 +130,6 @@ namespace TelveNo.F60.UserControls.F70W
             Singlechk.Checked = dia.Singleline;
             TextShowchk.Checked = dia.Textshow;
             Texttxt.Text = dia.Text;
-            CPanelShare.SelectColor(TextColorcmb, dia.TextColor);
             Datechk.Checked = dia.Dateshow;
             DateFormatcmb.SelectedItem = dia.Dateformat;
             CPanelShare.SelectColor(DateColorcmb, dia.DateColor);
@@ -185,7 +182,6 @@ namespace TelveNo.F60.UserControls.F70W
                 dia.Singleline = Singlechk.Checked;
                 dia.Textshow = TextShowchk.Checked;
                 dia.Text = Texttxt.Text;
-                dia.TextColor = UserAPI.IndexToColor(TextColorcmb.SelectedIndex);
                 dia.Dateshow = Datechk.Checked;
                 dia.Dateformat = (string)DateFormatcmb.SelectedItem;
                 dia.DateColor = UserAPI.IndexToColor(DateColorcmb.SelectedIndex);
@@ -202,13 +198,18 @@ namespace TelveNo.F60.UserControls.F70W
             }
         }
 
+        /// <summary>
+        /// The font of all parts, with the colour of the text before them.
+        /// </summary>
         private void Fontbtn_Click(object sender, EventArgs e)
         {
             DataEntityParaObj.F70WDiaitall dia = (DataEntityParaObj.F70WDiaitall)_timeEntity.DataEntityObj;
-            Font font = CPanelShare.PickFont(this, dia.TextFont);
-            if (font != null)
+            Font font;
+            Color color;
+            if (CPanelShare.PickFont(dia.TextFont, dia.TextColor, out font, out color))
             {
                 dia.TextFont = font;
+                dia.TextColor = color;
                 if (AttrChangEvent != null)
                 {
                     AttrChangEvent();

@@ -71,8 +71,6 @@ namespace TelveNo.F60.UserControls.F70W
             Alignlbl.Text = CPanelShare.GetText("CTimer", "Align_Text");
             TextShowchk.Font = ConstPara.AppFont;
             TextShowchk.Text = CPanelShare.GetText("CTimer", "Text_Show_Text");
-            TextColorlbl.Font = ConstPara.AppFont;
-            TextColorlbl.Text = CPanelShare.GetText("CTimer", "Color_Text");
             Fontbtn.Font = ConstPara.AppFont;
             Fontbtn.Text = CPanelShare.GetText("Element", "Clock_Font_Text");
             DestTimelbl.Font = ConstPara.AppFont;
@@ -95,7 +93,7 @@ namespace TelveNo.F60.UserControls.F70W
             Aligncmb.Items.AddRange(CPanelShare.GetText("CTimer", "Align_Cmb").Split(','));
             if (ConstPara.C_FileHeaer != null)
             {
-                CPanelShare.FillColors(TextColorcmb, TimeColorcmb);
+                CPanelShare.FillColors(TimeColorcmb);
             }
             if (_timerEntity != null)
             {
@@ -144,7 +142,6 @@ namespace TelveNo.F60.UserControls.F70W
             Aligncmb.SelectedIndex = tim.Align < Aligncmb.Items.Count ? tim.Align : -1;
             TextShowchk.Checked = tim.TextShow;
             Texttxt.Text = tim.Text;
-            CPanelShare.SelectColor(TextColorcmb, tim.TextColor);
             DestTimedtp.Value = tim.DestTime;
             CPanelShare.SelectColor(TimeColorcmb, tim.TimeColor);
             Unitchk.Checked = tim.UnitTime;
@@ -200,7 +197,6 @@ namespace TelveNo.F60.UserControls.F70W
                 tim.Align = Aligncmb.SelectedIndex;
                 tim.TextShow = TextShowchk.Checked;
                 tim.Text = Texttxt.Text;
-                tim.TextColor = UserAPI.IndexToColor(TextColorcmb.SelectedIndex);
                 tim.DestTime = DestTimedtp.Value;
                 tim.TimeColor = UserAPI.IndexToColor(TimeColorcmb.SelectedIndex);
                 tim.UnitTime = Unitchk.Checked;
@@ -219,13 +215,18 @@ namespace TelveNo.F60.UserControls.F70W
             }
         }
 
+        /// <summary>
+        /// The font of text and time, with the colour of the text.
+        /// </summary>
         private void Fontbtn_Click(object sender, EventArgs e)
         {
             DataEntityParaObj.F70WTimer tim = (DataEntityParaObj.F70WTimer)_timerEntity.DataEntityObj;
-            Font font = CPanelShare.PickFont(this, tim.TextFont);
-            if (font != null)
+            Font font;
+            Color color;
+            if (CPanelShare.PickFont(tim.TextFont, tim.TextColor, out font, out color))
             {
                 tim.TextFont = font;
+                tim.TextColor = color;
                 if (AttrChangEvent != null)
                 {
                     AttrChangEvent();
