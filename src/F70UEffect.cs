@@ -1751,7 +1751,9 @@ namespace TelveNo.F60
                     this.GetBackgroundBmp(ptime,ref this._denarray[i].backgroundstruct,ref bordbmp);	
                     gh.DrawImage(bordbmp,new Point(this._denarray[i].denx,this._denarray[i].deny));
                 }
-                this.GetElemBmp(ptime,ref this._denarray[i].elemstruct,ref bmp);		
+                // An element with nothing to show (empty text, no picture chosen) draws no content.
+                if(this._denarray[i].elemstruct.sourcebmp!=null)
+                    this.GetElemBmp(ptime,ref this._denarray[i].elemstruct,ref bmp);		
                 bmp.MakeTransparent(Color.Black);
                 gh.DrawImage(bmp,new Point(this._denarray[i].elemstruct.elemx,this._denarray[i].elemstruct.elemy));            
                 if(this._denarray[i].borderenable)

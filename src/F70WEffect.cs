@@ -2108,7 +2108,9 @@ namespace TelveNo.F60
 					this.GetBackgroundBmp(ptime, ref this._denarray[i].backgroundstruct, ref bitmap3);
 					graphics.DrawImage(bitmap3, new System.Drawing.Point(this._denarray[i].denx, this._denarray[i].deny));
 				}
-				this.GetElemBmp(ptime, ref this._denarray[i].elemstruct, ref image);
+				// An element with nothing to show (empty text, no picture chosen) draws no content.
+				if (this._denarray[i].elemstruct.sourcebmp != null)
+					this.GetElemBmp(ptime, ref this._denarray[i].elemstruct, ref image);
 				// Black in the element is treated as transparent, which is why the renderers above
 				// fill with black.
 				image.MakeTransparent(Color.Black);

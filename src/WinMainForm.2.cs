@@ -257,6 +257,12 @@ namespace TelveNo.F60
                 default:
                     break;
             }
+            // Windows selects a neighbouring node when the selected one is removed, which shows
+            // its panel and redraws the canvas; Mono can leave no node selected, so the parent is.
+            if (this.ScrListtvw.SelectedNode == null)
+            {
+                this.ScrListtvw.SelectedNode = key == "2" ? this.ScrListtvw.Nodes[ConstPara.C_NowNodeKey[0]].Nodes[ConstPara.C_NowNodeKey[1]] : this.ScrListtvw.Nodes[ConstPara.C_NowNodeKey[0]];
+            }
         }
 
         //复制条目
