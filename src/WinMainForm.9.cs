@@ -311,6 +311,7 @@ namespace TelveNo.F60
             // Quitting always saves the project first, with no prompt, to the last known project
             // file name.
             ProjApplication.SaveProj(ProjApplication.ProjFileName, ConstPara.AppConfigFile);
+            ConstPara.C_IsProjEdit = false;
             this.Close();
             this.Dispose();
         }
