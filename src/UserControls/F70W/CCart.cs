@@ -1,24 +1,22 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
-
 namespace TelveNo.F60.UserControls.F70W
 {
-    public class CCart : System.Windows.Forms.UserControl
+    /// <summary>
+    /// 动画属性: an animation element (CartParaObj) on F70-6xx cards, edited as a picture is
+    /// (name, place, the entry effect the preview plays it with, border, background); the file,
+    /// its frames and delays are chosen in CartFormB.
+    /// </summary>
+    public class CCart : CElemPanel
     {
-        public delegate void AttrEventHandler();
-        public event AttrEventHandler AttrChangEvent;
-        public event AttrEventHandler SizeChangEvent;
-        public event AttrEventHandler NameChangEvent;
-        public void LanguageChanged() { throw new NotImplementedException(); }
-        public void ControlRefresh() { throw new NotImplementedException(); }
-        public void ChangViewSize() { throw new NotImplementedException(); }
+        protected override string GetBackFile()
+        {
+            return ((DataEntityParaObj.CartParaObj)_entity.DataEntityObj).S_BackFilePath;
+        }
+
+        protected override void SetBackFile(string pfile)
+        {
+            DataEntityParaObj.CartParaObj obj = (DataEntityParaObj.CartParaObj)_entity.DataEntityObj;
+            obj.S_BackFilePath = pfile;
+            _entity.DataEntityObj = obj;
+        }
     }
 }
