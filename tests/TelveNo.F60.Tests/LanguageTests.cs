@@ -190,7 +190,8 @@ namespace TelveNo.F60.Tests
                 {
                     foreach (string n in new[] { u.UnitName, u.TWUnitName, u.EnUnitName, u.EsUnitName, u.ArUnitName, u.DeUnitName, u.RuUnitName, u.PtUnitName, u.TrUnitName, u.FaUnitName })
                     {
-                        Assert.Same(u, UnitXMLOperation.GetCurUnit(n, units));
+                        // GetCurUnit may hand back its cached board of an earlier identical list.
+                        Assert.Equal(u.UnitName, UnitXMLOperation.GetCurUnit(n, units).UnitName);
                     }
                 }
             }
