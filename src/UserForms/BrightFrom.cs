@@ -1,18 +1,38 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
 
 namespace TelveNo.F60.UserForms
 {
-    public class BrightFrom : System.Windows.Forms.Form
+    /// <summary>
+    /// 亮度设置 (通讯模式 2): LightSetForm's level sent over the network (GenerateData 0x38, the
+    /// light table of ScrLightOperation as the serial send has it), waiting for the card's reply
+    /// (psendbright).
+    /// </summary>
+    public partial class BrightFrom : LightSetForm
     {
-        public void LoadLanguage() { throw new NotImplementedException(); }
+        public BrightFrom()
+        {
+            InitializeComponent();
+        }
+
+        public override void LoadLanguage()
+        {
+            base.LoadLanguage();
+            OKbtn.Text = NetCommand.Lang("MainForm", "Sendtsb_Text");
+            Cancelbtn.Text = NetCommand.Lang("Button", "Const_Close_btn");
+        }
+
+        protected override void ControlRefresh()
+        {
+            base.ControlRefresh();
+            Infolbl.Text = string.Empty;
+            Sendpgb.Value = 0;
+        }
+
+        protected override void Accept()
+        {
+            SetHeaderLight();
+            NetCommand.SendCommand(this, Infolbl, Sendpgb, OKbtn,
+                GenerateData.pGetBrightFrame(ScrLightOperation.GetLightBytes(ConstPara.C_UnitConfig, LightLv)), ref WinMainForm.psendbright);
+        }
     }
 }

@@ -1,18 +1,57 @@
-// SCAFFOLD: declarations only, replaced by the issue that writes this class.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Windows.Forms;
-using TelveNo.F60;
 
 namespace TelveNo.F60.UserForms
 {
-    public class TrunTimgingForm : System.Windows.Forms.Form
+    /// <summary>
+    /// 定时开关屏 (通讯模式 2): TimingForm's times sent over the network (GenerateData 0x3A with
+    /// the 6 bytes of the serial Timing send), waiting for the card's reply (psendturnon).
+    /// </summary>
+    public partial class TrunTimgingForm : TimingForm
     {
-        public void LoadLanguage() { throw new NotImplementedException(); }
+        public TrunTimgingForm()
+        {
+            InitializeComponent();
+        }
+
+        public override void LoadLanguage()
+        {
+            base.LoadLanguage();
+            OKbtn.Text = NetCommand.Lang("MainForm", "Sendtsb_Text");
+            Cancelbtn.Text = NetCommand.Lang("Button", "Const_Close_btn");
+        }
+
+        protected override void ControlRefresh()
+        {
+            base.ControlRefresh();
+            Infolbl.Text = string.Empty;
+            Sendpgb.Value = 0;
+        }
+
+        protected override void Accept()
+        {
+            SetHeaderTiming();
+            NetCommand.SendCommand(this, Infolbl, Sendpgb, OKbtn, GenerateData.pGetONOFFFrame(GetTimingBytes()), ref WinMainForm.psendturnon);
+        }
+
+        /// <summary>
+        /// 开机关机时间, as SendForm sends them: on and off time as BCD 0xHHMM (0xFFFF when not
+        /// used) and the week days, each low byte first
+        /// </summary>
+        private static byte[] GetTimingBytes()
+        {
+            LedFileHeader header = ConstPara.C_FileHeaer;
+            ushort usTimeOn = 0xFFFF;
+            ushort usTimeOff = 0xFFFF;
+            if (header.FileHeaderUseOnOff)
+            {
+                usTimeOn = (ushort)(((header.FileHeaderOn.Hour / 10 * 16 + header.FileHeaderOn.Hour % 10) << 8) + header.FileHeaderOn.Minute / 10 * 16 + header.FileHeaderOn.Minute % 10);
+                usTimeOff = (ushort)(((header.FileHeaderOff.Hour / 10 * 16 + header.FileHeaderOff.Hour % 10) << 8) + header.FileHeaderOff.Minute / 10 * 16 + header.FileHeaderOff.Minute % 10);
+            }
+            byte[] bytes = new byte[6];
+            BitConverter.GetBytes(usTimeOn).CopyTo(bytes, 0);
+            BitConverter.GetBytes(usTimeOff).CopyTo(bytes, 2);
+            BitConverter.GetBytes(header.FileHeaderWeekOn).CopyTo(bytes, 4);
+            return bytes;
+        }
     }
 }

@@ -2,8 +2,8 @@
 // Serial: the "HW" frames 48 57 | cmd | seq | len | data | sum on a pseudo-terminal, one reply per
 // frame. Network: the UDP frames len(2) | cmd | data on port 10102 of a loopback address. The
 // connection test and the search report the version and capacity given on the command line; the
-// uploaded program (header + data) is kept in <dir>/upload.bin; every command is logged in
-// <dir>/card.log. Setup: the pty path ([SerPort] Ser_ComName) and the device address ([NetPort]
+// uploaded program (header + data) is kept in <dir>/upload.bin, an upgrade's firmware file in
+// <dir>/firmware.bin; every command is logged in <dir>/card.log. Setup: the pty path ([SerPort] Ser_ComName) and the device address ([NetPort]
 // Net_DeviceIP) go into the program's INI, and the loopback adapter is registered in Mono's
 // registry where LocalNetWork looks for adapters.
 using System;
@@ -28,6 +28,7 @@ namespace CardStub
         static string _version = "F70A00V0";
         static int _capacity = 8192;
         static IPAddress _ip = IPAddress.Parse("127.0.0.2");
+        static readonly byte[] Mac = { 0x02, 0, 0x7F, 0, 0, 0x02 };
         static bool _silent;
         static string _ini, _dir;
         static int _master;
@@ -67,6 +68,7 @@ namespace CardStub
             _dir = Path.GetFullPath(_dir);
             Directory.CreateDirectory(_dir);
             File.Delete(Path.Combine(_dir, "upload.bin"));
+            File.Delete(Path.Combine(_dir, "firmware.bin"));
             File.WriteAllText(Path.Combine(_dir, "card.log"), "");
 
             string pty = OpenPty();
@@ -306,6 +308,8 @@ namespace CardStub
             byte[] buf = new byte[65536];
             byte[] header = new byte[0];
             Dictionary<int, byte[]> packets = new Dictionary<int, byte[]>();
+            Dictionary<int, byte[]> firmware = new Dictionary<int, byte[]>();
+            int firmwareCount = 0;
             while (true)
             {
                 EndPoint from = new IPEndPoint(IPAddress.Any, 0);
@@ -330,7 +334,9 @@ namespace CardStub
                         reply.AddRange(Encoding.ASCII.GetBytes(_version));
                         reply.AddRange(new byte[23]);
                         reply.AddRange(_ip.GetAddressBytes());
-                        reply.AddRange(new byte[] { 255, 0, 0, 0, 127, 0, 0, 1, 0x02, 0, 0x7F, 0, 0, 0x02, 1, 0, 0, 0 });
+                        reply.AddRange(new byte[] { 255, 0, 0, 0, 127, 0, 0, 1 });
+                        reply.AddRange(Mac);
+                        reply.AddRange(new byte[] { 1, 0, 0, 0 });
                         break;
                     case 0x43:
                         header = payload;
@@ -369,6 +375,54 @@ namespace CardStub
                     case 0x37: Log(name + "time " + Hex(payload)); reply.Add(0); break;
                     case 0x38: Log(name + "light " + Hex(payload)); reply.Add(0); break;
                     case 0x3A: Log(name + "timing " + Hex(payload)); reply.Add(0); break;
+                    case 0x3B:
+                        // upgrade: the program waits for no reply
+                        Log(name + "upgrade " + Hex(payload));
+                        continue;
+                    case 0x22:
+                    case 0x23:
+                    case 0x24:
+                        // [3..8] the card's MAC; 0x22 [9..12] the number of packages, 0x23 [9..12]
+                        // this package's number, then its data: the answer names the first
+                        // package still missing; 0x24 ends the upgrade
+                        if (payload.Length < 6 || Hex(payload).Substring(0, 12) != Hex(Mac))
+                        {
+                            Log(name + "not this card's MAC " + Hex(payload));
+                            continue;
+                        }
+                        if (cmd == 0x22)
+                        {
+                            firmwareCount = BitConverter.ToInt32(payload, 6);
+                            firmware.Clear();
+                            Log(name + "upgrade-start " + firmwareCount + " packages");
+                            reply.Add(0);
+                        }
+                        else if (cmd == 0x23)
+                        {
+                            byte[] part = new byte[payload.Length - 10];
+                            Array.Copy(payload, 10, part, 0, part.Length);
+                            firmware[BitConverter.ToInt32(payload, 6)] = part;
+                            int next = 0;
+                            while (firmware.ContainsKey(next))
+                            {
+                                next++;
+                            }
+                            reply.Add(0);
+                            reply.AddRange(BitConverter.GetBytes(next));
+                        }
+                        else
+                        {
+                            List<byte> file = new List<byte>();
+                            for (int i = 0; i < firmwareCount; i++)
+                            {
+                                file.AddRange(firmware.ContainsKey(i) ? firmware[i] : new byte[0]);
+                            }
+                            File.WriteAllBytes(Path.Combine(_dir, "firmware.bin"), file.ToArray());
+                            Log(name + "upgrade-end, " + firmware.Count + " of " + firmwareCount + " packages, "
+                                + file.Count + " bytes kept in firmware.bin");
+                            reply.Add(0);
+                        }
+                        break;
                     case 0x53:
                         Log(name + "set-ip " + Hex(payload));
                         reply.AddRange(src.GetAddressBytes());
