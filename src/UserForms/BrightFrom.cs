@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 
 namespace TelveNo.F60.UserForms
 {
@@ -7,11 +8,14 @@ namespace TelveNo.F60.UserForms
     /// light table of ScrLightOperation as the serial send has it), waiting for the card's reply
     /// (psendbright).
     /// </summary>
-    public partial class BrightFrom : LightSetForm
+    public class BrightFrom : LightSetForm
     {
         public BrightFrom()
         {
-            InitializeComponent();
+            // the send's state and progress, which LightSetForm keeps hidden below its buttons
+            Infolbl.Visible = true;
+            Sendpgb.Visible = true;
+            this.ClientSize = new Size(ClientSize.Width, Sendpgb.Bottom + ClientSize.Height - Cancelbtn.Bottom);
         }
 
         public override void LoadLanguage()

@@ -26,6 +26,8 @@ namespace TelveNo.F60.UserForms
             this.Levellbl = new System.Windows.Forms.Label();
             this.Levelcmb = new System.Windows.Forms.ComboBox();
             this.OKbtn = new System.Windows.Forms.Button();
+            this.Infolbl = new System.Windows.Forms.Label();
+            this.Sendpgb = new System.Windows.Forms.ProgressBar();
             this.Cancelbtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -66,12 +68,32 @@ namespace TelveNo.F60.UserForms
             this.Cancelbtn.Text = "取消";
             this.Cancelbtn.UseVisualStyleBackColor = true;
             // 
+            // Infolbl: the network send's state (below the buttons, shown by the send dialog)
+            // 
+            this.Infolbl.AutoSize = true;
+            this.Infolbl.ForeColor = System.Drawing.SystemColors.ActiveCaption;
+            this.Infolbl.Location = new System.Drawing.Point(20, 104);
+            this.Infolbl.Name = "Infolbl";
+            this.Infolbl.Size = new System.Drawing.Size(0, 12);
+            this.Infolbl.TabIndex = 4;
+            this.Infolbl.Visible = false;
+            // 
+            // Sendpgb
+            // 
+            this.Sendpgb.Location = new System.Drawing.Point(20, 124);
+            this.Sendpgb.Name = "Sendpgb";
+            this.Sendpgb.Size = new System.Drawing.Size(270, 23);
+            this.Sendpgb.TabIndex = 5;
+            this.Sendpgb.Visible = false;
+            // 
             // LightSetForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.Cancelbtn;
             this.ClientSize = new System.Drawing.Size(310, 100);
+            this.Controls.Add(this.Sendpgb);
+            this.Controls.Add(this.Infolbl);
             this.Controls.Add(this.Cancelbtn);
             this.Controls.Add(this.OKbtn);
             this.Controls.Add(this.Levelcmb);
@@ -96,5 +118,7 @@ namespace TelveNo.F60.UserForms
         private System.Windows.Forms.ComboBox Levelcmb;
         protected System.Windows.Forms.Button OKbtn;
         protected System.Windows.Forms.Button Cancelbtn;
+        protected System.Windows.Forms.Label Infolbl;
+        protected System.Windows.Forms.ProgressBar Sendpgb;
     }
 }

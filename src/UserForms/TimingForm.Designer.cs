@@ -37,6 +37,8 @@ namespace TelveNo.F60.UserForms
             this.Week5chk = new System.Windows.Forms.CheckBox();
             this.Week6chk = new System.Windows.Forms.CheckBox();
             this.OKbtn = new System.Windows.Forms.Button();
+            this.Infolbl = new System.Windows.Forms.Label();
+            this.Sendpgb = new System.Windows.Forms.ProgressBar();
             this.Cancelbtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -187,12 +189,32 @@ namespace TelveNo.F60.UserForms
             this.Cancelbtn.Text = "取消";
             this.Cancelbtn.UseVisualStyleBackColor = true;
             // 
+            // Infolbl: the network send's state (below the buttons, shown by the send dialog)
+            // 
+            this.Infolbl.AutoSize = true;
+            this.Infolbl.ForeColor = System.Drawing.SystemColors.ActiveCaption;
+            this.Infolbl.Location = new System.Drawing.Point(20, 210);
+            this.Infolbl.Name = "Infolbl";
+            this.Infolbl.Size = new System.Drawing.Size(0, 12);
+            this.Infolbl.TabIndex = 16;
+            this.Infolbl.Visible = false;
+            // 
+            // Sendpgb
+            // 
+            this.Sendpgb.Location = new System.Drawing.Point(20, 230);
+            this.Sendpgb.Name = "Sendpgb";
+            this.Sendpgb.Size = new System.Drawing.Size(362, 23);
+            this.Sendpgb.TabIndex = 17;
+            this.Sendpgb.Visible = false;
+            // 
             // TimingForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.Cancelbtn;
             this.ClientSize = new System.Drawing.Size(410, 206);
+            this.Controls.Add(this.Sendpgb);
+            this.Controls.Add(this.Infolbl);
             this.Controls.Add(this.Cancelbtn);
             this.Controls.Add(this.OKbtn);
             this.Controls.Add(this.Week0chk);
@@ -239,5 +261,7 @@ namespace TelveNo.F60.UserForms
         private System.Windows.Forms.CheckBox Week6chk;
         protected System.Windows.Forms.Button OKbtn;
         protected System.Windows.Forms.Button Cancelbtn;
+        protected System.Windows.Forms.Label Infolbl;
+        protected System.Windows.Forms.ProgressBar Sendpgb;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 
 namespace TelveNo.F60.UserForms
 {
@@ -6,11 +7,14 @@ namespace TelveNo.F60.UserForms
     /// 定时开关屏 (通讯模式 2): TimingForm's times sent over the network (GenerateData 0x3A with
     /// the 6 bytes of the serial Timing send), waiting for the card's reply (psendturnon).
     /// </summary>
-    public partial class TrunTimgingForm : TimingForm
+    public class TrunTimgingForm : TimingForm
     {
         public TrunTimgingForm()
         {
-            InitializeComponent();
+            // the send's state and progress, which TimingForm keeps hidden below its buttons
+            Infolbl.Visible = true;
+            Sendpgb.Visible = true;
+            this.ClientSize = new Size(ClientSize.Width, Sendpgb.Bottom + ClientSize.Height - Cancelbtn.Bottom);
         }
 
         public override void LoadLanguage()
