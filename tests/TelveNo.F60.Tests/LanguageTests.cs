@@ -50,8 +50,6 @@ namespace TelveNo.F60.Tests
             Assert.False(WindowDriver.Field<ToolStripMenuItem>(form, "LangDeDEmni").Checked);
             Assert.Equal("عشوائي", F70UStatic.EffectList[0].s_name);
             Assert.Equal("ar-SA", ProdLanguage());
-            // Closing the window closes its socket, whose receive thread would keep the process alive.
-            form.Close();
         }
 
         private static string ProdLanguage()
