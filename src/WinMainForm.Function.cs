@@ -575,6 +575,19 @@ namespace TelveNo.F60
             L_BitDataUnit.Dispose();
             #endregion
         }
+        private void Maintsp_StripSizeChanged(object sender, EventArgs e)
+        {
+            Application.Idle -= Maintsp_Relayout;
+            Application.Idle += Maintsp_Relayout;
+        }
+
+        private void Maintsp_Relayout(object sender, EventArgs e)
+        {
+            Application.Idle -= Maintsp_Relayout;
+            Maintsp.Width -= 1;
+            Maintsp.Width += 1;
+        }
+
         /// <summary>
         /// 初始化菜单图标
         /// </summary>
@@ -586,6 +599,11 @@ namespace TelveNo.F60
 
             //操作工具栏
             Maintsp.Join(Operationtsr, new Point(258, 0));
+            // Mono places the strips of a tool strip panel only when the panel itself is
+            // resized, and not again when a strip's width changes (at start and with each
+            // language): lay the panel out again once the window is idle after such a change.
+            Acttsr.SizeChanged += new EventHandler(Maintsp_StripSizeChanged);
+            Operationtsr.SizeChanged += new EventHandler(Maintsp_StripSizeChanged);
             #endregion
 
             #region 左侧按钮
