@@ -32,6 +32,10 @@ public class MainWindowTests
         Assert.IsType<TriStateTreeNode>(tree.Nodes[0]);
         Assert.Single(tree.Nodes[0].Nodes);
         Assert.True(form.Visible);
+        // every toolbar button can be reached: the two strips of the panel lie side by side
+        var acts = Field<ToolStrip>(form, "Acttsr");
+        var operations = Field<ToolStrip>(form, "Operationtsr");
+        Assert.False(acts.Bounds.IntersectsWith(operations.Bounds), acts.Bounds + " " + operations.Bounds);
     }
 
     /// <summary>
