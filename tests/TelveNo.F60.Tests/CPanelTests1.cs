@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -17,7 +16,6 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class CPanelTests1 : IDisposable
     {
-        private static readonly string OutDir = Path.GetDirectoryName(new Uri(typeof(CPanelTests1).Assembly.CodeBase).LocalPath);
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "F70CPanelTests1-" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culture = Application.CurrentCulture;
 
@@ -25,39 +23,18 @@ namespace TelveNo.F60.Tests
         {
             Directory.CreateDirectory(_temp);
             // The program runs in the culture of [ProdTile] Prod_Language (en-US by default).
-            Application.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
-            NewProject();
+            TestProgram.StartCulture();
+            TestProgram.Start(_temp);
+            ConstPara.AppFont = new Font("Arial", 9, GraphicsUnit.Point);
+            TestProgram.ReadF70WLists();
+            TestProgram.NewProject(Path.Combine(_temp, "App1.F70Proj"));
+            Assert.True(ConstPara.C_FileHeaer.FileHeaderWCard);
         }
 
         public void Dispose()
         {
             Application.CurrentCulture = _culture;
             Directory.Delete(_temp, true);
-        }
-
-        private void NewProject()
-        {
-            string ini = Path.Combine(_temp, "Config.ini");
-            File.Copy(Path.Combine(OutDir, "Config.ini"), ini);
-            ConstPara.AppStartPath = OutDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(_temp, "LogFile.txt");
-            ConstPara.AppConfigFile = ini;
-            ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
-            ConstPara.AppFont = new Font("Arial", 9, GraphicsUnit.Point);
-            CartXMLOperation.ReadCardList(ConstPara.AppStartPath + "CardList.xml");
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitList.xml");
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitListW.xml");
-            string lists = ConstPara.AppStartPath + "Language\\F70W\\enUS";
-            F70WStatic.EffectList = new List<EffeXmlStruct>((EffeXmlStruct[])XmlOperation.XmlReadList(lists + "_EffectList.xml", typeof(EffeXmlStruct[])));
-            F70WStatic.BorderList = new List<BorderXmlStruct>((BorderXmlStruct[])XmlOperation.XmlReadList(lists + "_BorderList.xml", typeof(BorderXmlStruct[])));
-            F70WStatic.BackgroundList = new List<BackgroundXmlStruct>((BackgroundXmlStruct[])XmlOperation.XmlReadList(lists + "_BackgroundList.xml", typeof(BackgroundXmlStruct[])));
-            ProjApplication.CreateProj(ConstPara.C_AppProj, ConstPara.C_FileHeaer, ConstPara.C_FileData,
-                Path.Combine(_temp, "App1.F70Proj"), ini);
-            ConstPara.C_AppProj = ProjApplication.OutAppProj;
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
-            Assert.True(ConstPara.C_FileHeaer.FileHeaderWCard);
         }
 
         // As WinMainForm.AddObjData(Elem): 64x32 at (0,0), with its record, in the current program.

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -16,26 +15,12 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class CPanelTests2 : IDisposable
     {
-        // The program folder as InitUseVar makes it: StartupPath + "\\".
-        private readonly string _app = Path.GetDirectoryName(new Uri(typeof(ConstPara).Assembly.CodeBase).LocalPath) + "\\";
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "cpanels2-" + Guid.NewGuid().ToString("N"));
         private int _attr, _size, _name;
 
         public CPanelTests2()
         {
             Directory.CreateDirectory(_dir);
-            ConstPara.AppStartPath = _app;
-            ConstPara.AppLogFile = _dir + "/LogFile.txt";
-            ConstPara.LanguageFile = _app + "Language\\en-US.ini";
-            CartXMLOperation.ReadCardList(_app + "CardList.xml");
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(_app + "UnitList.xml");
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(_app + "UnitListW.xml");
-            F70WStatic.EffectList = new List<EffeXmlStruct>((EffeXmlStruct[])XmlOperation.XmlReadList(
-                _app + "Language\\F70W\\enUS_EffectList.xml", typeof(EffeXmlStruct[])));
-            F70WStatic.BorderList = new List<BorderXmlStruct>((BorderXmlStruct[])XmlOperation.XmlReadList(
-                _app + "Language\\F70W\\enUS_BorderList.xml", typeof(BorderXmlStruct[])));
-            F70WStatic.BackgroundList = new List<BackgroundXmlStruct>((BackgroundXmlStruct[])XmlOperation.XmlReadList(
-                _app + "Language\\F70W\\enUS_BackgroundList.xml", typeof(BackgroundXmlStruct[])));
         }
 
         public void Dispose()
@@ -49,14 +34,9 @@ namespace TelveNo.F60.Tests
         /// </summary>
         private void NewProject(string color)
         {
-            string ini = _dir + "/Config.ini";
-            File.Copy(_app + "Config.ini", ini, true);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", color, ini);
-            ProjApplication.CreateProj(null, null, null, _dir + "/Test.F70Proj", ini);
-            ConstPara.C_AppProj = ProjApplication.OutAppProj;
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+            TestProgram.Start(_dir, "Scr_Colo", color);
+            TestProgram.ReadF70WLists();
+            TestProgram.NewProject(_dir + "/Test.F70Proj");
             Assert.True(ConstPara.C_FileHeaer.FileHeaderWCard);
         }
 

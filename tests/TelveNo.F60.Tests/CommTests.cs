@@ -32,25 +32,8 @@ namespace TelveNo.F60.Tests
             Directory.CreateDirectory(_dir);
             // ConstPara as InitUseVar sets it, with the INI copied to the test's folder and a new
             // project (one screen, from [ScrDefault]) as the start makes when there is none
-            string outDir = Path.GetDirectoryName(new Uri(typeof(CommTests).Assembly.CodeBase).LocalPath);
-            string ini = Path.Combine(_dir, "Config.ini");
-            File.Copy(Path.Combine(outDir, "Config.ini"), ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Width", "256", ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Height", "64", ini);
-            ConstPara.AppStartPath = outDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(_dir, "LogFile.txt");
-            ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
-            ConstPara.AppConfigFile = ini;
-            CartXMLOperation.ReadCardList(ConstPara.AppStartPath + "CardList.xml");
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitList.xml");
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitListW.xml");
-            EffectXMLOperation.ReadEffectList(ConstPara.AppStartPath + "EffectList.xml");
-            UnitXMLOperation.GetUnitList = new UnitConfigList();
-            ProjApplication.CreateProj(null, null, null, Path.Combine(_dir, "App1.F70Proj"), ini);
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_UnitConfig = ProjApplication.OutSubProjUnit;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+            TestProgram.Start(_dir, "Scr_Width", "256", "Scr_Height", "64");
+            TestProgram.NewProject(Path.Combine(_dir, "App1.F70Proj"));
             ConstPara.LocalIP = null;
             ConstPara.LocalSubnet = null;
             ConstPara.CurIP = new byte[4];

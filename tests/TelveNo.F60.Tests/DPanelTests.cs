@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using TelveNo.F60.UserControls.F70D;
@@ -16,7 +15,6 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class DPanelTests : IDisposable
     {
-        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(DPanelTests).Assembly.CodeBase).LocalPath);
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "DPanelTests-" + Guid.NewGuid().ToString("N"));
 
         public DPanelTests()
@@ -36,27 +34,9 @@ namespace TelveNo.F60.Tests
         /// </summary>
         private void NewProject(string color, string card = "F70-4A2")
         {
-            string dir = _temp;
-            string ini = Path.Combine(dir, "Config.ini");
-            File.Copy(Path.Combine(AppDir, "Config.ini"), ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", card, ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", color, ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Width", "64", ini);
-            ConstPara.AppStartPath = AppDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(dir, "LogFile.txt");
-            ConstPara.AppConfigFile = ini;
-            ConstPara.LanguageFile = Path.Combine(AppDir, "Language", "en-US.ini");
-            ConstPara.CartFileName = Path.Combine(AppDir, "CardList.xml");
-            ConstPara.EffectFileName = Path.Combine(AppDir, "EffectList.xml");
-            CartXMLOperation.ReadCardList(ConstPara.CartFileName);
-            EffectXMLOperation.ReadEffectList(ConstPara.EffectFileName);
-            Application.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
-
-            ProjApplication.CreateProj(null, null, null, Path.Combine(dir, "App1.F70Proj"), ini);
-            ConstPara.C_AppProj = ProjApplication.OutAppProj;
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+            TestProgram.Start(_temp, "Scr_Card", card, "Scr_Colo", color, "Scr_Width", "64");
+            TestProgram.StartCulture();
+            TestProgram.NewProject(Path.Combine(_temp, "App1.F70Proj"));
             ConstPara.C_NowNodeType = ProjElemType.Act;
         }
 

@@ -29,22 +29,8 @@ namespace TelveNo.F60.Tests
         {
             // ConstPara as InitUseVar sets it, on a new project made from the copied INI
             Directory.CreateDirectory(_dir);
-            string outDir = Path.GetDirectoryName(new Uri(typeof(DeviceDialogTests).Assembly.CodeBase).LocalPath);
-            string ini = Path.Combine(_dir, "Config.ini");
-            File.Copy(Path.Combine(outDir, "Config.ini"), ini);
-            ConstPara.AppStartPath = outDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(_dir, "LogFile.txt");
-            ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
-            ConstPara.AppConfigFile = ini;
-            CartXMLOperation.ReadCardList(ConstPara.AppStartPath + "CardList.xml");
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitList.xml");
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitListW.xml");
-            EffectXMLOperation.ReadEffectList(ConstPara.AppStartPath + "EffectList.xml");
-            UnitXMLOperation.GetUnitList = new UnitConfigList();
-            ProjApplication.CreateProj(null, null, null, Path.Combine(_dir, "App1.F70Proj"), ini);
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_UnitConfig = ProjApplication.OutSubProjUnit;
+            TestProgram.Start(_dir);
+            TestProgram.NewProject(Path.Combine(_dir, "App1.F70Proj"));
             ConstPara.LocalIP = null;
             ConstPara.LocalSubnet = null;
             ConstPara.CurIP = new byte[4];

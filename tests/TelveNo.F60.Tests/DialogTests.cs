@@ -15,28 +15,14 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class DialogTests : IDisposable
     {
-        private static readonly string OutDir = Path.GetDirectoryName(new Uri(typeof(DialogTests).Assembly.CodeBase).LocalPath);
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "F70DialogTests-" + Guid.NewGuid().ToString("N"));
 
         public DialogTests()
         {
             Directory.CreateDirectory(_temp);
-            string ini = Path.Combine(_temp, "Config.ini");
-            File.Copy(Path.Combine(OutDir, "Config.ini"), ini);
-            ConstPara.AppStartPath = OutDir + Path.DirectorySeparatorChar;
-            ConstPara.AppLogFile = Path.Combine(_temp, "LogFile.txt");
-            ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
-            ConstPara.AppConfigFile = ini;
-            CartXMLOperation.ReadCardList(ConstPara.AppStartPath + "CardList.xml");
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitList.xml");
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(ConstPara.AppStartPath + "UnitListW.xml");
-            EffectXMLOperation.ReadEffectList(ConstPara.AppStartPath + "EffectList.xml");
+            TestProgram.Start(_temp);
             // The default project of the shipped INI: one F70-6W1 screen of 128x32 with one program.
-            ProjApplication.CreateProj(null, null, null, Path.Combine(_temp, "Proj", "App1.F70Proj"), ini);
-            ConstPara.C_AppProj = ProjApplication.OutAppProj;
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+            TestProgram.NewProject(Path.Combine(_temp, "Proj", "App1.F70Proj"));
         }
 
         public void Dispose()

@@ -14,7 +14,6 @@ namespace TelveNo.F60.Tests
     public class GenerationTests : IDisposable
     {
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "F70GenerationTests-" + Guid.NewGuid().ToString("N"));
-        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(GenerationTests).Assembly.CodeBase).LocalPath);
 
         /// <summary>
         /// Loads the shipped lists as WinMainForm.InitUseVar does, then creates a project from the
@@ -23,31 +22,10 @@ namespace TelveNo.F60.Tests
         /// </summary>
         private void NewProject(string pcard, string pcolor, int pwidth, int pheight)
         {
-            string dir = _temp;
-            Directory.CreateDirectory(dir);
-            string ini = Path.Combine(dir, "Config.ini");
-            File.Copy(Path.Combine(AppDir, "Config.ini"), ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", pcard, ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", pcolor, ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Unit", "P10双色32x16 1/4扫描", ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_DataP", "255", ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Width", pwidth.ToString(), ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Height", pheight.ToString(), ini);
-            ConstPara.AppStartPath = AppDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(dir, "LogFile.txt");
-            ConstPara.AppConfigFile = ini;
-            ConstPara.LanguageFile = Path.Combine(AppDir, "Language", "en-US.ini");
-            CartXMLOperation.ReadCardList(Path.Combine(AppDir, "CardList.xml"));
-            EffectXMLOperation.ReadEffectList(Path.Combine(AppDir, "EffectList.xml"));
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(Path.Combine(AppDir, "UnitList.xml"));
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(Path.Combine(AppDir, "UnitListW.xml"));
-            UnitXMLOperation.GetUnitList = new UnitConfigList();
-            ProjApplication.CreateProj(null, null, null, Path.Combine(dir, "App1.F70Proj"), ini);
-            ConstPara.C_AppProj = ProjApplication.OutAppProj;
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_UnitConfig = ProjApplication.OutSubProjUnit;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+            Directory.CreateDirectory(_temp);
+            TestProgram.Start(_temp, "Scr_Card", pcard, "Scr_Colo", pcolor, "Scr_Unit", "P10双色32x16 1/4扫描",
+                "Scr_DataP", "255", "Scr_Width", pwidth.ToString(), "Scr_Height", pheight.ToString());
+            TestProgram.NewProject(Path.Combine(_temp, "App1.F70Proj"));
         }
 
         public void Dispose()
@@ -239,7 +217,7 @@ namespace TelveNo.F60.Tests
             AddRedPicture(32, 16);
             // a text scrolling left, chosen in CSubtitle from the F70W effect list
             DataEntity text = AddText(0, 16);
-            text.Eff = ((EffeXmlStruct[])XmlOperation.XmlReadList(Path.Combine(AppDir, "Language", "F70W", "enUS_EffectList.xml"), typeof(EffeXmlStruct[])))[1];
+            text.Eff = ((EffeXmlStruct[])XmlOperation.XmlReadList(Path.Combine(TestProgram.OutDir, "Language", "F70W", "enUS_EffectList.xml"), typeof(EffeXmlStruct[])))[1];
             DataEntity time = AddElem(DataEntity.EntityType.F70WTime, 32, 0, 64, 32);
             DataEntity timer = AddElem(DataEntity.EntityType.F70WTimer, 96, 0, 48, 32);
             DataEntity clock = AddElem(DataEntity.EntityType.F70WClock, 144, 0, 32, 32);

@@ -16,8 +16,6 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class LanguageTests
     {
-        private static readonly string OutDir = Path.GetDirectoryName(new Uri(typeof(LanguageTests).Assembly.CodeBase).LocalPath);
-
         /// <summary>The list prefixes LanguageChanged reads besides enUS (ar-SA has lists of its own).</summary>
         private static readonly string[] ListCodes = { "zhCN", "zhTW", "esES", "arSA", "deDE", "ruRU", "ptPT", "trTR", "faIR" };
 
@@ -67,12 +65,12 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void EveryLanguageFileHasTheKeysOfEnUS()
         {
-            string en = Path.Combine(OutDir, "Language", "en-US.ini");
+            string en = Path.Combine(TestProgram.OutDir, "Language", "en-US.ini");
             List<KeyValuePair<string, string>> enKeys = IniKeys(en);
             StringBuilder sb = new StringBuilder(255);
             foreach (string culture in IniCultures)
             {
-                string file = Path.Combine(OutDir, "Language", culture + ".ini");
+                string file = Path.Combine(TestProgram.OutDir, "Language", culture + ".ini");
                 Assert.Equal(enKeys, IniKeys(file));
                 foreach (KeyValuePair<string, string> key in enKeys)
                 {
@@ -139,7 +137,7 @@ namespace TelveNo.F60.Tests
 
         private static void CheckList<T>(string family, string code, string suffix, Func<T, string> name, Func<T, object[]> values)
         {
-            string dir = OutDir + Path.DirectorySeparatorChar + "Language" + Path.DirectorySeparatorChar + family + Path.DirectorySeparatorChar;
+            string dir = TestProgram.OutDir + Path.DirectorySeparatorChar + "Language" + Path.DirectorySeparatorChar + family + Path.DirectorySeparatorChar;
             T[] en = (T[])XmlOperation.XmlReadList(dir + "enUS" + suffix, typeof(T[]));
             T[] other = (T[])XmlOperation.XmlReadList(dir + code + suffix, typeof(T[]));
             Assert.True(en.Length > 0, family + " enUS" + suffix);
@@ -159,7 +157,7 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void EveryNameFindsItsOwnEntry()
         {
-            EffectList list = EffectXMLOperation.ReadEffectList(Path.Combine(OutDir, "EffectList.xml"));
+            EffectList list = EffectXMLOperation.ReadEffectList(Path.Combine(TestProgram.OutDir, "EffectList.xml"));
             foreach (EffectConfig e in list.Effects)
             {
                 foreach (string n in new[] { e.EffectName, e.TwEffectName, e.EnEffectName, e.EsEffectName, e.ArEffectName, e.DeEffectName, e.RuEffectName, e.PtEffectName, e.TrEffectName, e.FaEffectName })
@@ -183,7 +181,7 @@ namespace TelveNo.F60.Tests
             }
             foreach (string file in new[] { "UnitList.xml", "UnitListW.xml" })
             {
-                UnitConfigList units = UnitXMLOperation.ReadAllUnitConf(Path.Combine(OutDir, file));
+                UnitConfigList units = UnitXMLOperation.ReadAllUnitConf(Path.Combine(TestProgram.OutDir, file));
                 foreach (UnitConfig u in units.UnitList)
                 {
                     foreach (string n in new[] { u.UnitName, u.TWUnitName, u.EnUnitName, u.EsUnitName, u.ArUnitName, u.DeUnitName, u.RuUnitName, u.PtUnitName, u.TrUnitName, u.FaUnitName })

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using RichTextEdit;
@@ -18,7 +17,6 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class PreviewTests : IDisposable
     {
-        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(PreviewTests).Assembly.CodeBase).LocalPath);
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "PreviewTests-" + Guid.NewGuid().ToString("N"));
 
         public PreviewTests()
@@ -36,24 +34,9 @@ namespace TelveNo.F60.Tests
         /// </summary>
         private void NewProject()
         {
-            string ini = Path.Combine(_temp, "Config.ini");
-            File.Copy(Path.Combine(AppDir, "Config.ini"), ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", "F70-5D0", ini);
-            SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Colo", "彩色", ini);
-            ConstPara.AppStartPath = AppDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(_temp, "LogFile.txt");
-            ConstPara.AppConfigFile = ini;
-            ConstPara.LanguageFile = Path.Combine(AppDir, "Language", "en-US.ini");
-            ConstPara.CartFileName = Path.Combine(AppDir, "CardList.xml");
-            ConstPara.EffectFileName = Path.Combine(AppDir, "EffectList.xml");
-            CartXMLOperation.ReadCardList(ConstPara.CartFileName);
-            EffectXMLOperation.ReadEffectList(ConstPara.EffectFileName);
-            Application.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
-            ProjApplication.CreateProj(null, null, null, Path.Combine(_temp, "App1.F70Proj"), ini);
-            ConstPara.C_AppProj = ProjApplication.OutAppProj;
-            ConstPara.C_FileHeaer = ProjApplication.OutSubProjHeader;
-            ConstPara.C_FileData = ProjApplication.OutSubProjData;
-            ConstPara.C_ActArea = ProjApplication.OutSubActArea;
+            TestProgram.Start(_temp, "Scr_Card", "F70-5D0", "Scr_Colo", "彩色");
+            TestProgram.StartCulture();
+            TestProgram.NewProject(Path.Combine(_temp, "App1.F70Proj"));
         }
 
         /// <summary>

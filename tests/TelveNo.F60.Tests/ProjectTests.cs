@@ -15,7 +15,6 @@ namespace TelveNo.F60.Tests
     /// </summary>
     public class ProjectTests : IDisposable
     {
-        private static readonly string OutDir = Path.GetDirectoryName(new Uri(typeof(ProjectTests).Assembly.CodeBase).LocalPath);
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "F70ProjectTests-" + Guid.NewGuid().ToString("N"));
 
         public ProjectTests()
@@ -28,31 +27,6 @@ namespace TelveNo.F60.Tests
             Directory.Delete(_temp, true);
         }
 
-        /// <summary>
-        /// Sets the file names and loads the lists as WinMainForm.InitUseVar does, with the start
-        /// path at the test's output folder and the application INI copied to a temp folder.
-        /// </summary>
-        private string StartAsInitUseVar()
-        {
-            string ini = Path.Combine(_temp, "Config.ini");
-            File.Copy(Path.Combine(OutDir, "Config.ini"), ini);
-            ConstPara.AppStartPath = OutDir + "\\";
-            ConstPara.AppLogFile = Path.Combine(_temp, "LogFile.txt");
-            ConstPara.LanguageFile = ConstPara.AppStartPath + "Language\\en-US.ini";
-            ConstPara.AppConfigFile = ini;
-            ConstPara.XmlFileName = ConstPara.AppStartPath + "UnitList.xml";
-            ConstPara.XmlFileNameW = ConstPara.AppStartPath + "UnitListW.xml";
-            ConstPara.CartFileName = ConstPara.AppStartPath + "CardList.xml";
-            ConstPara.EffectFileName = ConstPara.AppStartPath + "EffectList.xml";
-            CartXMLOperation.ReadCardList(ConstPara.CartFileName);
-            ConstPara.C_AllUnitConf = UnitXMLOperation.ReadAllUnitConf(ConstPara.XmlFileName);
-            ConstPara.C_AllUnitConfW = UnitXMLOperation.ReadAllUnitConf(ConstPara.XmlFileNameW);
-            EffectXMLOperation.ReadEffectList(ConstPara.EffectFileName);
-            // A fresh start has no unit looked up yet; drop the one an earlier test cached.
-            UnitXMLOperation.GetUnitList = new UnitConfigList();
-            return ini;
-        }
-
         private static string Ini(string section, string key, string file)
         {
             StringBuilder sb = new StringBuilder(255);
@@ -63,7 +37,7 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void ShippedDataFilesLoadThroughTheProgramsReadersAndHoldTheNamesTheCodeLooksUp()
         {
-            StartAsInitUseVar();
+            TestProgram.Start(_temp);
 
             // Cards: every value the code switches on, W cards (index >= 100) apart, and the two
             // overlap-checked W cards at 107 and 108; all ten names set (DScreen lists them).
@@ -143,7 +117,7 @@ namespace TelveNo.F60.Tests
 
             // The icon InitUseVar loads and the border tile the W-card borders draw with.
             using (new Icon(ConstPara.AppStartPath + Ini("ProdTile", "Prod_IcoPath", ConstPara.AppConfigFile))) { }
-            using (Bitmap tile = new Bitmap(Path.Combine(OutDir, "sourcebmp", "d19-03.bmp")))
+            using (Bitmap tile = new Bitmap(Path.Combine(TestProgram.OutDir, "sourcebmp", "d19-03.bmp")))
             {
                 Assert.True(tile.Width > 0);
             }
@@ -152,7 +126,7 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void ProjectIsCreatedSavedAndOpenedAgainThroughProjApplication()
         {
-            string ini = StartAsInitUseVar();
+            string ini = TestProgram.Start(_temp);
             string name = _temp + "\\F70W\\App1.F70Proj";
 
             // File New: one screen from [ScrDefault] with one program, saved at once.
@@ -195,7 +169,7 @@ namespace TelveNo.F60.Tests
         [InlineData("F70-4A1", false)]
         public void NewScreenTakesItsUnitFromTheListTheCardIndexChooses(string card, bool wcard)
         {
-            string ini = StartAsInitUseVar();
+            string ini = TestProgram.Start(_temp);
             SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Card", card, ini);
             SystemAPI.WritePrivateProfileString("ScrDefault", "Scr_Unit", "P10 two colour 32x16 1/4 scan", ini);
 
@@ -211,7 +185,7 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void ManagedIniBehavesAsTheWin32CallsTheCallersRelyOn()
         {
-            string ini = StartAsInitUseVar();
+            string ini = TestProgram.Start(_temp);
             string missing = Path.Combine(_temp, "none.ini");
             StringBuilder sb = new StringBuilder(255);
 
@@ -245,8 +219,8 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void LanguageFileHoldsEveryKeyTheCodeReads()
         {
-            StartAsInitUseVar();
-            string src = OutDir;
+            TestProgram.Start(_temp);
+            string src = TestProgram.OutDir;
             while (src != null && !File.Exists(Path.Combine(src, "src", "TelveNo.F60.csproj")))
             {
                 src = Path.GetDirectoryName(src);
