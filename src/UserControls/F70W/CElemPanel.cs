@@ -34,6 +34,7 @@ namespace TelveNo.F60.UserControls.F70W
         /// written back to the element or reported to the host.
         /// </summary>
         private bool _isAuto = true;
+        private Rectangle _area;
         protected DataEntity _entity;
         /// <summary>
         /// Read-only view of the element's text, only in the text panels (AddTextView).
@@ -152,47 +153,16 @@ namespace TelveNo.F60.UserControls.F70W
         }
 
         /// <summary>
-        /// Width of the program border, which elements must keep clear of (as the canvas and
-        /// ReDrawiiiegal do); 0 without a border.
-        /// </summary>
-        private static int AreaBorder()
-        {
-            return ConstPara.C_ActArea.IsUseBorder ? ConstPara.C_ActArea.BorderEff.s_width : 0;
-        }
-
-        /// <summary>
-        /// Fits the element inside the program border (size cut first, then position moved),
-        /// reporting a change through SizeChangEvent, and sets the limits before the values,
-        /// because NumericUpDown throws for a value outside them.
+        /// Fits the element inside the program border as ReDrawiiiegal does and shows its place,
+        /// reporting a change through SizeChangEvent.
         /// </summary>
         private void LoadGeometry()
         {
-            int bw = AreaBorder();
-            int sw = ConstPara.C_FileHeaer.FileHeaderWidth;
-            int sh = ConstPara.C_FileHeaer.FileHeaderHeight;
-            Rectangle r = new Rectangle(_entity.DataEntityLocation, _entity.DataEntitySize);
-            r.Width = Math.Min(r.Width, sw - 2 * bw);
-            r.Height = Math.Min(r.Height, sh - 2 * bw);
-            r.X = Math.Max(bw, Math.Min(r.X, sw - bw - r.Width));
-            r.Y = Math.Max(bw, Math.Min(r.Y, sh - bw - r.Height));
-            if (r.Location != _entity.DataEntityLocation || r.Size != _entity.DataEntitySize)
+            if (CPanelShare.LoadPlace(_entity, LocationXnud, LocationYnud, SizeWnud, SizeHnud, out _area)
+                && SizeChangEvent != null)
             {
-                _entity.DataEntityLocation = r.Location;
-                _entity.DataEntitySize = r.Size;
-                if (SizeChangEvent != null) SizeChangEvent();
+                SizeChangEvent();
             }
-            LocationXnud.Minimum = bw;
-            LocationYnud.Minimum = bw;
-            LocationXnud.Maximum = sw - bw;
-            LocationYnud.Maximum = sh - bw;
-            SizeWnud.Minimum = Math.Min(DataEntity.MinWidth, r.Width);
-            SizeHnud.Minimum = Math.Min(DataEntity.MinHeight, r.Height);
-            SizeWnud.Maximum = sw - 2 * bw;
-            SizeHnud.Maximum = sh - 2 * bw;
-            LocationXnud.Value = r.X;
-            LocationYnud.Value = r.Y;
-            SizeWnud.Value = r.Width;
-            SizeHnud.Value = r.Height;
         }
 
         /// <summary>
@@ -273,19 +243,11 @@ namespace TelveNo.F60.UserControls.F70W
         /// </summary>
         private void Geometry_ValueChanged(object sender, EventArgs e)
         {
-            if (_isAuto && _entity != null)
+            if (_isAuto && _entity != null
+                && CPanelShare.SetPlace(_entity, _area, sender, LocationXnud, LocationYnud, SizeWnud))
             {
-                int bw = AreaBorder();
-                Rectangle r = new Rectangle((int)LocationXnud.Value, (int)LocationYnud.Value,
-                    (int)SizeWnud.Value, (int)SizeHnud.Value);
-                if (r.Right <= ConstPara.C_FileHeaer.FileHeaderWidth - bw
-                    && r.Bottom <= ConstPara.C_FileHeaer.FileHeaderHeight - bw)
-                {
-                    _entity.DataEntityLocation = r.Location;
-                    _entity.DataEntitySize = r.Size;
-                    RaiseAttr();
-                    if (SizeChangEvent != null) SizeChangEvent();
-                }
+                RaiseAttr();
+                if (SizeChangEvent != null) SizeChangEvent();
             }
         }
 

@@ -6,8 +6,9 @@ using TelveNo.F60.UserForms;
 namespace TelveNo.F60.UserControls.F70W
 {
     /// <summary>
-    /// 元素属性面板共用: the place group (X, Y, width, height) and the colour and font choices of
-    /// the F70W panels of the live elements CTime, CTimer, CClock, CLunar and CTemperature.
+    /// 元素属性面板共用: the place group (X, Y, width, height) of the F70W element panels, and the
+    /// colour and font choices of those of the live elements CTime, CTimer, CClock, CLunar and
+    /// CTemperature.
     /// </summary>
     internal static class CPanelShare
     {
@@ -45,8 +46,8 @@ namespace TelveNo.F60.UserControls.F70W
             py.Minimum = parea.Y;
             px.Maximum = parea.Right;
             py.Maximum = parea.Bottom;
-            pw.Minimum = DataEntity.MinWidth;
-            ph.Minimum = DataEntity.MinHeight;
+            pw.Minimum = System.Math.Min(DataEntity.MinWidth, rec.Width);
+            ph.Minimum = System.Math.Min(DataEntity.MinHeight, rec.Height);
             pw.Maximum = parea.Width;
             ph.Maximum = parea.Height;
             ShowPlace(pden, px, py, pw, ph);
