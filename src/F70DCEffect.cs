@@ -438,74 +438,23 @@ namespace TelveNo.F60
         #region 元素图像
         protected override Bitmap GetSubTitleBmp(DataEntity pden, ref ArrayList pcharshare)
         {
-            DataEntityParaObj.STextParaObj sto = (DataEntityParaObj.STextParaObj)pden.DataEntityObj;
-            return GetRtfBmp(pden, false, sto.S_Offect, sto.S_Scattered, ref pcharshare);
+            return GetRtfBmp(pden, ref pcharshare);
         }
 
         protected override Bitmap GetTextBmp(DataEntity pden, ref ArrayList pcharshare)
         {
-            DataEntityParaObj.MTextParaObj mto = (DataEntityParaObj.MTextParaObj)pden.DataEntityObj;
-            return GetRtfBmp(pden, true, mto.S_Offect, mto.S_Scattered, ref pcharshare);
+            return GetRtfBmp(pden, ref pcharshare);
         }
 
         /// <summary>
-        /// 文本的全部页,按特技分页(同 F70WEffect):左右连移/移动连成长条,上下连移/移动连成长列,
-        /// 逐字特技带字位置,其余逐页;逐屏移动的长条补足整屏。
+        /// 文本的全部页, laid out inside the element's inset as the card data lays it out
+        /// (LedFileSerial.GetTextPages), with the character positions.
         /// </summary>
-        private Bitmap GetRtfBmp(DataEntity pden, bool pmulti, int poffect, bool pscattered, ref ArrayList pcharshare)
+        private Bitmap GetRtfBmp(DataEntity pden, ref ArrayList pcharshare)
         {
-            if (pden.DataEntityStr == string.Empty)
-            {
-                return null;
-            }
             int inset = GetInset(pden);
-            int wid = pden.DataEntitySize.Width - inset * 2;
-            int hei = pden.DataEntitySize.Height - inset * 2;
-            uint mode = pmulti ? ConstPara.EditText004 : ConstPara.EditText002;
-            if (_effval == 16 || _effval == 17 || _effval == 20 || _effval == 21)
-            {
-                mode = pmulti ? ConstPara.EditText005 : ConstPara.EditText001;
-            }
-            else if (_effval == 18 || _effval == 19 || (!pmulti && (_effval == 22 || _effval == 23)))
-            {
-                mode = ConstPara.EditText003;
-            }
-            else if (_effval == 4 || _effval == 5 || _effval == 26 || _effval == 27)
-            {
-                mode |= 0x10000000;
-            }
-            RichTextEdit.RtfPaging rtfpage = new RichTextEdit.RtfPaging();
-            rtfpage.VertOff = poffect;
-            rtfpage.Scattered = pscattered;
-            rtfpage.LoadRtfPar(pden.DataEntityStr, wid, hei, mode);
-            Bitmap bmp = null;
-            string[] pageno = new string[1];
-            rtfpage.GetAllPage(ref bmp, ref pcharshare, ref pageno);
-            if (bmp == null)
-            {
-                return null;
-            }
-            int w = bmp.Width;
-            int h = bmp.Height;
-            if ((_effval == 20 || _effval == 21) && w % wid != 0)
-            {
-                w = wid * (w / wid + 1);
-            }
-            if ((_effval == 22 || _effval == 23) && h % hei != 0)
-            {
-                h = hei * (h / hei + 1);
-            }
-            if (w != bmp.Width || h != bmp.Height)
-            {
-                Bitmap full = new Bitmap(w, h);
-                Graphics g = Graphics.FromImage(full);
-                g.Clear(Color.Black);
-                g.DrawImage(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-                g.Dispose();
-                bmp.Dispose();
-                bmp = full;
-            }
-            return bmp;
+            return LedFileSerial.GetTextPages(pden, _effval, pden.DataEntitySize.Width - inset * 2,
+                pden.DataEntitySize.Height - inset * 2, ref pcharshare);
         }
 
         /// <summary>

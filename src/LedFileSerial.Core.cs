@@ -561,9 +561,33 @@ namespace TelveNo.F60
         }
 
         /// <summary>
-        /// 文字的全部页, 按特技分页(同预览): 左右连移/移动连成长条, 上下连移/移动连成长列, 其余逐页
+        /// 文字的全部页, 按特技分页(同预览), 页大小为文字区 S_Width x S_Height
         /// </summary>
         private static Bitmap GetTextBitmap(DataEntity pden, int peff)
+        {
+            int vwid, vhei;
+            if (pden.DataEntityType == DataEntity.EntityType.MText)
+            {
+                DataEntityParaObj.MTextParaObj vmt = (DataEntityParaObj.MTextParaObj)pden.DataEntityObj;
+                vwid = vmt.S_Width;
+                vhei = vmt.S_Height;
+            }
+            else
+            {
+                DataEntityParaObj.STextParaObj vst = (DataEntityParaObj.STextParaObj)pden.DataEntityObj;
+                vwid = vst.S_Width;
+                vhei = vst.S_Height;
+            }
+            ArrayList vshare = new ArrayList();
+            return GetTextPages(pden, peff, vwid, vhei, ref vshare);
+        }
+
+        /// <summary>
+        /// 文字的全部页, 按特技分页: 左右连移/移动连成长条, 上下连移/移动连成长列, 逐字特技带字位置,
+        /// 其余逐页; 逐屏移动的长条补足整屏. The card data and the F70-4/5 preview both lay text
+        /// out this way.
+        /// </summary>
+        internal static Bitmap GetTextPages(DataEntity pden, int peff, int pwid, int phei, ref ArrayList pshare)
         {
             if (pden.DataEntityStr == string.Empty)
             {
@@ -571,22 +595,17 @@ namespace TelveNo.F60
             }
             bool vmulti = pden.DataEntityType == DataEntity.EntityType.MText;
             RichTextEdit.RtfPaging vpage = new RichTextEdit.RtfPaging();
-            int vwid, vhei;
             if (vmulti)
             {
                 DataEntityParaObj.MTextParaObj vmt = (DataEntityParaObj.MTextParaObj)pden.DataEntityObj;
                 vpage.VertOff = vmt.S_Offect;
                 vpage.Scattered = vmt.S_Scattered;
-                vwid = vmt.S_Width;
-                vhei = vmt.S_Height;
             }
             else
             {
                 DataEntityParaObj.STextParaObj vst = (DataEntityParaObj.STextParaObj)pden.DataEntityObj;
                 vpage.VertOff = vst.S_Offect;
                 vpage.Scattered = vst.S_Scattered;
-                vwid = vst.S_Width;
-                vhei = vst.S_Height;
             }
             uint vmode = vmulti ? ConstPara.EditText004 : ConstPara.EditText002;
             if (peff == 0x10 || peff == 0x11 || peff == 0x14 || peff == 0x15)
@@ -601,11 +620,10 @@ namespace TelveNo.F60
             {
                 vmode |= 0x10000000;
             }
-            vpage.LoadRtfPar(pden.DataEntityStr, vwid, vhei, vmode);
+            vpage.LoadRtfPar(pden.DataEntityStr, pwid, phei, vmode);
             Bitmap vbmp = null;
-            ArrayList vshare = new ArrayList();
             string[] vpageno = new string[1];
-            vpage.GetAllPage(ref vbmp, ref vshare, ref vpageno);
+            vpage.GetAllPage(ref vbmp, ref pshare, ref vpageno);
             if (vbmp == null)
             {
                 return null;
@@ -613,13 +631,13 @@ namespace TelveNo.F60
             // 逐屏移动时长条补足整屏
             int vw = vbmp.Width;
             int vh = vbmp.Height;
-            if ((peff == 0x14 || peff == 0x15) && vw % vwid != 0)
+            if ((peff == 0x14 || peff == 0x15) && vw % pwid != 0)
             {
-                vw = vwid * (vw / vwid + 1);
+                vw = pwid * (vw / pwid + 1);
             }
-            if ((peff == 0x16 || peff == 0x17) && vh % vhei != 0)
+            if ((peff == 0x16 || peff == 0x17) && vh % phei != 0)
             {
-                vh = vhei * (vh / vhei + 1);
+                vh = phei * (vh / phei + 1);
             }
             if (vw != vbmp.Width || vh != vbmp.Height)
             {
