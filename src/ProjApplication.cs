@@ -262,11 +262,12 @@ namespace TelveNo.F60
                     FileAccess.ReadWrite);
                 try
                 {
-                    _AppProj = (ProjFormat)ProjIter.Deserialize(ProjStream);
-                    ProjFormat.ProjElem SubProj = (ProjFormat.ProjElem)_AppProj.ProjScrData[0];
+                    ProjFormat OpenedProj = (ProjFormat)ProjIter.Deserialize(ProjStream);
+                    ProjFormat.ProjElem SubProj = (ProjFormat.ProjElem)OpenedProj.ProjScrData[0];
                     _SubProjHeader = SubProj.ProjHeader;
                     _SubProjData = SubProj.ProjData;
                     _SubActArea = (ActArea)_SubProjData.ActAreaList[0];
+                    _AppProj = OpenedProj;
                     ProjStream.Close();
                     //临时资源目录
                     ProjResource = ResDir;
@@ -277,10 +278,12 @@ namespace TelveNo.F60
                 }
                 catch (Exception ex)
                 {
+                    // The project held so far stays the one that is saved; null tells the caller
+                    // that this file was not opened.
                     ProjStream.Close();
-                    _AppProj = null;
                     UserAPI.SaveErrorToFile(ex, ConstPara.AppLogFile);
                     UserAPI.ShowError(UserAPI.UserErrorType.Application, "要打开的项目文件出错。");
+                    return null;
                 }
             }
 

@@ -232,17 +232,14 @@ namespace TelveNo.F60
             SaveOpenFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             if (SaveOpenFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                ProjApplication.OpenProj(SaveOpenFileDialog.FileName, ConstPara.AppConfigFile);
-                // The current file and path are set before the null check. This means a failed
-                // open still changes ProjCurFile and ProjCurPath.
-                ConstPara.ProjCurFile = SaveOpenFileDialog.FileName;
-                ConstPara.ProjCurPath = Path.GetDirectoryName(SaveOpenFileDialog.FileName);
-                // A null OutAppProj means the open failed. The method returns before ShowProjPath,
-                // which leaves the displayed path unchanged.
-                if (ProjApplication.OutAppProj == null)
+                // A null result means the open failed: the project on screen, its file and path
+                // stay current, and the method returns before ShowProjPath.
+                if (ProjApplication.OpenProj(SaveOpenFileDialog.FileName, ConstPara.AppConfigFile) == null)
                 {
                     return;
                 }
+                ConstPara.ProjCurFile = SaveOpenFileDialog.FileName;
+                ConstPara.ProjCurPath = Path.GetDirectoryName(SaveOpenFileDialog.FileName);
                 // A project saved by a different assembly version is passed through InitProjFile
                 // before it becomes the current project. The versions must match exactly, so any
                 // build difference triggers the conversion.
@@ -301,6 +298,10 @@ namespace TelveNo.F60
                         File.Copy(file, m_ResouePath + Path.GetFileName(file), true);
                     }
                 }
+                // The new file, its folder and its Resources folder are the project's from now on.
+                ProjApplication.ProjFileName = SaveOpenFileDialog.FileName;
+                ProjApplication.ProjResource = Path.Combine(Path.GetDirectoryName(SaveOpenFileDialog.FileName), "Resources");
+                ConstPara.ProjCurPath = Path.GetDirectoryName(SaveOpenFileDialog.FileName);
                 ConstPara.C_IsProjEdit = false;
             }
             ShowProjPath();

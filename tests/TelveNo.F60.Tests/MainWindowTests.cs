@@ -374,12 +374,7 @@ public class MainWindowTests
     static void NewEditSaveQuit(WinMainForm form)
     {
         var tree = Field<TriStateTreeView>(form, "ScrListtvw");
-        OnDialog(f =>
-        {
-            Find<ComboBox>(f).Parent.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Shop;
-            Press(f, "Save");
-            return true;
-        });
+        OnDialog(f => ChooseFile(f, Shop, "Save"));
         Click(form, "FileNewmni_Click");
         Pump(500);
         Assert.True(File.Exists(Shop));
@@ -403,6 +398,77 @@ public class MainWindowTests
         TreeNode program = tree.Nodes[0].Nodes[1];
         Assert.Equal(new[] { "prices", "Clock-2" }, program.Nodes.Cast<TreeNode>().Select(n => n.Text));
         Assert.False(ConstPara.C_IsProjEdit);
+    }
+
+    // Types the file name into a file dialog and presses its button.
+    static bool ChooseFile(Form dialog, string file, string button)
+    {
+        Find<ComboBox>(dialog).Parent.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+        Press(dialog, button);
+        return true;
+    }
+
+    // The number of programs of the saved project's first screen.
+    static int SavedPrograms(string file)
+    {
+        using (FileStream stream = File.OpenRead(file))
+        {
+            var project = (ProjFormat)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+            return ((ProjFormat.ProjElem)project.ProjScrData[0]).ProjData.ActAreaList.Count;
+        }
+    }
+
+    /// <summary>
+    /// File › Save As makes the new file current: the next File › Save writes it and not the
+    /// file the project came from, and pictures go to the new folder's Resources.
+    /// </summary>
+    [Fact]
+    public void SaveAsThenSaveWritesTheNewFile()
+    {
+        Run(typeof(MainWindowTests), nameof(SaveAsThenSave));
+    }
+
+    static void SaveAsThenSave(WinMainForm form)
+    {
+        string first = ProjApplication.ProjFileName;
+        string other = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "other", "ProjA.F70Proj");
+        Directory.CreateDirectory(Path.GetDirectoryName(other));
+        OnDialog(f => ChooseFile(f, other, "Save"));
+        Click(form, "FileSaveasmni_Click");
+        Pump(500);
+        Assert.Equal(other, ProjApplication.ProjFileName);
+        Assert.Equal(Path.Combine(Path.GetDirectoryName(other), "Resources"), ProjApplication.ProjResource);
+        Click(form, "Acttsb_Click");
+        Click(form, "FileSavemni_Click");
+        Assert.Equal(2, SavedPrograms(other));
+        Assert.Equal(1, SavedPrograms(first));
+    }
+
+    /// <summary>
+    /// File › Open on a file that is not a project shows the error and leaves the project on
+    /// screen current: File › Save writes it, whole, to its own file.
+    /// </summary>
+    [Fact]
+    public void AFailedOpenKeepsTheProjectOnScreen()
+    {
+        Run(typeof(MainWindowTests), nameof(FailedOpenThenSave));
+    }
+
+    static void FailedOpenThenSave(WinMainForm form)
+    {
+        string current = ProjApplication.ProjFileName;
+        string broken = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "x.F70Proj");
+        File.WriteAllText(broken, "not a project");
+        Click(form, "Acttsb_Click");
+        bool error = false;
+        OnDialog(f => ChooseFile(f, broken, "Open"));
+        OnDialog(f => { error = true; Press(f, "OK"); return true; });
+        Click(form, "FileOpenmni_Click");
+        Pump(500);
+        Assert.True(error);
+        Click(form, "FileSavemni_Click");
+        Assert.Equal(current, ProjApplication.ProjFileName);
+        Assert.Equal(2, SavedPrograms(current));
     }
 
     // An empty text or picture is drawn as its name on this colour.
