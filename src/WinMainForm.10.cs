@@ -468,6 +468,8 @@ namespace TelveNo.F60
             SystemAPI.GetPrivateProfileString("CusEffectForm", "CusEff_Stop", "unknow", strbuilder, strbuilder.Capacity, ConstPara.LanguageFile);
             this.toolStripButton11.Font = ConstPara.AppFont;
             this.toolStripButton11.Text = strbuilder.ToString();
+            // The relabelled toolbars raise no SizeChanged under Mono: lay them out as at start.
+            Maintsp_StripSizeChanged(this, EventArgs.Empty);
         }
 		#endregion
 	}

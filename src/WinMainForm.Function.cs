@@ -600,8 +600,8 @@ namespace TelveNo.F60
             //操作工具栏
             Maintsp.Join(Operationtsr, new Point(258, 0));
             // Mono places the strips of a tool strip panel only when the panel itself is
-            // resized, and not again when a strip's width changes (at start and with each
-            // language): lay the panel out again once the window is idle after such a change.
+            // resized, and not again when a strip's width changes (at start): lay the panel out
+            // again once the window is idle after such a change. LanguageChanged asks for the same.
             Acttsr.SizeChanged += new EventHandler(Maintsp_StripSizeChanged);
             Operationtsr.SizeChanged += new EventHandler(Maintsp_StripSizeChanged);
             #endregion

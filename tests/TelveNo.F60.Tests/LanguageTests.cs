@@ -39,6 +39,7 @@ namespace TelveNo.F60.Tests
             Assert.Equal("Wiederholungen", WindowDriver.Field<Label>(program, "PlayNumlbl").Text);
             Assert.Equal("Nach links laufen", F70WStatic.EffectList[1].s_name);
             Assert.Equal("de-DE", ProdLanguage());
+            ToolbarsShowEveryButton(form);
 
             // Arabic keeps the English labels (en-US.ini) but has lists of its own.
             WindowDriver.Click(form, "LangErSAmni_Click");
@@ -48,6 +49,25 @@ namespace TelveNo.F60.Tests
             Assert.False(WindowDriver.Field<ToolStripMenuItem>(form, "LangDeDEmni").Checked);
             Assert.Equal("عشوائي", F70UStatic.EffectList[0].s_name);
             Assert.Equal("ar-SA", ProdLanguage());
+            ToolbarsShowEveryButton(form);
+        }
+
+        /// <summary>Every button of the two top toolbars lies inside its strip, and the strips side by side.</summary>
+        private static void ToolbarsShowEveryButton(WinMainForm form)
+        {
+            // the window's loop goes idle once more after the messages of the first relayout
+            WindowDriver.Pump();
+            ToolStrip acts = WindowDriver.Field<ToolStrip>(form, "Acttsr");
+            ToolStrip operations = WindowDriver.Field<ToolStrip>(form, "Operationtsr");
+            Assert.False(acts.Bounds.IntersectsWith(operations.Bounds), acts.Bounds + " " + operations.Bounds);
+            foreach (ToolStrip strip in new[] { acts, operations })
+            {
+                foreach (ToolStripItem item in strip.Items)
+                {
+                    Assert.True(item.Placement == ToolStripItemPlacement.Main && strip.ClientRectangle.Contains(item.Bounds),
+                        item.Text + " " + item.Placement + " " + item.Bounds + " in " + strip.Bounds);
+                }
+            }
         }
 
         private static string ProdLanguage()
