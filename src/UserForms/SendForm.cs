@@ -574,8 +574,9 @@ namespace TelveNo.F60.UserForms
         {
             InitControl();
             // InitControl must run first so that the button texts and _InfoText are loaded before
-            // SendCurTypeData uses them.
-            StartSend();
+            // SendCurTypeData uses them. The send starts after this handler: a Close() inside it
+            // would keep Mono from raising Shown at the next ShowDialog of this form.
+            BeginInvoke(new MethodInvoker(StartSend));
         }
         /// <summary>
         /// 数据生成时进度处理

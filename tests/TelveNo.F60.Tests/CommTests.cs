@@ -286,6 +286,53 @@ namespace TelveNo.F60.Tests
             Assert.Equal(1, _boxes);
         }
 
+        /// <summary>
+        /// WinMainForm shows one SendForm for every send: after a send that timed out, the next
+        /// ShowDialog starts its send and the bytes reach the card.
+        /// </summary>
+        [Fact]
+        public void SerialSendAfterATimeOutStarts()
+        {
+            AddPicture();
+            StartCard("--silent");
+            using (SendForm form = new SendForm())
+            {
+                form.SendCurType = SendForm.SendType.All;
+                Assert.False(ShowDialog(form));
+                _card.Kill();
+                _card.WaitForExit();
+                ConstPara.C_SerialSend.CloseSerPort();
+                StartCard();
+                Assert.True(ShowDialog(form));
+            }
+            Assert.Equal(Generated(), Kept());
+        }
+
+        /// <summary>
+        /// ShowDialog as WinMainForm calls it; true when the send ends showing success (the
+        /// dialog is then closed), false when the dialog closes itself or does nothing for 20 s.
+        /// </summary>
+        private bool ShowDialog(SendForm form)
+        {
+            bool done = false;
+            int ticks = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                done = form.Visible && form.Controls.Find("button4", true)[0].Visible;
+                if (done || ++ticks == 200)
+                {
+                    timer.Stop();
+                    form.Close();
+                }
+            };
+            timer.Start();
+            Run(() => form.ShowDialog());
+            timer.Dispose();
+            return done;
+        }
+
         [Fact]
         public void NetworkProgramsAreSent()
         {
