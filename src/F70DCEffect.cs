@@ -610,6 +610,8 @@ namespace TelveNo.F60
             switch (fmt[1])
             {
                 case "YYYY年MM月DD日":
+                case "YY年MM月DD日":
+                case "YY.MM.DD":
                 case "MM/DD/YYYY":
                 case "YYYY/MM/DD":
                 case "YYYY-MM-DD":

@@ -91,9 +91,11 @@ namespace TelveNo.F60
                 TimeStruct p_timestruct = TimeCode.GetTimeData(pden);
                 switch (p_str[1])
                 {
-                    // All four date formats draw the same six digits in the same slots; the
+                    // All six date formats draw the same six digits in the same slots; the
                     // separators come from the template image.
                     case "YYYY年MM月DD日":
+                    case "YY年MM月DD日":
+                    case "YY.MM.DD":
                     case "MM/DD/YYYY":
                     case "YYYY/MM/DD":
                     case "YYYY-MM-DD":

@@ -400,6 +400,55 @@ public class MainWindowTests
         Assert.False(ConstPara.C_IsProjEdit);
     }
 
+    /// <summary>
+    /// Border ticked on an F70-6 program and on a subtitle: the canvas, the preview and the card
+    /// data draw the border tile (turned for each side) and the program goes on.
+    /// </summary>
+    [Fact]
+    public void BordersAreDrawnOnAnF706Screen()
+    {
+        Run(typeof(MainWindowTests), nameof(DrawBorders));
+    }
+
+    static void DrawBorders(WinMainForm form)
+    {
+        ((CheckBox)FindControl(form, "cProgram1", "BorderUsechk")).Checked = true;
+        Pump();
+        Assert.True(ConstPara.C_ActArea.IsUseBorder);
+        Click(form, "STexttsb_Click");
+        ((CheckBox)FindControl(form, "cSubtitle1", "BorderUsechk")).Checked = true;
+        Pump();
+        Assert.True(ConstPara.C_DataEntity.IsUSEBorder);
+        Click(form, "toolStripButton10_Click");
+        Pump(800);
+        Assert.True(Field<bool>(form, "_IsPlayStatus"));
+        Click(form, "toolStripButton11_Click");
+        var data = new LedFileSerial(ConstPara.C_FileHeaer, ConstPara.C_FileData, ConstPara.C_UnitConfig, form);
+        data.F60XGetLedFileSerialBytes();
+        Assert.NotEmpty(data.DataBytes);
+    }
+
+    /// <summary>On an F70-4/5 card a time element in YY.MM.DD shows the date's digits on the canvas.</summary>
+    [Fact]
+    public void ATwoDigitYearDateShowsItsDigits()
+    {
+        Run(typeof(MainWindowTests), nameof(TwoDigitYearDate), prepare: folder => DefaultCard(folder, "F70-4A1"));
+    }
+
+    static void TwoDigitYearDate(WinMainForm form)
+    {
+        Click(form, "Timetsb_Click");
+        ((ComboBox)FindControl(form, "dTime1", "Datecmb")).SelectedItem = "YY.MM.DD";
+        Pump();
+        DataEntity time = ConstPara.C_DataEntity;
+        Assert.Equal("YY.MM.DD", time.DataEntityStr.Split(',')[1]);
+        TimeStruct slots = LedFileSerial.TimeCode.GetTimeData(time);
+        for (int i = 0; i < 6; i++)
+        {
+            Assert.True(Lit(time.DataEntityBitmap, new Rectangle((int)slots.S_StartPosX[i], (int)slots.S_StartPosY[i], (int)slots.S_NumbWidth, (int)slots.S_NumbHeight)) > 0, "digit " + i);
+        }
+    }
+
     // Types the file name into a file dialog and presses its button.
     static bool ChooseFile(Form dialog, string file, string button)
     {
