@@ -31,6 +31,7 @@ namespace TelveNo.F60.UserForms
         {
             DataEntityParaObj.CartParaObj cartObj = (DataEntityParaObj.CartParaObj)this._entity.DataEntityObj;
             SetTurn(cartObj.S_IsAutoZoom, cartObj.S_CartRote, cartObj.S_CartCutPot);
+            SetColor(cartObj.S_CartBackTran, cartObj.S_CartBackColor, cartObj.S_CartColorFiltA, cartObj.S_CartColorFiltB);
         }
 
         /// <summary>
@@ -80,6 +81,10 @@ namespace TelveNo.F60.UserForms
             cartObj.S_CartRote = TurnRote;
             cartObj.S_CartZoomRec = TurnRect(cartObj.S_CartOldSize);
             cartObj.S_CartCutPot = TurnCut;
+            cartObj.S_CartBackTran = ColorBackTran;
+            cartObj.S_CartBackColor = ColorBack;
+            cartObj.S_CartColorFiltA = ColorFiltA;
+            cartObj.S_CartColorFiltB = ColorFiltB;
             this._entity.DataEntityObj = cartObj;
         }
 

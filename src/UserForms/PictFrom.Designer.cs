@@ -33,12 +33,21 @@ namespace TelveNo.F60.UserForms
             this.Cutlbl = new System.Windows.Forms.Label();
             this.CutXnud = new System.Windows.Forms.NumericUpDown();
             this.CutYnud = new System.Windows.Forms.NumericUpDown();
+            this.Backchk = new System.Windows.Forms.CheckBox();
+            this.Backlbl = new System.Windows.Forms.Label();
+            this.Backbtn = new System.Windows.Forms.Button();
+            this.FiltAlbl = new System.Windows.Forms.Label();
+            this.FiltAnud = new System.Windows.Forms.NumericUpDown();
+            this.FiltBlbl = new System.Windows.Forms.Label();
+            this.FiltBnud = new System.Windows.Forms.NumericUpDown();
             this.Infolbl = new System.Windows.Forms.Label();
             this.OKbtn = new System.Windows.Forms.Button();
             this.Cancelbtn = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.Pictpic)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CutXnud)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CutYnud)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FiltAnud)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FiltBnud)).BeginInit();
             this.SuspendLayout();
             // 
             // Filelbl
@@ -131,20 +140,78 @@ namespace TelveNo.F60.UserForms
             this.CutYnud.Size = new System.Drawing.Size(56, 21);
             this.CutYnud.TabIndex = 9;
             // 
+            // Backchk
+            // 
+            this.Backchk.AutoSize = true;
+            this.Backchk.Location = new System.Drawing.Point(12, 285);
+            this.Backchk.Name = "Backchk";
+            this.Backchk.TabIndex = 10;
+            this.Backchk.Text = "背景透明";
+            this.Backchk.UseVisualStyleBackColor = true;
+            // 
+            // Backlbl
+            // 
+            this.Backlbl.AutoSize = true;
+            this.Backlbl.Location = new System.Drawing.Point(210, 287);
+            this.Backlbl.Name = "Backlbl";
+            this.Backlbl.TabIndex = 11;
+            this.Backlbl.Text = "背景色";
+            // 
+            // Backbtn
+            // 
+            this.Backbtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.Backbtn.Location = new System.Drawing.Point(342, 283);
+            this.Backbtn.Name = "Backbtn";
+            this.Backbtn.Size = new System.Drawing.Size(56, 21);
+            this.Backbtn.TabIndex = 12;
+            this.Backbtn.Click += new System.EventHandler(this.Backbtn_Click);
+            // 
+            // FiltAlbl
+            // 
+            this.FiltAlbl.AutoSize = true;
+            this.FiltAlbl.Location = new System.Drawing.Point(12, 314);
+            this.FiltAlbl.Name = "FiltAlbl";
+            this.FiltAlbl.TabIndex = 13;
+            this.FiltAlbl.Text = "阈值A";
+            // 
+            // FiltAnud
+            // 
+            this.FiltAnud.Location = new System.Drawing.Point(144, 311);
+            this.FiltAnud.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+            this.FiltAnud.Name = "FiltAnud";
+            this.FiltAnud.Size = new System.Drawing.Size(56, 21);
+            this.FiltAnud.TabIndex = 14;
+            // 
+            // FiltBlbl
+            // 
+            this.FiltBlbl.AutoSize = true;
+            this.FiltBlbl.Location = new System.Drawing.Point(210, 314);
+            this.FiltBlbl.Name = "FiltBlbl";
+            this.FiltBlbl.TabIndex = 15;
+            this.FiltBlbl.Text = "阈值B";
+            // 
+            // FiltBnud
+            // 
+            this.FiltBnud.Location = new System.Drawing.Point(342, 311);
+            this.FiltBnud.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+            this.FiltBnud.Name = "FiltBnud";
+            this.FiltBnud.Size = new System.Drawing.Size(56, 21);
+            this.FiltBnud.TabIndex = 16;
+            // 
             // Infolbl
             // 
             this.Infolbl.ForeColor = System.Drawing.Color.Red;
-            this.Infolbl.Location = new System.Drawing.Point(12, 284);
+            this.Infolbl.Location = new System.Drawing.Point(12, 338);
             this.Infolbl.Name = "Infolbl";
             this.Infolbl.Size = new System.Drawing.Size(386, 14);
-            this.Infolbl.TabIndex = 10;
+            this.Infolbl.TabIndex = 17;
             // 
             // OKbtn
             // 
-            this.OKbtn.Location = new System.Drawing.Point(242, 304);
+            this.OKbtn.Location = new System.Drawing.Point(242, 358);
             this.OKbtn.Name = "OKbtn";
             this.OKbtn.Size = new System.Drawing.Size(75, 23);
-            this.OKbtn.TabIndex = 11;
+            this.OKbtn.TabIndex = 18;
             this.OKbtn.Text = "确定";
             this.OKbtn.UseVisualStyleBackColor = true;
             this.OKbtn.Click += new System.EventHandler(this.OKbtn_Click);
@@ -152,10 +219,10 @@ namespace TelveNo.F60.UserForms
             // Cancelbtn
             // 
             this.Cancelbtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.Cancelbtn.Location = new System.Drawing.Point(323, 304);
+            this.Cancelbtn.Location = new System.Drawing.Point(323, 358);
             this.Cancelbtn.Name = "Cancelbtn";
             this.Cancelbtn.Size = new System.Drawing.Size(75, 23);
-            this.Cancelbtn.TabIndex = 12;
+            this.Cancelbtn.TabIndex = 19;
             this.Cancelbtn.Text = "取消";
             this.Cancelbtn.UseVisualStyleBackColor = true;
             // 
@@ -164,10 +231,17 @@ namespace TelveNo.F60.UserForms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.Cancelbtn;
-            this.ClientSize = new System.Drawing.Size(410, 339);
+            this.ClientSize = new System.Drawing.Size(410, 393);
             this.Controls.Add(this.Cancelbtn);
             this.Controls.Add(this.OKbtn);
             this.Controls.Add(this.Infolbl);
+            this.Controls.Add(this.FiltBnud);
+            this.Controls.Add(this.FiltBlbl);
+            this.Controls.Add(this.FiltAnud);
+            this.Controls.Add(this.FiltAlbl);
+            this.Controls.Add(this.Backbtn);
+            this.Controls.Add(this.Backlbl);
+            this.Controls.Add(this.Backchk);
             this.Controls.Add(this.CutYnud);
             this.Controls.Add(this.CutXnud);
             this.Controls.Add(this.Cutlbl);
@@ -188,6 +262,8 @@ namespace TelveNo.F60.UserForms
             ((System.ComponentModel.ISupportInitialize)(this.Pictpic)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CutXnud)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CutYnud)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FiltAnud)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FiltBnud)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -204,6 +280,13 @@ namespace TelveNo.F60.UserForms
         private System.Windows.Forms.Label Cutlbl;
         private System.Windows.Forms.NumericUpDown CutXnud;
         private System.Windows.Forms.NumericUpDown CutYnud;
+        private System.Windows.Forms.CheckBox Backchk;
+        private System.Windows.Forms.Label Backlbl;
+        private System.Windows.Forms.Button Backbtn;
+        private System.Windows.Forms.Label FiltAlbl;
+        private System.Windows.Forms.NumericUpDown FiltAnud;
+        private System.Windows.Forms.Label FiltBlbl;
+        private System.Windows.Forms.NumericUpDown FiltBnud;
         private System.Windows.Forms.Label Infolbl;
         private System.Windows.Forms.Button OKbtn;
         private System.Windows.Forms.Button Cancelbtn;

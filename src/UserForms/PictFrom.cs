@@ -8,8 +8,8 @@ using System.Windows.Forms;
 namespace TelveNo.F60.UserForms
 {
     /// <summary>
-    /// 图片窗口: chooses the picture of the selected picture element, with its zoom, turn and
-    /// cut. On OK the file is copied into the project's Resources folder and its name, with a
+    /// 图片窗口: chooses the picture of the selected picture element, with its zoom, turn, cut
+    /// and colour settings (background, thresholds). On OK the file is copied into the project's Resources folder and its name, with a
     /// leading separator, is stored in DataEntityStr, which the drawing code appends to
     /// ProjApplication.ProjResource. CartFormB is this dialog for animations.
     /// </summary>
@@ -54,6 +54,10 @@ namespace TelveNo.F60.UserForms
             this.Zoomchk.Text = Lang("PictFrom", "Pict_Zoom_Text");
             this.Rotelbl.Text = Lang("PictFrom", "Pict_Rote_Text");
             this.Cutlbl.Text = Lang("PictFrom", "Pict_Cut_Text");
+            this.Backchk.Text = Lang("PictFrom", "Pict_BackTran_Text");
+            this.Backlbl.Text = Lang("PictFrom", "Pict_BackColor_Text");
+            this.FiltAlbl.Text = Lang("PictFrom", "Pict_FiltA_Text");
+            this.FiltBlbl.Text = Lang("PictFrom", "Pict_FiltB_Text");
             this.OKbtn.Text = Lang("PictFrom", "Pict_OK_btn");
             this.Cancelbtn.Text = Lang("Button", "Const_Cancel_btn");
             this.Rotecmd.Items.Clear();
@@ -80,12 +84,13 @@ namespace TelveNo.F60.UserForms
         }
 
         /// <summary>
-        /// Shows the element's zoom, turn and cut.
+        /// Shows the element's zoom, turn, cut and colour settings.
         /// </summary>
         protected virtual void LoadPara()
         {
             DataEntityParaObj.PictParaObj pictObj = (DataEntityParaObj.PictParaObj)this._entity.DataEntityObj;
             SetTurn(pictObj.S_IsAutoZoom, pictObj.S_PicRote, pictObj.S_PicCutPot);
+            SetColor(pictObj.S_PicBackTran, pictObj.S_PicBackColor, pictObj.S_PicColorFiltA, pictObj.S_PicColorFiltB);
         }
 
         /// <summary>
@@ -101,6 +106,10 @@ namespace TelveNo.F60.UserForms
             pictObj.S_PicRote = TurnRote;
             pictObj.S_PicZoomRec = TurnRect(pictObj.S_PicOldSize);
             pictObj.S_PicCutPot = TurnCut;
+            pictObj.S_PicBackTran = ColorBackTran;
+            pictObj.S_PicBackColor = ColorBack;
+            pictObj.S_PicColorFiltA = ColorFiltA;
+            pictObj.S_PicColorFiltB = ColorFiltB;
             this._entity.DataEntityObj = pictObj;
         }
 
@@ -133,6 +142,38 @@ namespace TelveNo.F60.UserForms
         protected Point TurnCut
         {
             get { return new Point((int)this.CutXnud.Value, (int)this.CutYnud.Value); }
+        }
+
+        /// <summary>
+        /// The colour settings the drawing applies: pixels of the background colour stay dark
+        /// (or let the background through), the others light by the thresholds A and B.
+        /// </summary>
+        protected void SetColor(bool ptran, Color pback, int pfilta, int pfiltb)
+        {
+            this.Backchk.Checked = ptran;
+            this.Backbtn.BackColor = pback;
+            this.FiltAnud.Value = pfilta;
+            this.FiltBnud.Value = pfiltb;
+        }
+
+        protected bool ColorBackTran
+        {
+            get { return this.Backchk.Checked; }
+        }
+
+        protected Color ColorBack
+        {
+            get { return this.Backbtn.BackColor; }
+        }
+
+        protected int ColorFiltA
+        {
+            get { return (int)this.FiltAnud.Value; }
+        }
+
+        protected int ColorFiltB
+        {
+            get { return (int)this.FiltBnud.Value; }
         }
 
         /// <summary>
@@ -204,6 +245,17 @@ namespace TelveNo.F60.UserForms
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 this.Filetxt.Text = dialog.FileName;
+            }
+            dialog.Dispose();
+        }
+
+        private void Backbtn_Click(object sender, EventArgs e)
+        {
+            ColorDialog dialog = new ColorDialog();
+            dialog.Color = this.Backbtn.BackColor;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                this.Backbtn.BackColor = dialog.Color;
             }
             dialog.Dispose();
         }

@@ -283,6 +283,58 @@ public class MainWindowTests
     }
 
     /// <summary>
+    /// On a full-colour screen a red picture or animation frame, with threshold A set in its
+    /// dialog, is red on the canvas and in the bitmap the card data is encoded from (with A = 0
+    /// every channel would light: white).
+    /// </summary>
+    [Theory]
+    [InlineData("Picttsb_Click")]
+    [InlineData("Carttsb_Click")]
+    public void ARedPictureStaysRedOnAFullColourScreen(string button)
+    {
+        Run(typeof(MainWindowTests), button == "Picttsb_Click" ? nameof(RedPicture) : nameof(RedAnimation), prepare: folder =>
+        {
+            string ini = Path.Combine(folder, "Config.ini");
+            File.WriteAllText(ini, File.ReadAllText(ini).Replace("Scr_Colo=单色", "Scr_Colo=彩色"));
+        });
+    }
+
+    static void RedPicture(WinMainForm form) { RedOnFullColour(form, "Picttsb_Click"); }
+
+    static void RedAnimation(WinMainForm form) { RedOnFullColour(form, "Carttsb_Click"); }
+
+    static void RedOnFullColour(WinMainForm form, string button)
+    {
+        Assert.Equal("彩色", ConstPara.C_FileHeaer.FileHeaderColor);
+        string file = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "red.png");
+        using (Bitmap bmp = new Bitmap(64, 32))
+        {
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Red);
+            }
+            bmp.Save(file);
+        }
+        Click(form, button);
+        DataEntity elem = ConstPara.C_DataEntity;
+        OnDialog(f =>
+        {
+            if (!(f is PictFrom)) return false;
+            f.Controls.Find("Filetxt", true).OfType<TextBox>().Single().Text = file;
+            f.Controls.Find("FiltAnud", true).OfType<NumericUpDown>().Single().Value = 128;
+            f.Controls.Find("OKbtn", true).OfType<Button>().Single().PerformClick();
+            return true;
+        });
+        Click(form, "PictToAddcsmi_Click");
+        Pump(500);
+        Rectangle all = new Rectangle(0, 0, 64, 32);
+        Assert.Equal(64 * 32, Lit(elem.DataEntityBitmap, all, Color.Red));
+        var data = new LedFileSerial(ConstPara.C_FileHeaer, ConstPara.C_FileData, ConstPara.C_UnitConfig, form);
+        data.F60XGetLedFileSerialBytes();
+        Assert.Equal(64 * 32, Lit(elem.DataEntityBitmap, all, Color.Red));
+    }
+
+    /// <summary>
     /// Copy an element, paste it into another program, delete it: Cancel keeps it, OK removes
     /// it and its program is selected again.
     /// </summary>
