@@ -23,6 +23,17 @@ namespace TelveNo.F60.UserForms
         private static readonly string[] ScrColors = { "单色", "双色", "彩色" };
 
         /// <summary>
+        /// The element kinds of one card family only (LedFileHeader.FileHeaderWCard): the F70-6
+        /// cards' own time, clock, timer, lunar date and temperature, the F70-4/5 cards' time,
+        /// clock and timer. The other kinds belong to both.
+        /// </summary>
+        private static readonly DataEntity.EntityType[] WKinds = { DataEntity.EntityType.F70WTime,
+            DataEntity.EntityType.F70WClock, DataEntity.EntityType.F70WTimer, DataEntity.EntityType.Lunar,
+            DataEntity.EntityType.Temperature };
+        private static readonly DataEntity.EntityType[] DKinds = { DataEntity.EntityType.Time,
+            DataEntity.EntityType.Clock, DataEntity.EntityType.Timer };
+
+        /// <summary>
         /// The cultures in the order of the names CardNames and UnitNames return.
         /// </summary>
         private static readonly string[] Cultures = { "zh-CN", "zh-TW", "en-US", "es-ES", "ar-SA", "de-DE", "ru-RU", "pt-PT", "tr-TR", "fa-IR" };
@@ -285,9 +296,36 @@ namespace TelveNo.F60.UserForms
             FillScrList(index);
         }
 
+        /// <summary>
+        /// A card of the other family is refused while the screen holds elements of the kinds
+        /// only its present family has: that family's panels, previews and card data alone show
+        /// them. The message goes to Infolbl.
+        /// </summary>
+        private bool CheckFamily()
+        {
+            LedFileHeader h = SelHeader;
+            bool w = new LedFileHeader { FileHeaderCard = ScrCardcmd.Text }.FileHeaderWCard;
+            if (w != h.FileHeaderWCard)
+            {
+                DataEntity.EntityType[] own = h.FileHeaderWCard ? WKinds : DKinds;
+                foreach (ActArea act in ((ProjFormat.ProjElem)ConstPara.C_AppProj.ProjScrData[ScrListlst.SelectedIndex]).ProjData.ActAreaList)
+                {
+                    foreach (DataEntity de in act.Data)
+                    {
+                        if (Array.IndexOf(own, de.DataEntityType) >= 0)
+                        {
+                            Infolbl.Text = Lang("ScrSetForm", "Scr_Err_Family");
+                            return false;
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+
         private void OKbtn_Click(object sender, EventArgs e)
         {
-            if (!CheckFields())
+            if (!CheckFields() || !CheckFamily())
             {
                 return;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TelveNo.F60;
 using TelveNo.F60.UserForms;
@@ -99,6 +100,33 @@ namespace TelveNo.F60.Tests
             Assert.Equal(2, header.FileHeaderCommMode);
             Assert.Equal("Network", status);
             Assert.True(ConstPara.C_IsProjEdit);
+        }
+
+        /// <summary>
+        /// A card of the other family is refused while the screen holds a kind only its present
+        /// family has (an F70-6 temperature), and taken once its elements are of kinds both have.
+        /// </summary>
+        [Fact]
+        public void ScreenDialogRefusesACardOfTheOtherFamilyForItsOwnKinds()
+        {
+            int card = CartXMLOperation.CartList.CardList.Cast<CardConfig>().ToList().FindIndex(c => c.Value == "F70-4U1");
+            AddElement(DataEntity.EntityType.SText);
+            DataEntity temper = AddElement(DataEntity.EntityType.Temperature);
+            using (ScrSetForm form = new ScrSetForm())
+            {
+                form.Show();
+                Find<ComboBox>(form, "ScrCardcmd").SelectedIndex = card;
+                Find<Button>(form, "OKbtn").PerformClick();
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.NotEqual(string.Empty, Find<Label>(form, "Infolbl").Text);
+                Assert.Equal("F70-6W1", CartXMLOperation.GetCartValue(Screen(0).FileHeaderCard));
+
+                ConstPara.C_ActArea.DataRemove(temper);
+                Find<Button>(form, "OKbtn").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal("F70-4U1", CartXMLOperation.GetCartValue(Screen(0).FileHeaderCard));
+            Assert.False(Screen(0).FileHeaderWCard);
         }
 
         [Fact]
