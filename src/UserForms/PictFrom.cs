@@ -9,9 +9,9 @@ namespace TelveNo.F60.UserForms
 {
     /// <summary>
     /// 图片窗口: chooses the picture of the selected picture element, with its zoom, turn, cut
-    /// and colour settings (background, thresholds). On OK the file is copied into the project's Resources folder and its name, with a
-    /// leading separator, is stored in DataEntityStr, which the drawing code appends to
-    /// ProjApplication.ProjResource. CartFormB is this dialog for animations.
+    /// and colour settings (background, thresholds). On OK the file is copied into the project's
+    /// Resources folder and its name, with a leading separator, is stored in DataEntityStr, which
+    /// the drawing code appends to ProjApplication.ProjResource. CartFormB is this dialog for animations.
     /// </summary>
     public partial class PictFrom : Form
     {

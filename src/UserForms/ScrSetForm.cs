@@ -146,9 +146,14 @@ namespace TelveNo.F60.UserForms
             return -1;
         }
 
+        private ProjFormat.ProjElem SelScreen
+        {
+            get { return (ProjFormat.ProjElem)ConstPara.C_AppProj.ProjScrData[ScrListlst.SelectedIndex]; }
+        }
+
         private LedFileHeader SelHeader
         {
-            get { return ((ProjFormat.ProjElem)ConstPara.C_AppProj.ProjScrData[ScrListlst.SelectedIndex]).ProjHeader; }
+            get { return SelScreen.ProjHeader; }
         }
 
         private void FillScrList(int select)
@@ -308,7 +313,7 @@ namespace TelveNo.F60.UserForms
             if (w != h.FileHeaderWCard)
             {
                 DataEntity.EntityType[] own = h.FileHeaderWCard ? WKinds : DKinds;
-                foreach (ActArea act in ((ProjFormat.ProjElem)ConstPara.C_AppProj.ProjScrData[ScrListlst.SelectedIndex]).ProjData.ActAreaList)
+                foreach (ActArea act in SelScreen.ProjData.ActAreaList)
                 {
                     foreach (DataEntity de in act.Data)
                     {
