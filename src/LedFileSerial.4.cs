@@ -880,32 +880,32 @@ namespace TelveNo.F60
                                 _STime.S_StartPosY[ 10 ] = Convert.ToUInt16( _fpyt );
                                 break;
                             // In single-line mode, "HH:mm:ss" uses [5] for the colon advance and
-                            // [2] in a different place from the multi-line branch. Slot positions
+                            // the slots, where the multi-line branch uses [6]. Slot positions
                             // for this format therefore depend on the layout mode.
                             case "HH:mm:ss":
                                 _graph.DrawString( ":", _font, _strokecolor, new PointF( _intdisp[ 2 ] * 2 + _fpwxt, _fpyt ), StringFormat.GenericTypographic );
                                 _graph.DrawString( ":", _font, _strokecolor, new PointF( _intdisp[ 5 ] + _intdisp[ 2 ] * 4 + _fpwxt, _fpyt ), StringFormat.GenericTypographic );
                                 _STime.S_StartPosX[ 7 ] = Convert.ToUInt16( _fpwxt );
-                                _STime.S_StartPosX[ 8 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] );
+                                _STime.S_StartPosX[ 8 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] );
                                 _STime.S_StartPosY[ 7 ] = Convert.ToUInt16( _fpyt );
                                 _STime.S_StartPosY[ 8 ] = Convert.ToUInt16( _fpyt );
-                                _STime.S_StartPosX[ 9 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] + _intdisp[ 5 ] * 2 );
-                                _STime.S_StartPosX[ 10 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] + _intdisp[ 5 ] * 3 );
+                                _STime.S_StartPosX[ 9 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] + _intdisp[ 2 ] * 2 );
+                                _STime.S_StartPosX[ 10 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] + _intdisp[ 2 ] * 3 );
                                 _STime.S_StartPosY[ 9 ] = Convert.ToUInt16( _fpyt );
                                 _STime.S_StartPosY[ 10 ] = Convert.ToUInt16( _fpyt );
-                                _STime.S_StartPosX[ 11 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] * 2 + _intdisp[ 5 ] * 4 );
-                                _STime.S_StartPosX[ 12 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] * 2 + _intdisp[ 5 ] * 5 );
+                                _STime.S_StartPosX[ 11 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] * 2 + _intdisp[ 2 ] * 4 );
+                                _STime.S_StartPosX[ 12 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] * 2 + _intdisp[ 2 ] * 5 );
                                 _STime.S_StartPosY[ 11 ] = Convert.ToUInt16( _fpyt );
                                 _STime.S_StartPosY[ 12 ] = Convert.ToUInt16( _fpyt );
                                 break;
                             case "HH:mm":
                                 _graph.DrawString( ":", _font, _strokecolor, new PointF( _intdisp[ 2 ] * 2 + _fpwxt, _fpyt ), StringFormat.GenericTypographic );
                                 _STime.S_StartPosX[ 7 ] = Convert.ToUInt16( _fpwxt );
-                                _STime.S_StartPosX[ 8 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] );
+                                _STime.S_StartPosX[ 8 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] );
                                 _STime.S_StartPosY[ 7 ] = Convert.ToUInt16( _fpyt );
                                 _STime.S_StartPosY[ 8 ] = Convert.ToUInt16( _fpyt );
-                                _STime.S_StartPosX[ 9 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] + _intdisp[ 5 ] * 2 );
-                                _STime.S_StartPosX[ 10 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 2 ] + _intdisp[ 5 ] * 3 );
+                                _STime.S_StartPosX[ 9 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] + _intdisp[ 2 ] * 2 );
+                                _STime.S_StartPosX[ 10 ] = Convert.ToUInt16( _fpwxt + _intdisp[ 5 ] + _intdisp[ 2 ] * 3 );
                                 _STime.S_StartPosY[ 9 ] = Convert.ToUInt16( _fpyt );
                                 _STime.S_StartPosY[ 10 ] = Convert.ToUInt16( _fpyt );
                                 break;

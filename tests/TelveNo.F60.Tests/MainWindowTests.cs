@@ -501,6 +501,29 @@ public class MainWindowTests
         }
     }
 
+    /// <summary>On an F70-4/5 card the digit slots of a single-line HH:mm:ss time do not overlap and leave room for the colons.</summary>
+    [Fact]
+    public void ASingleLineTimeKeepsItsColons()
+    {
+        Run(typeof(MainWindowTests), nameof(SingleLineTime), prepare: folder => DefaultCard(folder, "F70-5D1"));
+    }
+
+    static void SingleLineTime(WinMainForm form)
+    {
+        Click(form, "Timetsb_Click");
+        ((ComboBox)FindControl(form, "dTime1", "Modecmb")).SelectedIndex = 1;
+        ((ComboBox)FindControl(form, "dTime1", "Timecmb")).SelectedItem = "HH:mm:ss";
+        Pump();
+        TimeStruct slots = LedFileSerial.TimeCode.GetTimeData(ConstPara.C_DataEntity);
+        int width = (int)slots.S_NumbWidth;
+        for (int i = 8; i <= 12; i++)
+        {
+            Assert.True(slots.S_StartPosX[i] >= slots.S_StartPosX[i - 1] + width, "slot " + i);
+        }
+        Assert.True(slots.S_StartPosX[9] > slots.S_StartPosX[8] + width);
+        Assert.True(slots.S_StartPosX[11] > slots.S_StartPosX[10] + width);
+    }
+
     // Types the file name into a file dialog and presses its button.
     static bool ChooseFile(Form dialog, string file, string button)
     {
