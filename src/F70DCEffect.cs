@@ -83,9 +83,9 @@ namespace TelveNo.F60
                     pborder = po.S_BorderEff; pbordersp = po.S_BorderSp * TICK; pborderwid = po.S_BorderWid;
                     break;
                 case DataEntity.EntityType.Cart:
-                    // 动画每格停留 S_CartModDelay(ms)
+                    // 动画每格停留 S_CartModDelay(10ms)
                     DataEntityParaObj.CartParaObj co = (DataEntityParaObj.CartParaObj)pden.DataEntityObj;
-                    peff = co.S_CartEff; psp = TICK; pstop = co.S_CartModDelay;
+                    peff = co.S_CartEff; psp = TICK; pstop = co.S_CartModDelay * TICK;
                     pborder = co.S_BorderEff; pbordersp = co.S_BorderSp * TICK; pborderwid = co.S_BorderWid;
                     break;
             }

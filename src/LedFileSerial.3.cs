@@ -572,7 +572,7 @@ namespace TelveNo.F60
                     for (int Vint = 0; Vint < VintCount; Vint++)
                     {
                         // A frame whose own delay is a multiple of the base delay is drawn that
-                        // many times in a row, at least once. Example: delay 300 over base 100
+                        // many times in a row, at least once. Example: delay 30 over base 10
                         // draws three copies. Integer division drops any remainder.
                         Vintcishu = Math.Max((VchObj.S_CartFraDelay[Vint] / VchObj.S_CartOldDelay), 1);
                         do

@@ -35,9 +35,9 @@ namespace TelveNo.F60.UserForms
         }
 
         /// <summary>
-        /// Delay of a frame in ms. GIF property 0x5100 holds 1/100 s per frame: GDI+ gives all
+        /// Delay of a frame in 10 ms units, as GIF property 0x5100 holds it: GDI+ gives all
         /// frames in one item, libgdiplus only the active frame's. A GIF without delays or with 0
-        /// plays at 100 ms.
+        /// plays at 10 (100 ms).
         /// </summary>
         private static int FrameDelay(Image pimg, int pframe)
         {
@@ -45,9 +45,9 @@ namespace TelveNo.F60.UserForms
             if (Array.IndexOf(pimg.PropertyIdList, 0x5100) >= 0)
             {
                 byte[] value = pimg.GetPropertyItem(0x5100).Value;
-                delay = BitConverter.ToInt32(value, value.Length >= (pframe + 1) * 4 ? pframe * 4 : 0) * 10;
+                delay = BitConverter.ToInt32(value, value.Length >= (pframe + 1) * 4 ? pframe * 4 : 0);
             }
-            return delay > 0 ? delay : 100;
+            return delay > 0 ? delay : 10;
         }
 
         protected override void SavePara(string pfile)

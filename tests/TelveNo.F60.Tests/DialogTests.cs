@@ -220,11 +220,11 @@ namespace TelveNo.F60.Tests
         [Fact]
         public void AnimationDialogCopiesTheGifAndSetsTheFramesAndDelays()
         {
-            // A 2x1 GIF of two frames (red, green) shown 10/100 s and 30/100 s.
+            // A 2x1 GIF of two frames (red, green) shown 20/100 s and 60/100 s.
             byte[] gif = {
                 0x47, 0x49, 0x46, 0x38, 0x39, 0x61, 2, 0, 1, 0, 0x80, 0, 0, 255, 0, 0, 0, 255, 0,
-                0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 2, 0, 1, 0, 0, 2, 2, 0x04, 0x0A, 0,
-                0x21, 0xF9, 4, 0, 30, 0, 0, 0, 0x2C, 0, 0, 0, 0, 2, 0, 1, 0, 0, 2, 2, 0x4C, 0x0A, 0,
+                0x21, 0xF9, 4, 0, 20, 0, 0, 0, 0x2C, 0, 0, 0, 0, 2, 0, 1, 0, 0, 2, 2, 0x04, 0x0A, 0,
+                0x21, 0xF9, 4, 0, 60, 0, 0, 0, 0x2C, 0, 0, 0, 0, 2, 0, 1, 0, 0, 2, 2, 0x4C, 0x0A, 0,
                 0x3B };
             string file = Path.Combine(_temp, "run.gif");
             File.WriteAllBytes(file, gif);
@@ -246,8 +246,10 @@ namespace TelveNo.F60.Tests
             Assert.Equal(gif, File.ReadAllBytes(ProjApplication.ProjResource + cart.DataEntityStr));
             DataEntityParaObj.CartParaObj obj = (DataEntityParaObj.CartParaObj)cart.DataEntityObj;
             Assert.Equal(2, obj.S_CartAllNum);
-            Assert.Equal(new[] { 100, 300 }, obj.S_CartFraDelay);
-            Assert.Equal(100, obj.S_CartOldDelay);
+            // The delays stay in the GIF's 10 ms units, the unit the animation panel shows.
+            Assert.Equal(new[] { 20, 60 }, obj.S_CartFraDelay);
+            Assert.Equal(20, obj.S_CartOldDelay);
+            Assert.Equal(20, obj.S_CartModDelay);
             // GetCartBitmap draws the second frame three times: four slots.
             Assert.Equal(4, obj.S_CartCountNum);
             Assert.Equal(new Size(2, 1), obj.S_CartOldSize);
