@@ -4,7 +4,7 @@ namespace TelveNo.F60
 {
     /// <summary>
     /// F70A、F70AU、F70DC 的基类: 屏参、节目数据与节目地址都由 LedFileSerial 生成,
-    /// 记录长度随卡型 (F70-4A/4U 为 44 字节, 5D/5C2 与 6 系列为 60 字节).
+    /// 记录长度随卡型 (F70-4A/4U 为 44 字节, 5D/5C 与 6 系列为 60 字节).
     /// </summary>
     public class F70BaseClass
     {

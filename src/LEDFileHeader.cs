@@ -237,6 +237,10 @@ namespace TelveNo.F60
                         _FileHeaderVersion = "FWD0V100".ToCharArray();
                         _FileHeaderWcard = true;
                         break;
+                    case "F70-6D0":
+                        _FileHeaderVersion = "FDA0V100".ToCharArray();
+                        _FileHeaderWcard = true;
+                        break;
                     case "F70-6D1":
                         _FileHeaderVersion = "FDB0V100".ToCharArray();
                         _FileHeaderWcard = true;

@@ -236,6 +236,7 @@ namespace TelveNo.F60
                 case "F70-5D1":
                 case "F70-5D2":
                 case "F70-5D3":
+                case "F70-5C1":
                 case "F70-5C2":
                     pActMaxByteNum = 0x32;
                     break;

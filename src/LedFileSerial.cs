@@ -18,9 +18,9 @@ namespace TelveNo.F60
         /// <returns></returns>
         public byte[] F60XGetRecordBytes(RecordDescription prdec)
         {
-            // Header size depends on the card family: 60 bytes for the 5D/5C2 cards and 44 for the
+            // Header size depends on the card family: 60 bytes for the 5D/5C cards and 44 for the
             // 4A/4U cards. Any other card name leaves the base at 0. The extra 16 bytes hold the
-            // background fields that only the 5D/5C2 branch below writes.
+            // background fields that only the 5D/5C branch below writes.
             int ct = 0;
             //初始化任务区字节流中间字符串
             string hcat = CartXMLOperation.GetCartValue(_header.FileHeaderCard);
@@ -33,6 +33,7 @@ namespace TelveNo.F60
                 case "F70-5D1":
                 case "F70-5D2":
                 case "F70-5D3":
+                case "F70-5C1":
                 case "F70-5C2":
                     ct = 60;
                     break;
@@ -230,6 +231,7 @@ namespace TelveNo.F60
                 case "F70-5D1":
                 case "F70-5D2":
                 case "F70-5D3":
+                case "F70-5C1":
                 case "F70-5C2":
                     //BackOff
                     uii = prrs.BackOff;

@@ -252,6 +252,29 @@ namespace TelveNo.F60.Tests
         }
 
         [Fact]
+        public void FiveCOneAndSixDZeroCardsGenerate()
+        {
+            NewProject("F70-5C1", "双色", 64, 32);
+            AddRedPicture(32, 16);
+            AddRedPicture(32, 16);
+            LedFileSerial gen = Generate(new ArrayList());
+            // as F70-5C2: the 266-byte header and 60-byte records
+            Assert.Equal(266, gen.HeaderBytes.Length);
+            Assert.Equal(0x1000u, U32(gen.HeaderBytes, 64));
+            CheckProgram(gen.DataBytes, 60, 2);
+            gen.Dispose();
+            // Settings > Screen: F70-5D1, then F70-6D0
+            ConstPara.C_FileHeaer.FileHeaderCard = "F70-5D1";
+            ConstPara.C_FileHeaer.FileHeaderCard = "F70-6D0";
+            Assert.True(ConstPara.C_FileHeaer.FileHeaderWCard);
+            gen = Generate(new ArrayList());
+            Assert.Equal("FDA0V100", Encoding.ASCII.GetString(gen.HeaderBytes, 0, 8));
+            Assert.Equal(0x1000u, U32(gen.HeaderBytes, 64));
+            CheckProgram(gen.DataBytes, 60, 2);
+            gen.Dispose();
+        }
+
+        [Fact]
         public void InterruptedGenerationGivesNoBytes()
         {
             NewProject("F70-4A2", "单色", 64, 32);
