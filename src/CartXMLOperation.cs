@@ -105,7 +105,7 @@ namespace TelveNo.F60
 			}
 
 			// Checks the cached card first, so repeated lookups of one name skip the scan.
-			if (_CartCurrent != null)
+			if (_CartCurrent != null && _cartName == ppara)
 			{
 				if (_CartCurrent.EnName == ppara
 					|| _CartCurrent.Name == ppara
@@ -132,6 +132,7 @@ namespace TelveNo.F60
 				{
 					result = cc.Value;
 					_CartCurrent = cc;
+					_cartName = ppara;
 					break;
 				}
 			}
