@@ -1656,6 +1656,7 @@ namespace TelveNo.F60
                         // height put the digit row below the label. Example: height 48, label 16,
                         // units 16 gives 16/3 = 5, then 10 + 16 = 26.
                         cy = (s_height - (szShow.Height + szJoin.Height)) / 3;
+                        if (cy < 0) cy = 0;
                         cy *= 2;
                         cy += szShow.Height;
                     }
@@ -1663,8 +1664,8 @@ namespace TelveNo.F60
                     {
                         cy = (s_height - szJoin.Height) / 2;
                         // Clamped to 0 so a tall font cannot give a negative offset, which
-                        // Convert.ToUInt16 would throw on; the two-line branch with text has no
-                        // such clamp.
+                        // Convert.ToUInt16 would throw on; the two-line branch with text clamps
+                        // the same way.
                         if (cy < 0) cy = 0;
                     }
                     _timer.S_ToLeft = 0;
@@ -4240,9 +4241,9 @@ namespace TelveNo.F60
                 if (_mpincolor.B == 255) allwid |= color3s;
 
                 if (_colorSort[0] == 1)
-                    color1s = 0x80;
-                else if (_colorSort[0] == 0)
                     color1s = 0x100;
+                else if (_colorSort[0] == 0)
+                    color1s = 0x80;
                 else
                     color1s = 0x200;
                 if (_colorSort[1] == 2)
