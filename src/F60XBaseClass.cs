@@ -316,8 +316,8 @@ namespace TelveNo.F60
             ptext.Picts[0].SubTargets[1].SpecialChar = 0x01;
             // Columns are scanned left to right, and a column counts as lit if any pixel has
             // nonzero red. The first lit column opens a glyph and sets Location.X. The next fully
-            // dark column closes it and sets Size.Width to that column's index, not to the glyph's
-            // width. For example, lit columns 3–10 give Location.X 3 and Size.Width 11.
+            // dark column closes it and sets Size.Width to the glyph's width. For example, lit
+            // columns 3–10 give Location.X 3 and Size.Width 8.
             bool bBegin = false;
             bool bblack = false;
             int index = 0;
@@ -345,7 +345,7 @@ namespace TelveNo.F60
                 {
                     if (bblack)
                     {
-                        ptext.Picts[0].SubTargets[index].Size = new Size(x1, pbmp.Height);
+                        ptext.Picts[0].SubTargets[index].Size = new Size(x1 - ptext.Picts[0].SubTargets[index].Location.X, pbmp.Height);
                         bBegin = false;
                         bblack = false;
                         // The scan stops once the second glyph closes, and later shapes are
