@@ -2924,10 +2924,10 @@ namespace TelveNo.F60
                                             tmpval1 = (tmpvar - 180) * Math.PI / 180;
                                             tmpval = Math.Tan(tmpval1);
                                             wid = Convert.ToInt32((double)atelemh * tmpval);
-                                            if (wid > atelemh)
+                                            if (wid > atelemw)
                                             {
-                                                wid = Convert.ToInt32((double)atelemh / tmpval);
-                                                path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(0, atelemh * 2), new Point(0, 0), new Point(0, atelemh + wid) });
+                                                wid = Convert.ToInt32((double)atelemw / tmpval);
+                                                path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(0, atelemh * 2), new Point(0, atelemh + wid) });
                                             }
                                             else
                                             {
@@ -2939,10 +2939,10 @@ namespace TelveNo.F60
                                             {
                                                 tmpval1 = (tmpvar - 270) * Math.PI / 180;
                                                 tmpval = Math.Tan(tmpval1);
-                                                wid = Convert.ToInt32((double)atelemh * tmpval);
-                                                if (wid > atelemw)
+                                                wid = Convert.ToInt32((double)atelemw * tmpval);
+                                                if (wid > atelemh)
                                                 {
-                                                    wid = Convert.ToInt32((double)atelemw / tmpval);
+                                                    wid = Convert.ToInt32((double)atelemh / tmpval);
                                                     path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(0, atelemh * 2), new Point(0, 0), new Point(atelemw - wid, 0) });
                                                 }
                                                 else
