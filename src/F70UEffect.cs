@@ -1719,11 +1719,16 @@ namespace TelveNo.F60
                 elebmp.MakeTransparent(Color.Black);
                 gh.DrawImage(elebmp,new Point(this._progstru.denx,this._progstru.deny));
             }
-            // Indexes _program.Data in step with _denarray, and casts every entry to DataEntity,
-            // so every entry must be one.
+            elebmp.Dispose();
+            bordbmp.Dispose();
+            // Indexes _program.Data in step with _denarray; entries that are not DataEntity are
+            // skipped.
             for(int i=0;i<sc;i++)
             {
+                if(this._program.Data[i].GetType().Name!="DataEntity")
+                    continue;
                 DataEntity den=(DataEntity)(this._program.Data[i]);
+                Image oldsource=this._denarray[i].elemstruct.sourcebmp;
                 switch(den.DataEntityType)
                 {
                     //农历预览
@@ -1741,6 +1746,8 @@ namespace TelveNo.F60
                         this._denarray[i].elemstruct.sourcebmp=GetTimerBmp(den);
                         break;
                 }
+                if((oldsource!=null)&&(oldsource!=this._denarray[i].elemstruct.sourcebmp))
+                    oldsource.Dispose();
                 
                 //当前对象的背景、内容和边框依次绘制
                 elebmp=new Bitmap(this._denarray[i].denwid,this._denarray[i].denhei);
