@@ -2066,9 +2066,12 @@ namespace TelveNo.F60
 				bitmap2.MakeTransparent(Color.Black);
 				graphics.DrawImage(bitmap2, new System.Drawing.Point(this._progstru.denx, this._progstru.deny));
 			}
+			bitmap2.Dispose();
+			bitmap3.Dispose();
 			for (int i = 0; i < length; i++)
 			{
 				DataEntity pden = (DataEntity)this._program.Data[i];
+				Image oldsource = this._denarray[i].elemstruct.sourcebmp;
 				// Live content types are re-rendered every frame, so clocks, timers and dates stay
 				// current.
 				switch (pden.DataEntityType)
@@ -2098,6 +2101,10 @@ namespace TelveNo.F60
 						this._denarray[i].elemstruct.sourcebmp = this.GetTimerBmp(pden);
 						break;
 					}
+				}
+				if ((oldsource != null) && (oldsource != this._denarray[i].elemstruct.sourcebmp))
+				{
+					oldsource.Dispose();
 				}
 				bitmap2 = new Bitmap(this._denarray[i].denwid, this._denarray[i].denhei);
 				bitmap3 = new Bitmap(this._denarray[i].denwid, this._denarray[i].denhei);
