@@ -128,7 +128,7 @@ namespace TelveNo.F60
 		//==========================================================
 		public void Dispose()
 		{
-			this.Dispose();
+			GC.SuppressFinalize(this);
 		}
 
 		//增加的数据
@@ -869,7 +869,7 @@ namespace TelveNo.F60
 			
 			for (int i=0;i<this._DataNum;i++)
 			{
-				if (((DataEntity)this._Data[i]).DataEntityIndex==Convert.ToInt32(pindex))
+				if ((this._Data[i] is DataEntity) && ((DataEntity)this._Data[i]).DataEntityIndex==Convert.ToInt32(pindex))
 				{
 					elm = (DataEntity)this._Data[i];
 					break;
@@ -894,6 +894,10 @@ namespace TelveNo.F60
 		
 			for (int i = 0; i < this._Data.Count; i++)
 			{
+				if (!(this._Data[i] is DataEntity))
+				{
+					continue;
+				}
 				de = (DataEntity)this._Data[i]; 
 				switch( de.DataEntityType )
 				{
@@ -983,7 +987,7 @@ namespace TelveNo.F60
         //==========================================================
         public void Dispose()
         {
-            this.Dispose();
+            GC.SuppressFinalize(this);
         }
 
         public struct TXStruct
@@ -1666,7 +1670,7 @@ namespace TelveNo.F60
         //==========================================================
         public void Dispose()
         {
-            this.Dispose();
+            GC.SuppressFinalize(this);
         }
 
         //**增加的一些数据结构**
