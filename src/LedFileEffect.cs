@@ -659,7 +659,7 @@ namespace TelveNo.F60
             // in.
             en_RecordNameEx[] infos = new en_RecordNameEx[Enum.GetNames(typeof(en_RecordNameEx)).Length];
             int I = 0;
-            // Slot 0 is Static. Random is not among the assignments in this method.
+            // Slot 0 is Static. Random fills the last slot.
             infos[I] = en_RecordNameEx.Static;//0
             infos[++I] = en_RecordNameEx.ContinueLeftA;//1
             infos[++I] = en_RecordNameEx.ContinueLeftB;//2
@@ -690,6 +690,7 @@ namespace TelveNo.F60
             infos[++I] = en_RecordNameEx.TopoDownClose;//27
             infos[++I] = en_RecordNameEx.VerticalBlinds;//28
             infos[++I] = en_RecordNameEx.HorizontalBlinds;//29
+            infos[++I] = en_RecordNameEx.Random;//30
             return infos;
         }
         /// <summary>
