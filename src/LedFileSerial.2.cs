@@ -250,10 +250,7 @@ namespace TelveNo.F60
                 if (i != 0)
                 {
                     tlActG = (ActArea)_data.ActAreaList[i - 1];
-                    if (tlActG.Data.Count > 0)
-                    {
-                        pActAdd[i] = (UInt32)((UInt32)pActAdd[i - 1] + (UInt32)F60XGetActAreaBytes(tlActG).Length);
-                    }
+                    pActAdd[i] = (UInt32)((UInt32)pActAdd[i - 1] + (UInt32)F60XGetActAreaBytes(tlActG).Length);
                 }
             }
             return pActAdd;
