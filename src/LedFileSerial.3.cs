@@ -147,6 +147,10 @@ namespace TelveNo.F60
 				VrtfTemps.ForeColor = Color.Red;
 				VrtfTemps.Rtf = Vstp.S_RTF;
 				int Vint = VrtfTemps.TextLength;			//文字个数
+				if (Vint <= 0)
+				{
+					return Vbitmapafx;
+				}
 
 				// Same single-line measure as the unwrapped branch of SRichTextBoxToBitmap: huge
 				// right margin, last character width, then a trailing newline to get the line
@@ -329,12 +333,12 @@ namespace TelveNo.F60
 
 						VintC = VintHeightTemp;
 
-						// Following lines join this page only while their height fits under what
-						// is already used; the spacing after each line is counted in VintC, which
+						// Following lines join this page only while their height and spacing fit
+						// under what is already used; the spacing after each line is counted in VintC, which
 						// drives the Middle and Bottom offsets below.
 						if ((++Vint) < VlistBits.Count)									//后不满
 						{
-							while ((Vint < VlistBits.Count) && ((VintHeightTemp + VlistBits[Vint].Height) <= pden.DataEntitySize.Height))	//后
+							while ((Vint < VlistBits.Count) && ((VintHeightTemp + VlistBits[Vint].Height + SpaceLineHeight) <= pden.DataEntitySize.Height))	//后
 							{
 								GV1.DrawImage(VlistBits[Vint], new Rectangle(0, VintHeightTemp, VlistBits[Vint].Width, VlistBits[Vint].Height),
 									new Rectangle(0, 0, VlistBits[Vint].Width, VlistBits[Vint].Height),
@@ -680,12 +684,16 @@ namespace TelveNo.F60
 						break;
 
 					// Vertical scrolls take the unpaged stack of lines, so height follows the text
-					// length; plain text with no characters gives null here and the next line
-					// throws.
+					// length; plain text with no characters gives null here and the box-sized
+					// bitmap is kept.
 					case LedFileEffect.RecordNameEx.向上连移:
 					case LedFileEffect.RecordNameEx.向下连移:
 
 						Bitmap Vbitmap = MRichTextBoxToBitmapUpdate(pden);//-- Bitmap,竖列单行图片
+						if (Vbitmap == null)
+						{
+							break;
+						}
 						VBitmap = new Bitmap(pden.DataEntitySize.Width, Vbitmap.Height);
 						Graphics Vgraphe = Graphics.FromImage(VBitmap);
 						Vgraphe.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
@@ -698,6 +706,10 @@ namespace TelveNo.F60
 					// screen of lines.
 					default:
 						Bitmap VImagetempss = MRichTextBoxToBitmapUpdate(pden, true);				//多行文本
+						if (VImagetempss == null)
+						{
+							break;
+						}
 						VBitmap = new Bitmap(pden.DataEntitySize.Width, VImagetempss.Height);
 						Graphics Vgraphbs = Graphics.FromImage(VBitmap);
 						Vgraphbs.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
