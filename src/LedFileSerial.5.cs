@@ -112,9 +112,9 @@ namespace TelveNo.F60
                     else
                     {
                         // Without a day field the hour total is shown in full, so spans beyond 24
-                        // hours are not wrapped. The nested Math.Round repeats the same rounding
-                        // and changes nothing.
-                        sUsePzTmText += Math.Round(Math.Round(Math.Abs(tSpace.TotalHours))) + sTmTextUnit;
+                        // hours are not wrapped. When minutes or seconds are also shown the hour
+                        // total is truncated, since they carry the remainder.
+                        sUsePzTmText += ((_TimerParaObj.S_ShowM || _TimerParaObj.S_ShowS) ? Math.Floor(Math.Abs(tSpace.TotalHours)) : Math.Round(Math.Abs(tSpace.TotalHours))) + sTmTextUnit;
                     }
                 }
                 if (_TimerParaObj.S_ShowM)
@@ -129,7 +129,7 @@ namespace TelveNo.F60
                     }
                     else if (!_TimerParaObj.S_ShowDate && !_TimerParaObj.S_ShowH)
                     {
-                        sUsePzTmText += Math.Round(Math.Abs(tSpace.TotalMinutes)) + sTmTextUnit;
+                        sUsePzTmText += (_TimerParaObj.S_ShowS ? Math.Floor(Math.Abs(tSpace.TotalMinutes)) : Math.Round(Math.Abs(tSpace.TotalMinutes))) + sTmTextUnit;
                     }
                     else
                     {
@@ -343,6 +343,7 @@ namespace TelveNo.F60
                         // with caption 12 and time 12 gives gap 8, and the time row starts at 8 *
                         // 2 + 12 = 28.
                         startFrm = (pden.DataEntitySize.Height - (sizeTxt[0] + sizeTm[0])) / 3;
+                        if (startFrm < 0) startFrm = 0;
                         startFrm = startFrm * 2 + sizeTxt[0];
                     }
                     else
@@ -351,9 +352,8 @@ namespace TelveNo.F60
                         if (startFrm < 0) startFrm = 0;
                     }
                     _STimer.S_ToLeft = 0;
-                    // No clamp is applied on the caption path above, so a caption and time taller
-                    // than the area give a negative value that Convert.ToUInt16 rejects with an
-                    // exception.
+                    // Both paths above clamp the gap at zero, so a caption and time taller than
+                    // the area never give a negative value to Convert.ToUInt16.
                     _STimer.S_ToTop = Convert.ToUInt16(startFrm);
                 }
                 else
