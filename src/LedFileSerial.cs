@@ -386,12 +386,7 @@ namespace TelveNo.F60
                 // bits, giving 256 + 4 = 260 bytes.
                 ct = 4 + iWidth * iHeight / 8;
                 if (iWidth * iHeight % 8 != 0) ct++;
-                bInfo = new byte[ct];
-                //测试：插入背景数据
-                ArrayList alback = new ArrayList();
-                Bitmap bba = new Bitmap(@"D:\aaa.bmp");
-                alback = this.GetBitmapByte(bba);
-                bInfo = new byte[ct + alback.Count + 4];
+                bInfo = new byte[ct + 1];
                 // Width and height are stored little-endian in two bytes each, so each must stay
                 // below 65536.
                 bInfo[0] = (byte)(iWidth % 256); bInfo[1] = (byte)(iWidth / 256);
@@ -509,9 +504,9 @@ namespace TelveNo.F60
                     int iHeight = bBackGround.Height;
                     if (_header.FileHeaderColor == "双色") iHeight *= 2;
                     if (_header.FileHeaderColor == "彩色") iHeight *= 3;
-                    // The border size is not rounded up. A width times scaled height that is not a
-                    // multiple of 8 truncates the last partial byte.
+                    // The border size is rounded up to whole bytes, as the background's below.
                     inp = 4 + iWidth * iHeight / 8;
+                    if (iWidth * iHeight % 8 != 0) inp++;
                     ct += inp;
                     bsBackground = new byte[inp];
                     bsBackground[ioff++] = (byte)(iWidth % 256);

@@ -159,6 +159,10 @@ namespace TelveNo.F60.Tests
             DataEntity text = AddText(0, 16);
             DataEntityParaObj.STextParaObj sobj = (DataEntityParaObj.STextParaObj)text.DataEntityObj;
             sobj.S_RunEff = "向左连移";
+            // with a 3 x 3 picture border: 18 bits in two planes, sent as 3 bytes
+            sobj.S_BorderFilePath = Path.Combine(_temp, "border.bmp");
+            new Bitmap(3, 3).Save(sobj.S_BorderFilePath);
+            text.IsColorBorder = 0;
             text.DataEntityObj = sobj;
             AddElem(DataEntity.EntityType.Time, 32, 0, 64, 32);
             AddElem(DataEntity.EntityType.Timer, 96, 0, 48, 32);
@@ -183,6 +187,8 @@ namespace TelveNo.F60.Tests
             int[] effects = CheckProgram(gen.DataBytes, 44, 8);
             Assert.Equal(new[] { 16, 64, 14, 15 }, new[] { effects[1], effects[4], effects[6], effects[7] });
             CheckScrollingText(gen.DataBytes, 10 + 44);
+            int textEnd = (int)U32(gen.DataBytes, 10 + 2 * 44 + 10);
+            Assert.Equal(new byte[] { 3, 0, 6, 0 }, Copy(gen.DataBytes, textEnd - 7, 4));
             uint second = U32(head, 68);
             Assert.Equal(0x1000u, U32(head, 64));
             Assert.True(second > 0x1000 && second - 0x1000 < gen.DataBytes.Length);
