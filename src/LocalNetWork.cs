@@ -13,6 +13,8 @@ using System.Net.Sockets;
 
 using System.Net.NetworkInformation;
 
+using System.Runtime.InteropServices;
+
 using Microsoft.Win32;
 
 
@@ -505,9 +507,28 @@ namespace TelveNo.F60
 
 
 
+        [DllImport("iphlpapi.dll", ExactSpelling = true)]
+        private static extern int SendARP(int destIp, int srcIp, byte[] macAddr, ref uint physicalAddrLen);
+
+        private static bool ArpAnswers(IPAddress target)
+        {
+            byte[] mac = new byte[6];
+            uint len = (uint)mac.Length;
+            int dest = BitConverter.ToInt32(target.GetAddressBytes(), 0);
+            // Where the system has no iphlpapi.dll (Mono on Linux) the ping alone decides.
+            try
+            {
+                return SendARP(dest, 0, mac, ref len) == 0 && len > 0;
+            }
+            catch (DllNotFoundException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>
         /// Probes hosts 21, 26, 31 and so on up to 251 on the first three octets of LocalIP and
-        /// returns the first with no ping reply within 20 ms. The first three octets are reused
+        /// returns the first with no ping reply within 20 ms and no ARP reply. The first three octets are reused
         /// whatever the real subnet mask is.
         /// </summary>
         public static string CheckExistIP()
@@ -541,9 +562,9 @@ namespace TelveNo.F60
 
                 PingReply pr = pingser.Send(ipaddress, 20);
 
-                // Any non-success status counts as free, so a host that drops ICMP or replies
-                // slowly is treated as unused.
-                if (pr.Status != IPStatus.Success)
+                // A non-success ping status counts as free only if the address also gives no
+                // ARP reply.
+                if (pr.Status != IPStatus.Success && !ArpAnswers(ipaddress))
 
                 {
 
