@@ -266,7 +266,7 @@ namespace TelveNo.F60
 			_CurInterface  = InterfaceType.U08;
 
 			//初始化_SupportInterfaceNum 数组
-			_SupportInterfaceNum = new ushort[ Enum.GetValues(typeof(InterfaceType)).Length];
+			_SupportInterfaceNum = new ushort[ Enum.GetValues(typeof(InterfaceType)).Length + 1];
 		}
 
 		#endregion --------------------构造函数--------------------
