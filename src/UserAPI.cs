@@ -1023,9 +1023,22 @@ namespace TelveNo.F60
                             }
                             else
                             {
-                                if (i + 1 < pl.Length)
+                                if (i + 1 == pl.Length)
                                 {
-                                    pl[i] = (psize.Height - pl[i + 1]) / 2;
+                                    ssa = 0;
+                                    for (int j = i; j > end; j--)
+                                    {
+                                        ssa += Convert.ToInt32(ar[j]);
+                                    }
+                                    ssa = (psize.Height - ssa) / 2 - (pl[end] - (killtype - 1) * psize.Height);
+                                    if (ssa < 0)
+                                    {
+                                        ssa = 0;
+                                    }
+                                    for (int j = i - 1; j >= end; j--)
+                                    {
+                                        pl[j] += ssa;
+                                    }
                                 }
                             }
                         }
@@ -1063,9 +1076,22 @@ namespace TelveNo.F60
                             }
                             else
                             {
-                                if (i + 1 < pl.Length)
+                                if (i + 1 == pl.Length)
                                 {
-                                    pl[i] = psize.Height - pl[i + 1];
+                                    ssa = 0;
+                                    for (int j = i; j > end; j--)
+                                    {
+                                        ssa += Convert.ToInt32(ar[j]);
+                                    }
+                                    ssa = psize.Height - ssa - (pl[end] - (killtype - 1) * psize.Height);
+                                    if (ssa < 0)
+                                    {
+                                        ssa = 0;
+                                    }
+                                    for (int j = i - 1; j >= end; j--)
+                                    {
+                                        pl[j] += ssa;
+                                    }
                                 }
                             }
                         }
