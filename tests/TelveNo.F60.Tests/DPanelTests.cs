@@ -240,6 +240,15 @@ namespace TelveNo.F60.Tests
                 Assert.Equal(new Size(62, 30), de.DataEntitySize);
                 Assert.Equal(1, sizeEvents);
             }
+            // moved up to Y 1, an animation as tall as the screen is still cut to fit
+            de = AddElem(DataEntity.EntityType.Cart);
+            de.DataEntityLocation = new Point(3, 5);
+            using (DCart panel = new DCart())
+            {
+                panel.ControlRefresh();
+                Assert.Equal(new Point(3, 1), de.DataEntityLocation);
+                Assert.Equal(new Size(60, 30), de.DataEntitySize);
+            }
         }
 
         [Fact]

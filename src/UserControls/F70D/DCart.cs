@@ -271,21 +271,21 @@ namespace TelveNo.F60.UserControls.F70D
                     ConstPara.C_FileHeaer.FileHeaderWidth)
                 {
                     _cartEntity.DataEntitySize = new Size(
-                        ConstPara.C_FileHeaer.FileHeaderWidth - 2, _cartEntity.DataEntitySize.Height);
+                        ConstPara.C_FileHeaer.FileHeaderWidth - 1 - _cartEntity.DataEntityLocation.X, _cartEntity.DataEntitySize.Height);
                     IsChang = true;
                 }
                 if (_cartEntity.DataEntitySize.Height + _cartEntity.DataEntityLocation.Y >=
                     ConstPara.C_FileHeaer.FileHeaderHeight)
                 {
-                    // Only one correction is made per refresh. If Y is not 1, the element moves to
-                    // Y 1 and keeps its height; otherwise the height shrinks to the header height
-                    // minus 2.
+                    // If Y is not 1, the element first moves to Y 1. If it still does not fit,
+                    // the height shrinks to the header height minus 2.
                     if (_cartEntity.DataEntityLocation.Y != 1)
                     {
                         _cartEntity.DataEntityLocation = new Point(
                         _cartEntity.DataEntityLocation.X, 1);
                     }
-                    else
+                    if (_cartEntity.DataEntitySize.Height + _cartEntity.DataEntityLocation.Y >=
+                        ConstPara.C_FileHeaer.FileHeaderHeight)
                     {
                         _cartEntity.DataEntitySize = new Size(
                             _cartEntity.DataEntitySize.Width, ConstPara.C_FileHeaer.FileHeaderHeight - 2);
