@@ -394,14 +394,13 @@ namespace TelveNo.F60.UserControls.F70D
                 // width becomes 62.
                 if (StaSize.Width + _clockEntity.DataEntityLocation.X >= ConstPara.C_FileHeaer.FileHeaderWidth)
                 {
-                    _clockEntity.DataEntitySize = new Size(ConstPara.C_FileHeaer.FileHeaderWidth - 2, _clockEntity.DataEntitySize.Height);
+                    _clockEntity.DataEntitySize = new Size(ConstPara.C_FileHeaer.FileHeaderWidth - 1 - _clockEntity.DataEntityLocation.X, _clockEntity.DataEntitySize.Height);
                     bSizeChg = true;
                 }
                 StaSize = _clockEntity.DataEntitySize;
-                // If the clock runs past the bottom, it is first moved up to Y = 1 with its height
-                // kept. Only when it already sits at Y = 1 is the height cut to the screen height
-                // minus 2. Example on a 64x32 screen: Y = 5 and height 28 give 33 >= 32, so Y
-                // becomes 1 and the height stays 28.
+                // If the clock runs past the bottom, it is first moved up to Y = 1. If it still runs
+                // past, the height is cut to the screen height minus 2. Example on a 64x32 screen:
+                // Y = 5 and height 28 give 33 >= 32, so Y becomes 1 and the height stays 28.
                 if (StaSize.Height + _clockEntity.DataEntityLocation.Y >= ConstPara.C_FileHeaer.FileHeaderHeight)
                 {
                     StaPoint = _clockEntity.DataEntityLocation;
@@ -409,7 +408,7 @@ namespace TelveNo.F60.UserControls.F70D
                     {
                         _clockEntity.DataEntityLocation = new Point(_clockEntity.DataEntityLocation.X, 1);
                     }
-                    else
+                    if (_clockEntity.DataEntitySize.Height + _clockEntity.DataEntityLocation.Y >= ConstPara.C_FileHeaer.FileHeaderHeight)
                     {
                         _clockEntity.DataEntitySize = new Size(_clockEntity.DataEntitySize.Width, ConstPara.C_FileHeaer.FileHeaderHeight - 2);
                     }
