@@ -25,7 +25,7 @@ namespace TelveNo.F60.UserControls.F70D
         {
             // One buffer serves every lookup and each call overwrites it, so each label must take
             // ToString() before the next call.
-            var strRe = new StringBuilder();
+            var strRe = new StringBuilder(256);
             ScrNametxt.Font = ConstPara.AppFont;
             ScrDesctxt.Font = ConstPara.AppFont;
             // Keys live in the Element section of the language file, and a missing key shows
