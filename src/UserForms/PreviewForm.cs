@@ -464,7 +464,12 @@ namespace TelveNo.F60.UserForms
 
                                         tmpGP.Clip = new Region(tmpRec);
                                         _ShowZoomBuf = UserAPI.ZoomBitmap(vDen.DataEntityBitmap, ConstPara.C_FileHeaer.FileHeaderZoomNum);
-                                        FilterColor(_ShowZoomBuf);
+                                        Bitmap tmpZoomBmp = _ShowZoomBuf;
+                                        _ShowZoomBuf = FilterColor(tmpZoomBmp);
+                                        if (tmpZoomBmp != _ShowZoomBuf && tmpZoomBmp != vDen.DataEntityBitmap)
+                                        {
+                                            tmpZoomBmp.Dispose();
+                                        }
                                         tmpGP.DrawImage(_ShowZoomBuf, new Point(tmpRec.X, tmpRec.Y));
                                     }
                                 }
@@ -497,9 +502,17 @@ namespace TelveNo.F60.UserForms
                 tmpGP.Clip = new Region(tmpRec);
                 if (_NowDataEntity.DataEntityStr != "")
                 {
-                    _ShowZoomBuf = UserAPI.ZoomBitmap(_NowDataEntity.DataEntityBitmap, ConstPara.C_FileHeaer.FileHeaderZoomNum);
-                    FilterColor(_ShowZoomBuf);
-                    tmpGP.DrawImage(_ShowZoomBuf, tmpRec.Location);
+                    if (_NowDataEntity.DataEntityBitmap != null)
+                    {
+                        _ShowZoomBuf = UserAPI.ZoomBitmap(_NowDataEntity.DataEntityBitmap, ConstPara.C_FileHeaer.FileHeaderZoomNum);
+                        Bitmap tmpZoomBmp = _ShowZoomBuf;
+                        _ShowZoomBuf = FilterColor(tmpZoomBmp);
+                        if (tmpZoomBmp != _ShowZoomBuf && tmpZoomBmp != _NowDataEntity.DataEntityBitmap)
+                        {
+                            tmpZoomBmp.Dispose();
+                        }
+                        tmpGP.DrawImage(_ShowZoomBuf, tmpRec.Location);
+                    }
                 }
                 else
                 {
@@ -1165,8 +1178,10 @@ namespace TelveNo.F60.UserForms
                         {
                             if (_NowDataEntity.DataEntityType == DataEntity.EntityType.Time)
                             {
-                                _NowDataEntity.DataEntityLocation = _ElemMoveOldRec.Location;
-                                _NowDataEntity.DataEntitySize = _ElemMoveOldRec.Size;
+                                _NowDataEntity.DataEntityLocation = new Point(_ElemMoveOldRec.X / ConstPara.C_FileHeaer.FileHeaderZoomNum,
+                                                                              _ElemMoveOldRec.Y / ConstPara.C_FileHeaer.FileHeaderZoomNum);
+                                _NowDataEntity.DataEntitySize = new Size(_ElemMoveOldRec.Width / ConstPara.C_FileHeaer.FileHeaderZoomNum,
+                                                                         _ElemMoveOldRec.Height / ConstPara.C_FileHeaer.FileHeaderZoomNum);
                             }
                         }
                         // ReDrawEvent is raised once when a drag ends, not on each step.
