@@ -200,6 +200,7 @@ namespace TelveNo.F60
                 }
                 g_new.Dispose();
                 // The new bitmap replaces the copy made above.
+                pden.DataEntityBitmap.Dispose();
                 pden.DataEntityBitmap = bmpnew;
             }
         }
