@@ -510,6 +510,7 @@ namespace TelveNo.F60
                         g.DrawImage(xborderimage, border_width, i);
                     }
                     xborderimage.Dispose();
+                    g.Dispose();
                     this.viewControl1.uDrawProgImage(xprogimage);
                     xprogimage.Dispose();
 
