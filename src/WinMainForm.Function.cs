@@ -868,6 +868,7 @@ namespace TelveNo.F60
                 L_File += L_FileNum.ToString() + ".F70Proj";
             }
             ProjApplication.CreateProj(ConstPara.C_AppProj, ConstPara.C_FileHeaer, ConstPara.C_FileData, L_File, ConstPara.AppConfigFile);
+            ConstPara.ProjCurFile = L_File;
             ConstPara.ProjCurPath = Path.GetDirectoryName(L_File);
         }
         /// <summary>
