@@ -593,11 +593,12 @@ namespace TelveNo.F60
             }
             timeFrame[index] = curByte;
 
-            // Writes back to back and stops early only if the acknowledgement flag becomes set or
-            // sendInterrupt is raised. Nothing between the writes waits for a reply.
+            // Writes, waits for a reply through CommRetry, and stops early if the acknowledgement
+            // flag becomes set or sendInterrupt is raised.
             do
             {
                 this.Write(timeFrame, 0, timeFrame.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_adjustTime));
 
@@ -647,6 +648,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(onOffFrame, 0, onOffFrame.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_manualOnOff));
 
@@ -702,6 +704,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(timingFrame, 0, timingFrame.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_timingOnOff));
 
@@ -755,6 +758,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(lightFrame, 0, lightFrame.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_setLight));
 
@@ -802,6 +806,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(clearFrame, 0, clearFrame.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_clearFlash));
 
@@ -849,6 +854,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(curBuffer, 0, curBuffer.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_tstConnection));
 
@@ -895,6 +901,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(curBuffer, 0, curBuffer.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_startConfig));
 
@@ -952,6 +959,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(curBuffer, 0, curBuffer.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_commConfig));
 
@@ -997,6 +1005,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(curBuffer, 0, curBuffer.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_startProgram));
 
@@ -1056,6 +1065,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(curBuffer, 0, curBuffer.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_commProgram));
 
@@ -1100,6 +1110,7 @@ namespace TelveNo.F60
             do
             {
                 this.Write(curBuffer, 0, curBuffer.Length);
+                CommRetry();
                 _retryCurNum++;
             } while ((_retryCurNum <= _retryNumber) && (!this.sendInterrupt) && (!_commEnd));
 
