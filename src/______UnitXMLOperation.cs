@@ -262,10 +262,9 @@ namespace TelveNo.F60
             {
                 temp = (ushort)(punit.ScanRate * 350 / 400);
             }
-            else if (temp <= 10240)
+            else
             {
-                // A load above 10240 matches no band, so temp keeps the load value itself and the
-                // method returns that instead of a scaled rate.
+                // Loads up to 10240 and any load above it use the full rate.
                 temp = (ushort)(punit.ScanRate * 400 / 400);
             }
             return temp;
