@@ -137,10 +137,7 @@ namespace TelveNo.F60
             for (int i = 1; i < _ActNum; i++)
             {
                 ActArea pact = (ActArea)_data.ActAreaList[i - 1];
-                if (pact.Data.Count > 0)
-                {
-                    padd[i] = padd[i - 1] + (UInt32)F60XGetActAreaBytes(pact).Length;
-                }
+                padd[i] = padd[i - 1] + (UInt32)F60XGetActAreaBytes(pact).Length;
             }
             return padd;
         }
