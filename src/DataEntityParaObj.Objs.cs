@@ -1208,14 +1208,14 @@ namespace TelveNo.F60
                     if (_dayshow)
                         drawstr = drawstr + Math.Abs(tspan.Hours);   //负数转正
                     else
-                        drawstr = drawstr + Math.Round(Math.Round(Math.Abs(tspan.TotalHours)));   //负数转正
+                        drawstr = drawstr + ((_minuteshow || _secondshow) ? Math.Floor(Math.Abs(tspan.TotalHours)) : Math.Round(Math.Abs(tspan.TotalHours)));   //负数转正
                     if (_unittime)
                         drawstr += _hourstr;
                 }
                 if (_minuteshow)
                 {
                     if ((!_dayshow) && (!_hourshow)) //精确分钟
-                        drawstr = drawstr + Math.Round(Math.Round(Math.Abs(tspan.TotalMinutes)));   //负数转正
+                        drawstr = drawstr + (_secondshow ? Math.Floor(Math.Abs(tspan.TotalMinutes)) : Math.Round(Math.Abs(tspan.TotalMinutes)));   //负数转正
                     else if (!_hourshow)            //分钟
                         drawstr = drawstr + (Math.Abs(tspan.Minutes) + Math.Abs(tspan.Hours) * 60);   //负数转正
                     else
@@ -1391,7 +1391,7 @@ namespace TelveNo.F60
                     if (_dayshow)
                         drawstr = drawstr + Math.Abs(tspan.Hours);
                     else
-                        drawstr = drawstr + Math.Round(Math.Round(Math.Abs(tspan.TotalHours)));
+                        drawstr = drawstr + ((_minuteshow || _secondshow) ? Math.Floor(Math.Abs(tspan.TotalHours)) : Math.Round(Math.Abs(tspan.TotalHours)));
                     if (_unittime)
                     {
                         _widths[1] = (short)GetStrSize(_hourstr, _font).Width;
@@ -1401,7 +1401,7 @@ namespace TelveNo.F60
                 if (_minuteshow)
                 {
                     if ((!_dayshow) && (!_hourshow)) //精确分钟
-                        drawstr = drawstr + Math.Round(Math.Round(Math.Abs(tspan.TotalMinutes)));
+                        drawstr = drawstr + (_secondshow ? Math.Floor(Math.Abs(tspan.TotalMinutes)) : Math.Round(Math.Abs(tspan.TotalMinutes)));
                     else if (!_hourshow)            //分钟
                         drawstr = drawstr + (Math.Abs(tspan.Minutes) + Math.Abs(tspan.Hours) * 60);
                     else
