@@ -36,7 +36,7 @@ namespace TelveNo.F60.UserControls.F70D
                 }
                 if (pden.DataEntitySize.Width + pden.DataEntityLocation.X >= scrW)
                 {
-                    pden.DataEntitySize = new Size(scrW - 2, pden.DataEntitySize.Height);
+                    pden.DataEntitySize = new Size(scrW - 1 - pden.DataEntityLocation.X, pden.DataEntitySize.Height);
                     IsChang = true;
                 }
                 if (pden.DataEntitySize.Height + pden.DataEntityLocation.Y >= scrH)
@@ -45,7 +45,7 @@ namespace TelveNo.F60.UserControls.F70D
                     {
                         pden.DataEntityLocation = new Point(pden.DataEntityLocation.X, 1);
                     }
-                    else
+                    if (pden.DataEntitySize.Height + pden.DataEntityLocation.Y >= scrH)
                     {
                         pden.DataEntitySize = new Size(pden.DataEntitySize.Width, scrH - 2);
                     }
