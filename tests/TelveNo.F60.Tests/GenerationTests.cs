@@ -136,6 +136,7 @@ namespace TelveNo.F60.Tests
         {
             Assert.Equal(16 * 2, U16(pdata, prec + 4));
             Assert.Equal(31, U16(pdata, prec + 6));
+            Assert.Equal(31 * 2 + 1, U16(pdata, prec + 8));
             int block = (int)U32(pdata, prec + 10);
             Assert.True(U16(pdata, block) > 32);
             Assert.Equal(16 * 2, U16(pdata, block + 2));
