@@ -8,7 +8,7 @@ using Xunit;
 namespace TelveNo.F60.Tests
 {
     /// <summary>
-    /// The editing canvas (ViewControl), driven the way WinMainForm.8.cs drives it: uChangeSize with
+    /// The editing canvas (ViewControl), driven the way WinMainForm.View.cs drives it: uChangeSize with
     /// the screen size times the zoom, uZoomNum, then the drawing calls in LED pixels.
     /// </summary>
     public class ControlsTests
