@@ -32,17 +32,17 @@ namespace TelveNo.F60
                     else
                     {
                         //新建域-只可以在屏方案中的添加域处执行
-                        ActArea _ConstPara_C_ActArea = new ActArea();
+                        ActArea newAct = new ActArea();
                         // The index is taken from the screen before AddAct, so it has to be read
                         // before the program is added for the number to belong to this one.
-                        _ConstPara_C_ActArea.ActAreaIndex = ConstPara.C_FileData.GetActIndex();//得到节目自动编号
+                        newAct.ActAreaIndex = ConstPara.C_FileData.GetActIndex();//得到节目自动编号
                         System.Text.StringBuilder nValue = new System.Text.StringBuilder(255);
                         // The display prefix comes from the language file; "unknow" is the
                         // fallback text when the key is missing, so a name becomes e.g.
                         // "unknow-3".
                         SystemAPI.GetPrivateProfileString("Title", "Title_DescProg", "unknow", nValue, nValue.Capacity, ConstPara.LanguageFile);
-                        _ConstPara_C_ActArea.ActAreaName = nValue.ToString() + "-" + _ConstPara_C_ActArea.ActAreaIndex.ToString();
-                        ConstPara.C_ActArea = _ConstPara_C_ActArea;
+                        newAct.ActAreaName = nValue.ToString() + "-" + newAct.ActAreaIndex.ToString();
+                        ConstPara.C_ActArea = newAct;
                     }
                     ConstPara.C_FileData.AddAct(ConstPara.C_ActArea);
                     _AddNode.Name = ConstPara.C_ActArea.ActAreaIndex.ToString();
@@ -84,14 +84,12 @@ namespace TelveNo.F60
                     {
                         //新建实体对象，用传入的地方进行实体区分
                         int index = ConstPara.C_ActArea.GetDataIndex();
-                        DataEntity _ConstPara_C_DataEntity = new DataEntity(index, (DataEntity.EntityType)subtype, new Point(0, 0), _Size);//生成对应类型的实体对象
-                        ConstPara.C_DataEntity = _ConstPara_C_DataEntity;
+                        ConstPara.C_DataEntity = new DataEntity(index, (DataEntity.EntityType)subtype, new Point(0, 0), _Size);//生成对应类型的实体对象
                     }
                     // The record description is keyed by the item index as a string, which is how
                     // FindObjData later pairs an item with its record.
                     int inindex = ConstPara.C_DataEntity.DataEntityIndex;
-                    RecordDescription _ConstPara_C_RecordDesc = new RecordDescription(inindex.ToString());
-                    ConstPara.C_RecordDesc = _ConstPara_C_RecordDesc;
+                    ConstPara.C_RecordDesc = new RecordDescription(inindex.ToString());
                     // Item and record are added as a pair; IsExistNullAct treats a program with no
                     // items or no records as empty.
                     ConstPara.C_ActArea.DataAdd(ConstPara.C_DataEntity);//保存至节目域
@@ -335,10 +333,10 @@ namespace TelveNo.F60
                             // The name uses GetActIndex before AddAct, the same number assigned as
                             // the index on the next line.
                             strNewName = nValue + "-" + ConstPara.C_FileData.GetActIndex().ToString();
-                            ActArea _ConstPara_C_ActArea = (ActArea)bf.Deserialize(ms);
-                            _ConstPara_C_ActArea.ActAreaIndex = ConstPara.C_FileData.GetActIndex();
-                            _ConstPara_C_ActArea.ActAreaName = strNewName;
-                            AddObjData(ObjDataType.Act, ObjElemType.NULL, _ConstPara_C_ActArea);
+                            ActArea pastedAct = (ActArea)bf.Deserialize(ms);
+                            pastedAct.ActAreaIndex = ConstPara.C_FileData.GetActIndex();
+                            pastedAct.ActAreaName = strNewName;
+                            AddObjData(ObjDataType.Act, ObjElemType.NULL, pastedAct);
                             break;
                         case ProjElemType.SText:
                         case ProjElemType.MText:
@@ -353,10 +351,10 @@ namespace TelveNo.F60
                         case ProjElemType.F70WTimer:
                         case ProjElemType.Lunar:
                         case ProjElemType.Tempe:
-                            DataEntity _ConstPara_C_DataEntity = (DataEntity)bf.Deserialize(ms);
+                            DataEntity pastedElem = (DataEntity)bf.Deserialize(ms);
                             // A pasted item gets a fresh index in the current program so its tree
                             // key and record mark stay unique there.
-                            _ConstPara_C_DataEntity.DataEntityIndex = ConstPara.C_ActArea.GetDataIndex();
+                            pastedElem.DataEntityIndex = ConstPara.C_ActArea.GetDataIndex();
                             switch (ConstPara.C_Clipboard.ClipType)
                             {
                                 case ProjElemType.SText:
@@ -386,10 +384,10 @@ namespace TelveNo.F60
                             // The name prefix comes from the language file by item type, then "-"
                             // and the new index, e.g. "unknow-5" when the key is missing.
                             strNewName = nValue.ToString();
-                            _ConstPara_C_DataEntity.DataEntityName = strNewName + "-" + _ConstPara_C_DataEntity.DataEntityIndex.ToString();
+                            pastedElem.DataEntityName = strNewName + "-" + pastedElem.DataEntityIndex.ToString();
                             // AddObjData already runs CheckOverlap; the call after it runs the
                             // check once more on the same data.
-                            AddObjData(ObjDataType.Elem, ObjElemType.NULL, _ConstPara_C_DataEntity);
+                            AddObjData(ObjDataType.Elem, ObjElemType.NULL, pastedElem);
                             CheckOverlap();
                             break;
                     }
