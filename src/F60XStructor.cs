@@ -98,8 +98,8 @@ namespace TelveNo.F60
                 endtime = 0xffff;
                 playweek = 0xffff;
                 runobjnum = 1;
-                runobjadd = new uint[50];
-                runobjadd[0] = 0x1000;
+                runobjadd = new uint[LedFileData.MaxActNum];
+                runobjadd[0] = LedFileHeader.ActStartAddr;
                 colrtoact = 0x49;
                 datrxsate = 0;
             }

@@ -35,7 +35,7 @@ namespace TelveNo.F60
             UInt32[] m_ActAddress = new UInt32[pmax];
 
             // Same chaining as the other models: a 500-byte first program puts the second at 4596.
-            m_ActAddress[0] = 4096;
+            m_ActAddress[0] = LedFileHeader.ActStartAddr;
             for (int i = 0; i < Data.ActAreaList.Count; i++)
             {
                 if (i != 0)

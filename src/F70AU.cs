@@ -37,7 +37,7 @@ namespace TelveNo.F60
             UInt32[] m_ActAddress = new UInt32[pmax];
 
             // Addresses accumulate from 4096. A 300-byte first program puts the second at 4396.
-            m_ActAddress[0] = 4096;
+            m_ActAddress[0] = LedFileHeader.ActStartAddr;
             for (int i = 0; i < Data.ActAreaList.Count; i++)
             {
                 if (i != 0)

@@ -34,7 +34,7 @@ namespace TelveNo.F60
 
             // Programs start at 4096. Each later start adds the previous program's byte length, so
             // a 600-byte first program puts the second at 4696.
-            m_ActAddress[0] = 4096;
+            m_ActAddress[0] = LedFileHeader.ActStartAddr;
             for (int i = 0; i < Data.ActAreaList.Count; i++)
             {
                 if (i != 0)

@@ -80,8 +80,8 @@ namespace TelveNo.F60
 
                 // One program is listed, its address is in slot 0, and the other 49 slots stay 0.
                 runobjnum = 1;
-                runobjadd = new UInt32[50];
-                runobjadd[0] = 0x1000;
+                runobjadd = new UInt32[LedFileData.MaxActNum];
+                runobjadd[0] = LedFileHeader.ActStartAddr;
                 colrtoact = 73;
                 datrxsate = 0;
             }

@@ -225,7 +225,7 @@ namespace TelveNo.F60
             {
                 case "F70-4A0":
                 case "F70-4A1":
-                    pActMaxByteNum = 0x1e;
+                    pActMaxByteNum = LedFileData.MaxActNum_A;
                     break;
                 case "F70-4A2":
                 case "F70-4A3":
@@ -238,12 +238,12 @@ namespace TelveNo.F60
                 case "F70-5D3":
                 case "F70-5C1":
                 case "F70-5C2":
-                    pActMaxByteNum = 0x32;
+                    pActMaxByteNum = LedFileData.MaxActNum;
                     break;
             }
             ActArea tlActG = new ActArea();
             UInt32[] pActAdd = new UInt32[pActMaxByteNum];
-            pActAdd[0] = 0x1000;
+            pActAdd[0] = LedFileHeader.ActStartAddr;
 
             for (int i = 0; i < _ActNum; i++)
             {
