@@ -159,28 +159,28 @@ namespace TelveNo.F60
                                 // red/green/blue LED can show.
                                 if (Ptr[2] != 0)
                                 {
-                                    tPtr[2] = (byte)255;
+                                    tPtr[2] = 255;
                                 }
                                 else
                                 {
-                                    tPtr[2] = (byte)0;
+                                    tPtr[2] = 0;
                                 }
                                 if (Ptr[1] != 0)
                                 {
-                                    tPtr[1] = (byte)255;
+                                    tPtr[1] = 255;
                                 }
                                 else
                                 {
-                                    tPtr[1] = (byte)0;
+                                    tPtr[1] = 0;
                                 }
                                 //有颜色的地方都是不透明
                                 if (Ptr[0] != 0)
                                 {
-                                    tPtr[0] = (byte)255;
+                                    tPtr[0] = 255;
                                 }
                                 else
                                 {
-                                    tPtr[0] = (byte)0;
+                                    tPtr[0] = 0;
                                 }
                                 Ptr += 4;
                                 tPtr += 4;

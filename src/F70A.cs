@@ -41,7 +41,7 @@ namespace TelveNo.F60
                 if (i != 0)
                 {
                     _pactarea = (ActArea)Data.ActAreaList[i - 1];
-                    m_ActAddress[i] = (UInt32)m_ActAddress[i - 1] + (UInt32)GetProgramBytes(_pactarea, RecordLength).Length;
+                    m_ActAddress[i] = m_ActAddress[i - 1] + (UInt32)GetProgramBytes(_pactarea, RecordLength).Length;
                 }
             }
 

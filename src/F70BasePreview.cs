@@ -2891,10 +2891,10 @@ namespace TelveNo.F60
                                     // side instead. At 64 by 32, 30 degrees gives 9, since
                                     // Convert.ToInt32 rounds. 80 degrees gives 91, so the right
                                     // side is hit at y = 16 - 6 = 10.
-                                    wid = Convert.ToInt32((double)atelemh * tmpval);
+                                    wid = Convert.ToInt32(atelemh * tmpval);
                                     if (wid > atelemw)
                                     {
-                                        wid = Convert.ToInt32((double)atelemw / tmpval);
+                                        wid = Convert.ToInt32(atelemw / tmpval);
                                         path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh - wid) });
                                     }
                                     else
@@ -2907,10 +2907,10 @@ namespace TelveNo.F60
                                     {
                                         tmpval1 = (tmpvar - 90) * Math.PI / 180;
                                         tmpval = Math.Tan(tmpval1);
-                                        wid = Convert.ToInt32((double)atelemw * tmpval);
+                                        wid = Convert.ToInt32(atelemw * tmpval);
                                         if (wid > atelemh)
                                         {
-                                            wid = Convert.ToInt32((double)atelemh / tmpval);
+                                            wid = Convert.ToInt32(atelemh / tmpval);
                                             path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(atelemw + wid, atelemh * 2) });
                                         }
                                         else
@@ -2923,10 +2923,10 @@ namespace TelveNo.F60
                                         {
                                             tmpval1 = (tmpvar - 180) * Math.PI / 180;
                                             tmpval = Math.Tan(tmpval1);
-                                            wid = Convert.ToInt32((double)atelemh * tmpval);
+                                            wid = Convert.ToInt32(atelemh * tmpval);
                                             if (wid > atelemw)
                                             {
-                                                wid = Convert.ToInt32((double)atelemw / tmpval);
+                                                wid = Convert.ToInt32(atelemw / tmpval);
                                                 path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(0, atelemh * 2), new Point(0, atelemh + wid) });
                                             }
                                             else
@@ -2939,10 +2939,10 @@ namespace TelveNo.F60
                                             {
                                                 tmpval1 = (tmpvar - 270) * Math.PI / 180;
                                                 tmpval = Math.Tan(tmpval1);
-                                                wid = Convert.ToInt32((double)atelemw * tmpval);
+                                                wid = Convert.ToInt32(atelemw * tmpval);
                                                 if (wid > atelemh)
                                                 {
-                                                    wid = Convert.ToInt32((double)atelemh / tmpval);
+                                                    wid = Convert.ToInt32(atelemh / tmpval);
                                                     path.AddPolygon(new Point[] { new Point(atelemw, atelemh), new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(0, atelemh * 2), new Point(0, 0), new Point(atelemw - wid, 0) });
                                                 }
                                                 else
@@ -3004,10 +3004,10 @@ namespace TelveNo.F60
                         //right
                         tmpval1 = (tmpvar) * Math.PI / 180;
                         tmpval = Math.Tan(tmpval1);
-                        wid = Convert.ToInt32((double)atelemh * tmpval);
+                        wid = Convert.ToInt32(atelemh * tmpval);
                         if (wid > atelemw)
                         {
-                            wid = Convert.ToInt32((double)atelemw / tmpval);
+                            wid = Convert.ToInt32(atelemw / tmpval);
                             path.AddPolygon(new Point[] { new Point(atelemw, 0), new Point(0, atelemh * 2), new Point(0, atelemh * 2), new Point(0, wid) });
                             path.AddPolygon(new Point[] { new Point(atelemw, 0), new Point(0, atelemh * 2), new Point(atelemw * 2, atelemh * 2), new Point(atelemw * 2, wid) });
                         }
@@ -3070,10 +3070,10 @@ namespace TelveNo.F60
                         //left
                         tmpval1 = (tmpvar) * Math.PI / 180;
                         tmpval = Math.Tan(tmpval1);
-                        wid = Convert.ToInt32((double)atelemw * tmpval);
+                        wid = Convert.ToInt32(atelemw * tmpval);
                         if (wid > atelemh)
                         {
-                            wid = Convert.ToInt32((double)atelemh / tmpval);
+                            wid = Convert.ToInt32(atelemh / tmpval);
                             path.AddPolygon(new Point[] { new Point(atelemw, 0), new Point(0, 0), new Point(0, atelemh * 2), new Point(atelemw - wid, atelemh * 2) });
                             path.AddPolygon(new Point[] { new Point(atelemw, 0), new Point(atelemw * 2, 0), new Point(atelemw * 2, atelemh * 2), new Point(atelemw + wid, atelemh * 2) });
                         }

@@ -691,11 +691,11 @@ namespace TelveNo.F60
                     w1=-pspar.S_PicCutPot.X;
                     if(deroi.Width+pspar.S_PicCutPot.X>pspar.S_PicOldSize.Width)
                     {
-                        srcwid=(int)pspar.S_PicOldSize.Width;
+                        srcwid=pspar.S_PicOldSize.Width;
                     }  
                     else
                     {
-                        srcwid=(int)deroi.Width+pspar.S_PicCutPot.X;
+                        srcwid=deroi.Width+pspar.S_PicCutPot.X;
                     }
                 }
                 else
@@ -706,7 +706,7 @@ namespace TelveNo.F60
                     w1=0;
                     if(deroi.Width+pspar.S_PicCutPot.X>pspar.S_PicOldSize.Width)
                     {
-                        srcwid=(int)pspar.S_PicOldSize.Width-pspar.S_PicCutPot.X;
+                        srcwid=pspar.S_PicOldSize.Width-pspar.S_PicCutPot.X;
                     }  
                     else
                     {
@@ -723,11 +723,11 @@ namespace TelveNo.F60
                     h1=-pspar.S_PicCutPot.Y;
                     if(deroi.Height+pspar.S_PicCutPot.Y>pspar.S_PicOldSize.Height)
                     {
-                        srchei=(int)pspar.S_PicOldSize.Height;
+                        srchei=pspar.S_PicOldSize.Height;
                     }
                     else
                     {
-                        srchei=(int)deroi.Height+pspar.S_PicCutPot.Y;
+                        srchei=deroi.Height+pspar.S_PicCutPot.Y;
                     }
                 }
                 else
@@ -736,7 +736,7 @@ namespace TelveNo.F60
                     h1=0;
                     if(deroi.Height+pspar.S_PicCutPot.Y>pspar.S_PicOldSize.Height)
                     {
-                        srchei=(int)pspar.S_PicOldSize.Height-pspar.S_PicCutPot.Y;
+                        srchei=pspar.S_PicOldSize.Height-pspar.S_PicCutPot.Y;
                     }
                     else
                     {
@@ -1290,7 +1290,7 @@ namespace TelveNo.F60
                     this._denarray[i].elemstruct.sharepoint = new ArrayList();
 
                     Bitmap elembmp=null;
-                    int bbb=(int)den.BorderEff.s_width;
+                    int bbb=den.BorderEff.s_width;
                     switch(den.DataEntityType)
                     {
                         case DataEntity.EntityType.SText://静态文本
@@ -1325,7 +1325,7 @@ namespace TelveNo.F60
                                 // picture height; the other types keep the width from the effect
                                 // settings.
                                 this._denarray[i].borderstruct.borderwid=borderbmp.Height;
-                                bbb=(int)den.BorderEff.s_width;
+                                bbb=den.BorderEff.s_width;
                             }
                             elembmp=this.GetSubTitleBmp(den,ref this._denarray[i].elemstruct.sharepoint);
                             if(elembmp!=null)
@@ -1337,7 +1337,7 @@ namespace TelveNo.F60
                                 {
                                     this._denarray[i].elemstruct.bmpnums=1;
                                 }
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                             }
                             
                             break;
@@ -1376,7 +1376,7 @@ namespace TelveNo.F60
                                 {
                                     this._denarray[i].elemstruct.bmpnums=1;
                                 }
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                             }
                             break;
                         }
@@ -1413,7 +1413,7 @@ namespace TelveNo.F60
                                 {
                                     this._denarray[i].elemstruct.bmpnums=1;
                                 }
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                             }
 
                             break;
@@ -1448,7 +1448,7 @@ namespace TelveNo.F60
                             if(elembmp!=null)
                             {
                                 this._denarray[i].elemstruct.bmpnums=1;
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                             }
                             break;
                         }
@@ -1484,7 +1484,7 @@ namespace TelveNo.F60
                                 // Cart pages use plain integer division with no remainder check; a
                                 // zero S_Height throws.
                                 this._denarray[i].elemstruct.bmpnums=elembmp.Height/temppobj.S_Height;
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                             }
                             break;
                         }
@@ -1518,7 +1518,7 @@ namespace TelveNo.F60
                             if(elembmp!=null)
                             {
                                 this._denarray[i].elemstruct.bmpnums=1;
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                                 // Lunar, digital, clock and timer areas have their effect forced
                                 // to a fixed value in the 0x36 to 0x39 range, which GetElemBmp
                                 // routes to a dedicated routine.
@@ -1556,7 +1556,7 @@ namespace TelveNo.F60
                             if(elembmp!=null)
                             {
                                 this._denarray[i].elemstruct.bmpnums=1;
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                                 this._denarray[i].elemstruct.elemval=0x0039;
                             }
                             break;
@@ -1591,7 +1591,7 @@ namespace TelveNo.F60
                             if(elembmp!=null)
                             {
                                 this._denarray[i].elemstruct.bmpnums=1;
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                                 this._denarray[i].elemstruct.elemval=0x0038;
                             }
                             break;
@@ -1626,7 +1626,7 @@ namespace TelveNo.F60
                             if(elembmp!=null)
                             {
                                 this._denarray[i].elemstruct.bmpnums=1;
-                                this._denarray[i].elemstruct.sourcebmp=(Bitmap)elembmp;
+                                this._denarray[i].elemstruct.sourcebmp=elembmp;
                                 this._denarray[i].elemstruct.elemval=0x0037;
                             }
                             break;

@@ -1377,7 +1377,7 @@ namespace TelveNo.F60
 				// the term text stays empty.
 				for (int i = 1; i < 0x10; i++)
 				{
-					now = DateTime.Now.AddDays((double)i);
+					now = DateTime.Now.AddDays(i);
 					lunarDivisionByte = F70W.GetLunarDivisionByte((ushort)now.Year, (ushort)now.Month, (ushort)now.Day);
 					if (lunarDivisionByte != 0)
 					{

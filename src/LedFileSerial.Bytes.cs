@@ -893,7 +893,7 @@ namespace TelveNo.F60
             th = F70W.LunarMonthName[pgetho.month - 1];
             th += "月";
             th += F70W.LunarDayName[pgetho.day - 1];
-            Int32 dtl = (Int32)F70W.GetLunarDivisionByte((UInt16)pdt.Year, (UInt16)pdt.Month, (UInt16)pdt.Day);
+            Int32 dtl = F70W.GetLunarDivisionByte((UInt16)pdt.Year, (UInt16)pdt.Month, (UInt16)pdt.Day);
             if (dtl != 0)
             {
                 dt = "今日" + F70W.LunarDivisions[2 + dtl];
@@ -903,7 +903,7 @@ namespace TelveNo.F60
                 for (int tndx = 1; tndx < 16; tndx++)
                 {
                     pdt = System.DateTime.Now.AddDays(tndx);
-                    dtl = (int)F70W.GetLunarDivisionByte((UInt16)pdt.Year, (UInt16)pdt.Month, (UInt16)pdt.Day);
+                    dtl = F70W.GetLunarDivisionByte((UInt16)pdt.Year, (UInt16)pdt.Month, (UInt16)pdt.Day);
                     if (dtl != 0)
                     {
                         dt = "距" + F70W.LunarDivisions[2 + dtl] + tndx.ToString("D2") + "天";

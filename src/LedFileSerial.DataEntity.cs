@@ -58,16 +58,16 @@ namespace TelveNo.F60
                 // Stacked layout spreads the leftover height into vitem+1 equal gaps, with
                 // vwidths[0] used as the line height. For example, height 32, two items and a line
                 // height of 12 give (32-24)/3 = 2 pixels per gap.
-                vTopOffset = (int)(obj.S_Height - vitem * vwidths[0]) / (vitem + 1);
+                vTopOffset = (obj.S_Height - vitem * vwidths[0]) / (vitem + 1);
             }
             else
             {
                 // A single line is centred vertically on one line height. For example, height 32
                 // and a line height of 12 give a top of 10.
-                vTopOffset = (int)(obj.S_Height - vwidths[0]) / 2;
+                vTopOffset = (obj.S_Height - vwidths[0]) / 2;
                 // Measured widths are summed, so the whole row is centred as one block and clamped
                 // to 0 when it is wider than the item.
-                vLeftOffset = (int)(obj.S_Width - vmaxwidth) / 2;
+                vLeftOffset = (obj.S_Width - vmaxwidth) / 2;
                 if (vLeftOffset < 0) { vLeftOffset = 0; }
             }
             // When content is taller than the area, the top offset is clamped to 0 so drawing
@@ -85,7 +85,7 @@ namespace TelveNo.F60
                     vgs.DrawString(obj.S_Text, obj.S_Font, vbrush, new Point(vLeftOffset,
                         vstartTop));
                     // The next row starts one line height plus one gap lower.
-                    vstartTop += (int)(vTopOffset + vwidths[0]);
+                    vstartTop += vTopOffset + vwidths[0];
                 }
                 else
                 {
@@ -106,12 +106,12 @@ namespace TelveNo.F60
                 {
                     // The line is centred on one vwidths[1] plus five vwidths[2] cells. The dot
                     // and the unit are placed at fixed cell offsets from that start.
-                    vLeftOffset = (int)(obj.S_Width - (vwidths[1] + vwidths[2] * 5)) / 2;
+                    vLeftOffset = (obj.S_Width - (vwidths[1] + vwidths[2] * 5)) / 2;
                     vgs.DrawString(".", obj.S_Font, vbrush, new Point(vLeftOffset + vwidths[2] * 3,
                         vstartTop), StringFormat.GenericTypographic);
                     vgs.DrawString(obj.S_TemperatureStr, obj.S_Font, vbrush, new Point(vLeftOffset + vwidths[2] * 5,
                         vstartTop), StringFormat.GenericTypographic);
-                    vstartTop += (int)(vTopOffset + vwidths[0]);
+                    vstartTop += vTopOffset + vwidths[0];
                 }
                 else
                 {
@@ -131,12 +131,12 @@ namespace TelveNo.F60
                 {
                     // Humidity is one cell shorter than temperature, so the dot is at cell 2 and
                     // the unit at cell 4.
-                    vLeftOffset = (int)(obj.S_Width - (vwidths[2] * 5)) / 2;
+                    vLeftOffset = (obj.S_Width - (vwidths[2] * 5)) / 2;
                     vgs.DrawString(".", obj.S_Font, vbrush, new Point(vLeftOffset + vwidths[2] * 2,
                         vstartTop), StringFormat.GenericTypographic);
                     vgs.DrawString(obj.S_HumidityStr, obj.S_Font, vbrush, new Point(vLeftOffset + vwidths[2] * 4,
                        vstartTop), StringFormat.GenericTypographic);
-                    vstartTop += (int)(vTopOffset + vwidths[0]);
+                    vstartTop += vTopOffset + vwidths[0];
                 }
                 else
                 {

@@ -636,7 +636,7 @@ namespace TelveNo.F60
                 }
                 else
                 {
-                    bInfo[it++] = (byte)1;
+                    bInfo[it++] = 1;
                     al.CopyTo(bInfo, it);
                     it += al.Count;
                 }
@@ -872,7 +872,7 @@ namespace TelveNo.F60
                 bInfo[it++] = (byte)(AHeight % 256);
                 bInfo[it++] = (byte)(AHeight / 256);
                 // The type byte is always 1 here. Pictures have no element list.
-                bInfo[it++] = (byte)1;	//图文数据，1表示对象数据，2表示特殊循环数据，3表示红外
+                bInfo[it++] = 1;	//图文数据，1表示对象数据，2表示特殊循环数据，3表示红外
                 ArrayList al = this.GetBitmapByte(pden.DataEntityBitmap);
                 //如果对象区内容为走动，则需要增加一个走动数据
                 switch (strEff)

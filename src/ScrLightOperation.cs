@@ -140,11 +140,11 @@ namespace TelveNo.F60
             }
             else if (scanRate <= 10240 && screenPix < 128000)
             {
-                scanRate = (ushort)(punit.ScanRate);
+                scanRate = punit.ScanRate;
             }
             else if (screenPix < 153600)
             {
-                scanRate = (ushort)(punit.ScanRate);
+                scanRate = punit.ScanRate;
             }
 
 

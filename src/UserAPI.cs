@@ -602,7 +602,7 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            *(pdt + 2) = (Byte)0x0;
+                            *(pdt + 2) = 0x0;
                         }
 
                         p += 4;
@@ -653,7 +653,7 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            *(pdt + 2) = (Byte)0x0;
+                            *(pdt + 2) = 0x0;
                         }
 
                         if (*(p + 1) > pgreen)
@@ -662,7 +662,7 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            *(pdt + 1) = (Byte)0x0;
+                            *(pdt + 1) = 0x0;
                         }
 
                         p += 4;
@@ -713,7 +713,7 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            *(pdt + 2) = (Byte)0x0;
+                            *(pdt + 2) = 0x0;
                         }
 
                         if (*(p + 1) > pgreen)
@@ -722,7 +722,7 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            *(pdt + 1) = (Byte)0x0;
+                            *(pdt + 1) = 0x0;
                         }
 
 
@@ -732,7 +732,7 @@ namespace TelveNo.F60
                         }
                         else
                         {
-                            *(pdt + 0) = (Byte)0x0;
+                            *(pdt + 0) = 0x0;
                         }
 
 

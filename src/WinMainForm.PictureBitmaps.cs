@@ -354,7 +354,7 @@ namespace TelveNo.F60
         {
          TempGra.DrawImage(TempBit, i, TempCutHei);
         }
-        i = pden.DataEntitySize.Width - (int)(pden.BorderEff.s_width);
+        i = pden.DataEntitySize.Width - pden.BorderEff.s_width;
         TempBit.RotateFlip(RotateFlipType.Rotate180FlipNone);
         for (TempCutHei = 0; TempCutHei < pden.DataEntitySize.Height; TempCutHei += TempBit.Height)
         {

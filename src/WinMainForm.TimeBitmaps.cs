@@ -279,7 +279,7 @@ namespace TelveNo.F60
                         {
                             // The bottom row starts s_width above the lower edge, so this assumes
                             // the tile is s_width high.
-                            g.DrawImage(p_sBitmap, width, pden.DataEntitySize.Height - (int)pden.BorderEff.s_width);
+                            g.DrawImage(p_sBitmap, width, pden.DataEntitySize.Height - pden.BorderEff.s_width);
                             width += p_sBitmap.Width;
                         }
                         // Width is reset because the loop above left it at or past the area width.
@@ -295,7 +295,7 @@ namespace TelveNo.F60
                         }
                         // The right column starts s_width from the right edge and uses the tile
                         // turned another half turn.
-                        width = pden.DataEntitySize.Width - (int)pden.BorderEff.s_width;
+                        width = pden.DataEntitySize.Width - pden.BorderEff.s_width;
                         p_sBitmap.RotateFlip(RotateFlipType.Rotate180FlipNone);
                         height = 0;
                         while (height < pden.DataEntitySize.Height)
@@ -485,7 +485,7 @@ namespace TelveNo.F60
                         while (width < pden.DataEntitySize.Width)
                         {
                             // The bottom row sits s_width above the lower edge.
-                            g.DrawImage(p_sBitmap, width, pden.DataEntitySize.Height-(int)pden.BorderEff.s_width);
+                            g.DrawImage(p_sBitmap, width, pden.DataEntitySize.Height-pden.BorderEff.s_width);
                             width += p_sBitmap.Width;
                         }
                         width = 0;//保证画图正确
@@ -498,7 +498,7 @@ namespace TelveNo.F60
                         }
                         // The right column sits s_width from the right edge, after the tile has
                         // turned another half turn.
-                        width = pden.DataEntitySize.Width - (int)pden.BorderEff.s_width;//保证画图正确
+                        width = pden.DataEntitySize.Width - pden.BorderEff.s_width;//保证画图正确
                         p_sBitmap.RotateFlip(RotateFlipType.Rotate180FlipNone);
                         height = 0;
                         while (height < pden.DataEntitySize.Height)
@@ -596,7 +596,7 @@ namespace TelveNo.F60
                         width = 0;
                         while (width < pden.DataEntitySize.Width)
                         {
-                            g.DrawImage(p_sBitmap, width, pden.DataEntitySize.Height - (int)pden.BorderEff.s_width);
+                            g.DrawImage(p_sBitmap, width, pden.DataEntitySize.Height - pden.BorderEff.s_width);
                             width += p_sBitmap.Width;
                         }
                         width = 0;//保证画图正确
@@ -608,7 +608,7 @@ namespace TelveNo.F60
                             height += p_sBitmap.Height;
                         }
                         // The right column starts at the area width minus s_width.
-                        width = pden.DataEntitySize.Width - (int)pden.BorderEff.s_width;
+                        width = pden.DataEntitySize.Width - pden.BorderEff.s_width;
                         p_sBitmap.RotateFlip(RotateFlipType.Rotate180FlipNone);
                         height = 0;
                         while (height < pden.DataEntitySize.Height)

@@ -571,7 +571,7 @@ namespace TelveNo.F60
             timeFrame[10] = (byte)FrameTxCmd.Tx_Time;
             timeFrame[11] = _dataFrameIndex;
 
-            timeFrame[12] = (byte)4;
+            timeFrame[12] = 4;
             byte curByte = (byte)(times % 256);
             timeFrame[13] = curByte;
             curByte = (byte)(times >> 8);
@@ -633,7 +633,7 @@ namespace TelveNo.F60
             onOffFrame[10] = (byte)FrameTxCmd.Tx_OnOff;
             onOffFrame[11] = _dataFrameIndex;
 
-            onOffFrame[12] = (byte)1;
+            onOffFrame[12] = 1;
             onOffFrame[13] = (byte)poper;
 
             byte curByte = (byte)(onOffFrame[3] + onOffFrame[4] + onOffFrame[5]);
@@ -792,7 +792,7 @@ namespace TelveNo.F60
             clearFrame[10] = (byte)FrameTxCmd.Tx_Clear;
             clearFrame[11] = _dataFrameIndex;
 
-            clearFrame[12] = (byte)0;
+            clearFrame[12] = 0;
 
             byte curByte = (byte)(clearFrame[3] + clearFrame[4] + clearFrame[5]);
             int index = 6;
@@ -840,7 +840,7 @@ namespace TelveNo.F60
             curBuffer[9] = _dataFrameIndex;
             curBuffer[10] = (byte)FrameTxCmd.Tx_Tst;
             curBuffer[11] = _dataFrameIndex;
-            curBuffer[12] = (byte)0;
+            curBuffer[12] = 0;
 
             byte volcnt = (byte)(curBuffer[3] + curBuffer[4] + curBuffer[5]);
             int index = 6;
@@ -887,7 +887,7 @@ namespace TelveNo.F60
             curBuffer[9] = _dataFrameIndex;
             curBuffer[10] = (byte)FrameTxCmd.Tx_SConf;
             curBuffer[11] = _dataFrameIndex;
-            curBuffer[12] = (byte)0;
+            curBuffer[12] = 0;
 
             byte volcnt = (byte)(curBuffer[3] + curBuffer[4] + curBuffer[5]);
             int index = 6;
@@ -991,7 +991,7 @@ namespace TelveNo.F60
             curBuffer[9] = _dataFrameIndex;
             curBuffer[10] = (byte)FrameTxCmd.Tx_SAct;
             curBuffer[11] = _dataFrameIndex;
-            curBuffer[12] = (byte)0;
+            curBuffer[12] = 0;
 
             byte volcnt = (byte)(curBuffer[3] + curBuffer[4] + curBuffer[5]);
             int index = 6;
@@ -1096,7 +1096,7 @@ namespace TelveNo.F60
             curBuffer[9] = _dataFrameIndex;
             curBuffer[10] = (byte)FrameTxCmd.Tx_End;
             curBuffer[11] = _dataFrameIndex;
-            curBuffer[12] = (byte)0;
+            curBuffer[12] = 0;
 
             byte volcnt = (byte)(curBuffer[3] + curBuffer[4] + curBuffer[5]);
             int index = 6;

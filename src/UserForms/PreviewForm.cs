@@ -1632,7 +1632,7 @@ namespace TelveNo.F60.UserForms
                     case "星期X":
 
                         string Str15 = GetWeekStr(nowtime.DayOfWeek, true);
-                        cgObj.FillRectangle(Brushes.Black, (int)tmpts.S_StartPosX[6], tmpts.S_StartPosY[6], tmpts.S_WeekWidth, tmpts.S_WeekHeight);
+                        cgObj.FillRectangle(Brushes.Black, tmpts.S_StartPosX[6], tmpts.S_StartPosY[6], tmpts.S_WeekWidth, tmpts.S_WeekHeight);
                         cgObj.DrawString(Str15, pden.DataEntityFont,
                                        NewBrush,
                                        new PointF(tmpts.S_StartPosX[6], tmpts.S_StartPosY[6]),
@@ -1640,7 +1640,7 @@ namespace TelveNo.F60.UserForms
                         break;
                     case "Mon":
                         string Str16 = GetWeekStr(nowtime.DayOfWeek, false);
-                        cgObj.FillRectangle(Brushes.Black, (int)tmpts.S_StartPosX[6], tmpts.S_StartPosY[6], tmpts.S_WeekWidth, tmpts.S_WeekHeight);
+                        cgObj.FillRectangle(Brushes.Black, tmpts.S_StartPosX[6], tmpts.S_StartPosY[6], tmpts.S_WeekWidth, tmpts.S_WeekHeight);
                         cgObj.DrawString(Str16, pden.DataEntityFont,
                                          NewBrush,
                                          new PointF(tmpts.S_StartPosX[6], tmpts.S_StartPosY[6]),

@@ -441,7 +441,7 @@ namespace TelveNo.F60.UserControls.F70D
             SizeHnud.Value = _clockEntity.DataEntitySize.Height;
 
             // numericUpDown1 accepts 1 to 6000, so a stored value outside that range throws.
-            numericUpDown1.Value = (decimal)_clockEntity.DataEntityEffStop;
+            numericUpDown1.Value = _clockEntity.DataEntityEffStop;
 
 
             // DataEntityObj must hold a ClockParaObj; anything else throws InvalidCastException.
@@ -451,9 +451,9 @@ namespace TelveNo.F60.UserControls.F70D
             // Stored indices must lie within the lists just rebuilt from the language file, or the
             // assignment throws.
             comboBox1.SelectedIndex = DEO.S_Shape;
-            numericUpDown2.Value = (decimal)DEO.S_Hsize;
+            numericUpDown2.Value = DEO.S_Hsize;
             comboBox2.SelectedIndex = DEO.S_HShape;
-            numericUpDown3.Value = (decimal)DEO.S_Msize;
+            numericUpDown3.Value = DEO.S_Msize;
             comboBox3.SelectedIndex = DEO.S_MShape;
             // Colour indices must fall within the list for the current colour mode, e.g. only 0 in
             // single-colour mode.

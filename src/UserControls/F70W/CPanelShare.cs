@@ -22,7 +22,7 @@ namespace TelveNo.F60.UserControls.F70W
         public static bool LoadPlace(DataEntity pden, NumericUpDown px, NumericUpDown py,
             NumericUpDown pw, NumericUpDown ph, out Rectangle parea)
         {
-            int bw = ConstPara.C_ActArea.IsUseBorder ? (int)ConstPara.C_ActArea.BorderEff.s_width : 0;
+            int bw = ConstPara.C_ActArea.IsUseBorder ? ConstPara.C_ActArea.BorderEff.s_width : 0;
             parea = new Rectangle(bw, bw, ConstPara.C_FileHeaer.FileHeaderWidth - bw * 2,
                 ConstPara.C_FileHeaer.FileHeaderHeight - bw * 2);
             Rectangle old = new Rectangle(pden.DataEntityLocation, pden.DataEntitySize);
