@@ -33,7 +33,7 @@ namespace TelveNo.F60
 
             // The program editor's size change triggers a full redraw, not the overlap check the
             // item editors use.
-            cProgram1.SizeChangEvent += new CProgram.AttrEventHandler(ReDrawiiiegal);
+            cProgram1.SizeChangEvent += new CProgram.AttrEventHandler(ReDrawIllegal);
             cProgram1.NameChangEvent += new CProgram.AttrEventHandler(UserChangName);
 
             // The c-prefixed item editors report attribute changes through ShowPreviewAttr, while

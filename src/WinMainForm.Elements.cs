@@ -445,7 +445,7 @@ namespace TelveNo.F60
         }
 
         //检查当前节目是否使用边框，使用就检查所有元素的坐标属性，如果不对就重设
-        private void ReDrawiiiegal()
+        private void ReDrawIllegal()
         {
             // Items are only clamped when the program uses a border; without one, positions are
             // left as they are.

@@ -153,7 +153,7 @@ namespace TelveNo.F60.UserControls.F70W
         }
 
         /// <summary>
-        /// Fits the element inside the program border as ReDrawiiiegal does and shows its place,
+        /// Fits the element inside the program border as ReDrawIllegal does and shows its place,
         /// reporting a change through SizeChangEvent.
         /// </summary>
         private void LoadGeometry()

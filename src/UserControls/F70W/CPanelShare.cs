@@ -14,7 +14,7 @@ namespace TelveNo.F60.UserControls.F70W
     {
         /// <summary>
         /// Loads the element's place into the four boxes and returns the area it may use: the
-        /// screen inside the program border, the rule ReDrawiiiegal applies on F70-6 cards. An
+        /// screen inside the program border, the rule ReDrawIllegal applies on F70-6 cards. An
         /// element lying outside is first moved inside by that same rule (a new element starts at
         /// 0,0 whatever the border); true then tells the panel to raise SizeChangEvent, as DCart
         /// and DClock do after their corrections.

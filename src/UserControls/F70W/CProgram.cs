@@ -20,7 +20,7 @@ namespace TelveNo.F60.UserControls.F70W
 
         /// <summary>
         /// The host keeps the elements inside the program border on SizeChangEvent
-        /// (ReDrawiiiegal) and redraws; every border and background change raises it. The name
+        /// (ReDrawIllegal) and redraws; every border and background change raises it. The name
         /// raises NameChangEvent.
         /// </summary>
         public delegate void AttrEventHandler();
