@@ -148,7 +148,7 @@ namespace TelveNo.F60
 
 		protected override void GetBackgroundBmp(long ptime, ref F70BasePreview.PreviewBackgroundStruct pb, ref Bitmap pbmp)
 		{
-			int num = 0;
+			int backval = 0;
 			Random random = new Random();
 			int cureffframe = pb.cureffframe;
 			// 32768 means "random". A new background is drawn only once the running one has
@@ -158,16 +158,16 @@ namespace TelveNo.F60
 				// Resetting the frame counter starts the newly chosen background from its first
 				// frame.
 				pb.cureffframe = 0;
-				num = this.BACKGROUNDVAL[random.Next(this.BACKGROUNDVAL.Length)];
+				backval = this.BACKGROUNDVAL[random.Next(this.BACKGROUNDVAL.Length)];
 			}
 			else
 			{
-				num = pb.backval;
+				backval = pb.backval;
 			}
 			// The frame count must be computed for the value actually drawn, not for the stored
 			// 32768, or the end check above never matches.
-			pb.curcountframe = this.GetBackgroundCountFrame(num, ref pb);
-			switch (num)
+			pb.curcountframe = this.GetBackgroundCountFrame(backval, ref pb);
+			switch (backval)
 			{
 			case 1:
 				this.GetBackground0x01(ptime, ref pb, ref pbmp);
@@ -196,7 +196,7 @@ namespace TelveNo.F60
 				this.GetBackground0x09(ptime, ref pb, ref pbmp);
 				return;
 			default:
-			switch (num)
+			switch (backval)
 			{
 			case 14:
 			this.GetBackground0x0E(ptime, ref pb, ref pbmp);
@@ -208,7 +208,7 @@ namespace TelveNo.F60
 			this.GetBackground0x10(ptime, ref pb, ref pbmp);
 			return;
 			}
-			switch (num)
+			switch (backval)
 			{
 			case 18:
 			this.GetBackground0x12(ptime, ref pb, ref pbmp);
@@ -238,7 +238,7 @@ namespace TelveNo.F60
 
 		protected override void GetBorderBmp(long ptime, ref F70BasePreview.PreviewBorderStruct pb, ref Bitmap pbmp)
 		{
-			int num = 0;
+			int borderval = 0;
 			Random random = new Random();
 			int cureffframe = pb.cureffframe;
 			// Same random rule as for backgrounds: re-pick only after the current border has run
@@ -248,14 +248,14 @@ namespace TelveNo.F60
 				pb.cureffframe = 0;
 				// The drawn border index is combined with the 0x4000 and 512 flags before the
 				// frame count is taken, so the count sees the flagged value.
-				num = (this.BORDERVAL[random.Next(this.BORDERVAL.Length)] | 0x4000) | 512;
+				borderval = (this.BORDERVAL[random.Next(this.BORDERVAL.Length)] | 0x4000) | 512;
 			}
 			else
 			{
-				num = pb.borderval;
+				borderval = pb.borderval;
 			}
-			pb.curcountframe = this.GetBorderCountFrame(num, ref pb);
-			switch (num)
+			pb.curcountframe = this.GetBorderCountFrame(borderval, ref pb);
+			switch (borderval)
 			{
 			case 0:
 				this.GetBorder0(ptime, ref pb, ref pbmp);
@@ -280,74 +280,74 @@ namespace TelveNo.F60
 
 		protected override int GetEffCountFrame(int peffval, ref F70BasePreview.PreviewElemStruct pb)
 		{
-			int num = 0;
+			int frames = 0;
 			// Only the low byte selects the effect. Higher bits can carry other settings and are
 			// ignored when counting frames.
-			int num2 = peffval & 0xff;
-			switch (num2)
+			int effect = peffval & 0xff;
+			switch (effect)
 			{
 				case 1:
 				{
 					// bmpnums is the number of pages in the source bitmap, so most counts scale
 					// with the page count.
-					num = pb.bmpnums;
+					frames = pb.bmpnums;
 				}
 				break;
 				case 2:
 				{
-					num = pb.bmpnums * 6;
+					frames = pb.bmpnums * 6;
 				}
 				break;
 				case 3:
 				{
-					num = pb.bmpnums * (pb.elemhei * 5);
+					frames = pb.bmpnums * (pb.elemhei * 5);
 				}
 				break;
 				case 7:
 				{
-					num = pb.bmpnums * (pb.elemwid / 2);
+					frames = pb.bmpnums * (pb.elemwid / 2);
 				}
 				break;
 				case 6:
 				{
-					num = pb.bmpnums * (pb.elemwid / 2);
+					frames = pb.bmpnums * (pb.elemwid / 2);
 				}
 				break;
 				case 8:
 				{
-					num = pb.bmpnums * pb.elemwid;
+					frames = pb.bmpnums * pb.elemwid;
 				}
 				break;
 				case 9:
 				{
-					num = pb.bmpnums * 54;
+					frames = pb.bmpnums * 54;
 				}
 				break;
 				case 10:
 				{
-					num = pb.bmpnums * (pb.elemhei / 2);
+					frames = pb.bmpnums * (pb.elemhei / 2);
 				}
 				break;
 				case 16:
 				{
 					// A scroll runs for the source width plus the region width, so the content
 					// enters fully and leaves fully. For example, 200 + 64 gives 264 frames.
-					num = (pb.sourcebmp.Width + pb.elemwid);
+					frames = (pb.sourcebmp.Width + pb.elemwid);
 				}
 				break;
 				case 17:
 				{
-					num = (pb.sourcebmp.Width + pb.elemwid);
+					frames = (pb.sourcebmp.Width + pb.elemwid);
 				}
 				break;
 				case 18:
 				{
-					num = (pb.sourcebmp.Height + pb.elemhei);
+					frames = (pb.sourcebmp.Height + pb.elemhei);
 				}
 				break;
 				case 19:
 				{
-					num = (pb.sourcebmp.Height + pb.elemhei);
+					frames = (pb.sourcebmp.Height + pb.elemhei);
 				}
 				break;
 				case 20:
@@ -360,7 +360,7 @@ namespace TelveNo.F60
 					{
 						pb.bmpnums++;
 					}
-					num = (pb.bmpnums * pb.elemwid);
+					frames = (pb.bmpnums * pb.elemwid);
 				}
 				break;
 				case 21:
@@ -370,7 +370,7 @@ namespace TelveNo.F60
 					{
 						pb.bmpnums++;
 					}
-					num = (pb.bmpnums * pb.elemwid);
+					frames = (pb.bmpnums * pb.elemwid);
 				}
 				break;
 				case 22:
@@ -381,7 +381,7 @@ namespace TelveNo.F60
 					{
 						pb.bmpnums++;
 					}
-					num = (pb.bmpnums * pb.elemhei);
+					frames = (pb.bmpnums * pb.elemhei);
 				}
 				break;
 				case 23:
@@ -391,191 +391,191 @@ namespace TelveNo.F60
 					{
 						pb.bmpnums++;
 					}
-					num = (pb.bmpnums * pb.elemhei);
+					frames = (pb.bmpnums * pb.elemhei);
 				}
 				break;
 				case 24:
 				{
-					num = pb.bmpnums * 48;
+					frames = pb.bmpnums * 48;
 				}
 				break;
 				case 29:
 				{
-					num = pb.bmpnums * pb.elemwid;
+					frames = pb.bmpnums * pb.elemwid;
 				}
 				break;
 				case 32:
 				{
-					num = pb.bmpnums * pb.elemwid;
+					frames = pb.bmpnums * pb.elemwid;
 				}
 				break;
 				case 33:
 				{
-					num = pb.bmpnums * pb.elemwid;
+					frames = pb.bmpnums * pb.elemwid;
 				}
 				break;
 				case 34:
 				{
-					num = pb.bmpnums * pb.elemhei;
+					frames = pb.bmpnums * pb.elemhei;
 				}
 				break;
 				case 35:
 				{
-					num = pb.bmpnums * pb.elemhei;
+					frames = pb.bmpnums * pb.elemhei;
 				}
 				break;
 				case 36:
 				{
-					num = pb.bmpnums * (pb.elemwid / 2);
+					frames = pb.bmpnums * (pb.elemwid / 2);
 				}
 				break;
 				case 37:
 				{
-					num = pb.bmpnums * (pb.elemwid / 2);
+					frames = pb.bmpnums * (pb.elemwid / 2);
 				}
 				break;
 				case 38:
 				{
-					num = pb.bmpnums * (pb.elemhei / 2);
+					frames = pb.bmpnums * (pb.elemhei / 2);
 				}
 				break;
 				case 39:
 				{
-					num = pb.bmpnums * (pb.elemhei / 2);
+					frames = pb.bmpnums * (pb.elemhei / 2);
 				}
 				break;
 				case 40:
 				{
-					num = pb.bmpnums * 8;
+					frames = pb.bmpnums * 8;
 				}
 				break;
 				case 41:
 				{
-					num = pb.bmpnums * 8;
+					frames = pb.bmpnums * 8;
 				}
 				break;
 				case 42:
 				{
-					num = pb.bmpnums * 72;
+					frames = pb.bmpnums * 72;
 				}
 				break;
 				case 43:
 				{
-					num = pb.bmpnums * 18;
+					frames = pb.bmpnums * 18;
 				}
 				break;
 				case 44:
 				{
-					num = pb.bmpnums * 18;
+					frames = pb.bmpnums * 18;
 				}
 				break;
 				case 45:
 				{
-					num = pb.bmpnums * 48;
+					frames = pb.bmpnums * 48;
 				}
 				break;
 				case 48:
 				{
-					num = pb.bmpnums * (pb.elemwid * 5);
+					frames = pb.bmpnums * (pb.elemwid * 5);
 				}
 				break;
 				case 49:
 				{
-					num = pb.bmpnums * (pb.elemwid * 5);
+					frames = pb.bmpnums * (pb.elemwid * 5);
 				}
 				break;
 				case 50:
 				{
-					num = pb.bmpnums * (pb.elemhei * 5);
+					frames = pb.bmpnums * (pb.elemhei * 5);
 				}
 				break;
 				case 51:
 				{
-					num = pb.bmpnums * (pb.elemhei * 5);
+					frames = pb.bmpnums * (pb.elemhei * 5);
 				}
 				break;
 				case 52:
 				{
-					num = pb.bmpnums * pb.elemwid;
+					frames = pb.bmpnums * pb.elemwid;
 				}
 				break;
 				case 53:
 				{
-					num = pb.bmpnums * pb.elemwid;
+					frames = pb.bmpnums * pb.elemwid;
 				}
 				break;
 				case 54:
 				{
-					num = pb.bmpnums * pb.elemhei;
+					frames = pb.bmpnums * pb.elemhei;
 				}
 				break;
 				case 55:
 				{
-					num = pb.bmpnums * pb.elemhei;
+					frames = pb.bmpnums * pb.elemhei;
 				}
 				break;
 				case 56:
 				{
 					// This is integer arithmetic and the multiplication happens before the
 					// halving. For example, 3 * (64 + 33) / 2 gives 145.
-					num = pb.bmpnums * (pb.elemwid + pb.elemhei) / 2;
+					frames = pb.bmpnums * (pb.elemwid + pb.elemhei) / 2;
 				}
 				break;
 				case 57:
 				{
-					num = pb.bmpnums * (pb.elemwid + pb.elemhei) / 2;
+					frames = pb.bmpnums * (pb.elemwid + pb.elemhei) / 2;
 				}
 				break;
 				case 65:
 				{
 					// Effects that work from the centre use half of the shorter side. A 128x32
 					// region gives 16 steps per page.
-					num = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
+					frames = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
 				}
 				break;
 				case 66:
 				{
-					num = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
+					frames = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
 				}
 				break;
 				case 67:
 				{
-					num = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
+					frames = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
 				}
 				break;
 				case 68:
 				{
-					num = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
+					frames = pb.bmpnums * (Math.Min(pb.elemwid, pb.elemhei) / 2);
 				}
 				break;
 				case 69:
 				{
-					num = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
+					frames = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
 				}
 				break;
 				case 70:
 				{
-					num = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
+					frames = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
 				}
 				break;
 				case 71:
 				{
-					num = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
+					frames = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
 				}
 				break;
 				case 72:
 				{
-					num = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
+					frames = pb.bmpnums * Math.Min(pb.elemwid, pb.elemhei);
 				}
 				break;
 
 			}
-			return num;
+			return frames;
 		}
 
 		protected override void GetElemBmp(long ptime, ref F70BasePreview.PreviewElemStruct pb, ref Bitmap pbmp)
 		{
-			int num = 0;
+			int effval = 0;
 			Random random = new Random();
 			int cureffframe = pb.cureffframe;
 			// For a random effect, tmpelemval keeps the chosen effect across frames while elemval
@@ -585,8 +585,8 @@ namespace TelveNo.F60
 				if (pb.curcountframe == cureffframe)
 				{
 					pb.cureffframe = 0;
-					num = this.ELEMVAL[random.Next(this.ELEMVAL.Length)];
-					pb.tmpelemval = num;
+					effval = this.ELEMVAL[random.Next(this.ELEMVAL.Length)];
+					pb.tmpelemval = effval;
 					// Random effects always run at speed 20 with stop 1000, replacing the region's
 					// own speed and stop.
 					pb.elemspd = 20;
@@ -594,17 +594,17 @@ namespace TelveNo.F60
 				}
 				else
 				{
-					num = pb.tmpelemval;
+					effval = pb.tmpelemval;
 				}
 			}
 			else
 			{
-				num = pb.elemval;
+				effval = pb.elemval;
 			}
 			// The frame count is recomputed every frame. For scroll effects this also rewrites
 			// bmpnums.
-			pb.curcountframe = this.GetEffCountFrame(num, ref pb);
-			switch (num & 0xff)
+			pb.curcountframe = this.GetEffCountFrame(effval, ref pb);
+			switch (effval & 0xff)
 			{
 				case 1:
 				{
@@ -922,7 +922,7 @@ namespace TelveNo.F60
 			{
 				return null;
 			}
-			uint num = 0;
+			uint mode = 0;
 			Bitmap pbmp = null;
 			int s_value = pden.Eff.s_value;
 			string[] rtfstr = new string[1];
@@ -933,24 +933,24 @@ namespace TelveNo.F60
 			// rest.
 			if ((((s_value == 0x10) || (s_value == 0x11)) || (s_value == 20)) || (s_value == 0x15))
 			{
-				num = ConstPara.EditText001;
+				mode = ConstPara.EditText001;
 			}
 			else if ((((s_value == 0x12) || (s_value == 0x13)) || (s_value == 0x16)) || (s_value == 0x17))
 			{
-				num = ConstPara.EditText003;
+				mode = ConstPara.EditText003;
 			}
 			else if ((((s_value == 4) || (s_value == 5)) || (s_value == 0x1a)) || (s_value == 0x1b))
 			{
 				// Codes 4, 5, 0x1a and 0x1b add the 0x10000000 flag to the default mode.
-				num = ConstPara.EditText002 | 0x10000000u;
+				mode = ConstPara.EditText002 | 0x10000000u;
 			}
 			else
 			{
-				num = ConstPara.EditText002;
+				mode = ConstPara.EditText002;
 			}
 			paging.VertOff = dataEntityObj.S_Offect;
 			paging.Scattered = dataEntityObj.S_Scattered;
-			paging.LoadRtfPar(pden.DataEntityStr, dataEntityObj.S_Width, dataEntityObj.S_Height, num);
+			paging.LoadRtfPar(pden.DataEntityStr, dataEntityObj.S_Width, dataEntityObj.S_Height, mode);
 			paging.GetAllPage(ref pbmp, ref pcharshare, ref rtfstr);
 			// For the stepped horizontal scrolls, the width is padded up to a whole number of
 			// region widths. For example, 250 wide in a 64 region becomes 64 * 4 = 256. The
@@ -959,13 +959,13 @@ namespace TelveNo.F60
 			{
 				if ((pbmp.Width % dataEntityObj.S_Width) != 0)
 				{
-					Bitmap image = new Bitmap(dataEntityObj.S_Width * (1 + (pbmp.Width / dataEntityObj.S_Width)), dataEntityObj.S_Height);
-					Graphics graphics = Graphics.FromImage(image);
+					Bitmap padded = new Bitmap(dataEntityObj.S_Width * (1 + (pbmp.Width / dataEntityObj.S_Width)), dataEntityObj.S_Height);
+					Graphics graphics = Graphics.FromImage(padded);
 					graphics.Clear(Color.Black);
 					graphics.DrawImage(pbmp, new Point(0, 0));
 					graphics.Dispose();
 					pbmp.Dispose();
-					return image;
+					return padded;
 				}
 			}
 			if ((s_value == 0x16) || (s_value == 0x17))
@@ -974,16 +974,16 @@ namespace TelveNo.F60
 				// number of region heights.
 				if ((pbmp.Height % dataEntityObj.S_Height) != 0)
 				{
-					Bitmap bitmap3 = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height * (1 + (pbmp.Height / dataEntityObj.S_Height)));
-					Graphics graphics2 = Graphics.FromImage(bitmap3);
-					graphics2.Clear(Color.Black);
-					graphics2.DrawImage(pbmp, new Point(0, 0));
-					graphics2.Dispose();
+					Bitmap padded = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height * (1 + (pbmp.Height / dataEntityObj.S_Height)));
+					Graphics graphics = Graphics.FromImage(padded);
+					graphics.Clear(Color.Black);
+					graphics.DrawImage(pbmp, new Point(0, 0));
+					graphics.Dispose();
 					pbmp.Dispose();
-					return bitmap3;
+					return padded;
 				}
 			}
-			if (num != (ConstPara.EditText002 | 0x10000000u))
+			if (mode != (ConstPara.EditText002 | 0x10000000u))
 			{
 				return pbmp;
 			}
@@ -996,7 +996,7 @@ namespace TelveNo.F60
 			{
 				return null;
 			}
-			uint num = 0;
+			uint mode = 0;
 			Bitmap pbmp = null;
 			int s_value = pden.Eff.s_value;
 			string[] rtfstr = new string[1];
@@ -1006,51 +1006,51 @@ namespace TelveNo.F60
 			// with the vertical ones here, but are still padded below.
 			if ((((s_value == 0x10) || (s_value == 0x11)) || (s_value == 20)) || (s_value == 0x15))
 			{
-				num = ConstPara.EditText005;
+				mode = ConstPara.EditText005;
 			}
 			else if ((s_value == 0x12) || (s_value == 0x13))
 			{
-				num = ConstPara.EditText003;
+				mode = ConstPara.EditText003;
 			}
 			else if ((((s_value == 4) || (s_value == 5)) || (s_value == 0x1a)) || (s_value == 0x1b))
 			{
-				num = ConstPara.EditText004 | 0x10000000u;
+				mode = ConstPara.EditText004 | 0x10000000u;
 			}
 			else
 			{
-				num = ConstPara.EditText004;
+				mode = ConstPara.EditText004;
 			}
 			paging.VertOff = dataEntityObj.S_Offect;
 			paging.Scattered = dataEntityObj.S_Scattered;
-			paging.LoadRtfPar(pden.DataEntityStr, dataEntityObj.S_Width, dataEntityObj.S_Height, num);
+			paging.LoadRtfPar(pden.DataEntityStr, dataEntityObj.S_Width, dataEntityObj.S_Height, mode);
 			paging.GetAllPage(ref pbmp, ref pcharshare, ref rtfstr);
 			if ((s_value == 20) || (s_value == 0x15))
 			{
 				if ((pbmp.Width % dataEntityObj.S_Width) != 0)
 				{
-					Bitmap image = new Bitmap(dataEntityObj.S_Width * (1 + (pbmp.Width / dataEntityObj.S_Width)), dataEntityObj.S_Height);
-					Graphics graphics = Graphics.FromImage(image);
+					Bitmap padded = new Bitmap(dataEntityObj.S_Width * (1 + (pbmp.Width / dataEntityObj.S_Width)), dataEntityObj.S_Height);
+					Graphics graphics = Graphics.FromImage(padded);
 					graphics.Clear(Color.Black);
 					graphics.DrawImage(pbmp, new Point(0, 0));
 					graphics.Dispose();
 					pbmp.Dispose();
-					return image;
+					return padded;
 				}
 			}
 			if ((s_value == 0x16) || (s_value == 0x17))
 			{
 				if ((pbmp.Height % dataEntityObj.S_Height) != 0)
 				{
-					Bitmap bitmap3 = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height * (1 + (pbmp.Height / dataEntityObj.S_Height)));
-					Graphics graphics2 = Graphics.FromImage(bitmap3);
-					graphics2.Clear(Color.Black);
-					graphics2.DrawImage(pbmp, new Point(0, 0));
-					graphics2.Dispose();
+					Bitmap padded = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height * (1 + (pbmp.Height / dataEntityObj.S_Height)));
+					Graphics graphics = Graphics.FromImage(padded);
+					graphics.Clear(Color.Black);
+					graphics.DrawImage(pbmp, new Point(0, 0));
+					graphics.Dispose();
 					pbmp.Dispose();
-					return bitmap3;
+					return padded;
 				}
 			}
-			if (num != (ConstPara.EditText002 | 0x10000000u))
+			if (mode != (ConstPara.EditText002 | 0x10000000u))
 			{
 				return pbmp;
 			}
@@ -1080,11 +1080,11 @@ namespace TelveNo.F60
 
 		protected override Bitmap GetPictBmp(DataEntity pden)
 		{
-			Rectangle rectangle;
-			Rectangle zero;
+			Rectangle srcRect;
+			Rectangle destRect;
 			Bitmap pbmp = null;
 			DataEntityParaObj.PictParaObj dataEntityObj = (DataEntityParaObj.PictParaObj)pden.DataEntityObj;
-			Rectangle size = new Rectangle(pden.DataEntityLocation, pden.DataEntitySize);
+			Rectangle region = new Rectangle(pden.DataEntityLocation, pden.DataEntitySize);
 			string path = ProjApplication.ProjResource + pden.DataEntityStr;
 			// A missing picture file gives null, and the region then has no element source.
 			if (!File.Exists(path))
@@ -1094,128 +1094,128 @@ namespace TelveNo.F60
 			Bitmap srcbmp = this.PictDrawRotOrZomBit(pden, dataEntityObj);
 			if (!dataEntityObj.S_IsAutoZoom)
 			{
-				int num;
-				int num2;
-				int num3;
-				int num4;
-				int num5;
-				int num6;
+				int srcX;
+				int destX;
+				int srcY;
+				int destY;
+				int cropWidth;
+				int cropHeight;
 				// Manual crop. A negative cut point places the picture inside the region, offset
 				// by that amount, and reads from the picture's origin. A positive cut point reads
 				// from inside the picture and draws at the region origin.
 				if (dataEntityObj.S_PicCutPot.X < 0)
 				{
-					num = 0;
-					num2 = -dataEntityObj.S_PicCutPot.X;
+					srcX = 0;
+					destX = -dataEntityObj.S_PicCutPot.X;
 					// The copied width is clamped to what the picture holds. For example, cut X =
 					// 20, region 128 and picture 100 give 100 - 20 = 80 columns.
-					if ((size.Width + dataEntityObj.S_PicCutPot.X) > dataEntityObj.S_PicOldSize.Width)
+					if ((region.Width + dataEntityObj.S_PicCutPot.X) > dataEntityObj.S_PicOldSize.Width)
 					{
-						num5 = dataEntityObj.S_PicOldSize.Width;
+						cropWidth = dataEntityObj.S_PicOldSize.Width;
 					}
 					else
 					{
-						num5 = size.Width + dataEntityObj.S_PicCutPot.X;
+						cropWidth = region.Width + dataEntityObj.S_PicCutPot.X;
 					}
 				}
 				else
 				{
-					num = dataEntityObj.S_PicCutPot.X;
-					num2 = 0;
-					if ((size.Width + dataEntityObj.S_PicCutPot.X) > dataEntityObj.S_PicOldSize.Width)
+					srcX = dataEntityObj.S_PicCutPot.X;
+					destX = 0;
+					if ((region.Width + dataEntityObj.S_PicCutPot.X) > dataEntityObj.S_PicOldSize.Width)
 					{
-						num5 = dataEntityObj.S_PicOldSize.Width - dataEntityObj.S_PicCutPot.X;
+						cropWidth = dataEntityObj.S_PicOldSize.Width - dataEntityObj.S_PicCutPot.X;
 					}
 					else
 					{
-						num5 = size.Width;
+						cropWidth = region.Width;
 					}
 				}
 				if (dataEntityObj.S_PicCutPot.Y < 0)
 				{
-					num3 = 0;
-					num4 = -dataEntityObj.S_PicCutPot.Y;
-					if ((size.Height + dataEntityObj.S_PicCutPot.Y) > dataEntityObj.S_PicOldSize.Height)
+					srcY = 0;
+					destY = -dataEntityObj.S_PicCutPot.Y;
+					if ((region.Height + dataEntityObj.S_PicCutPot.Y) > dataEntityObj.S_PicOldSize.Height)
 					{
-						num6 = dataEntityObj.S_PicOldSize.Height;
+						cropHeight = dataEntityObj.S_PicOldSize.Height;
 					}
 					else
 					{
-						num6 = size.Height + dataEntityObj.S_PicCutPot.Y;
+						cropHeight = region.Height + dataEntityObj.S_PicCutPot.Y;
 					}
 				}
 				else
 				{
-					num3 = dataEntityObj.S_PicCutPot.Y;
-					num4 = 0;
-					if ((size.Height + dataEntityObj.S_PicCutPot.Y) > dataEntityObj.S_PicOldSize.Height)
+					srcY = dataEntityObj.S_PicCutPot.Y;
+					destY = 0;
+					if ((region.Height + dataEntityObj.S_PicCutPot.Y) > dataEntityObj.S_PicOldSize.Height)
 					{
-						num6 = dataEntityObj.S_PicOldSize.Height - dataEntityObj.S_PicCutPot.Y;
+						cropHeight = dataEntityObj.S_PicOldSize.Height - dataEntityObj.S_PicCutPot.Y;
 					}
 					else
 					{
-						num6 = size.Height;
+						cropHeight = region.Height;
 					}
 				}
 				// The source and destination rectangles share a size, so the crop is drawn
 				// unscaled.
-				rectangle = new Rectangle(num, num3, num5, num6);
-				zero = new Rectangle(num2, num4, num5, num6);
+				srcRect = new Rectangle(srcX, srcY, cropWidth, cropHeight);
+				destRect = new Rectangle(destX, destY, cropWidth, cropHeight);
 			}
 			else
 			{
-				float width;
-				float height;
-				RectangleF ef = new RectangleF();
-				width = ((float)size.Width) / ((float)srcbmp.Width);
-				height = ((float)size.Height) / ((float)srcbmp.Height);
+				float scaleX;
+				float scaleY;
+				RectangleF fitted = new RectangleF();
+				scaleX = ((float)region.Width) / ((float)srcbmp.Width);
+				scaleY = ((float)region.Height) / ((float)srcbmp.Height);
 				// Auto zoom keeps the aspect ratio by using the smaller scale and centres on the
 				// other axis. For example, 64x64 into 128x32 gives scale 0.5 and a 32x32 image at
 				// x = 48.
-				if (width > height)
+				if (scaleX > scaleY)
 				{
-					ef = new RectangleF(((float)(size.Width - (srcbmp.Width * height))) / 2f, 0f, srcbmp.Width * height, srcbmp.Height * height);
+					fitted = new RectangleF(((float)(region.Width - (srcbmp.Width * scaleY))) / 2f, 0f, srcbmp.Width * scaleY, srcbmp.Height * scaleY);
 				}
 				else
 				{
-					ef = new RectangleF(0f, ((float)(size.Height - (srcbmp.Height * width))) / 2f, srcbmp.Width * width, srcbmp.Height * width);
+					fitted = new RectangleF(0f, ((float)(region.Height - (srcbmp.Height * scaleX))) / 2f, srcbmp.Width * scaleX, srcbmp.Height * scaleX);
 				}
-				rectangle = new Rectangle(0, 0, srcbmp.Width, srcbmp.Height);
-				zero = new Rectangle((int)ef.X, (int)ef.Y, (int)ef.Width, (int)ef.Height);
+				srcRect = new Rectangle(0, 0, srcbmp.Width, srcbmp.Height);
+				destRect = new Rectangle((int)fitted.X, (int)fitted.Y, (int)fitted.Width, (int)fitted.Height);
 			}
 			// This buffer is not cleared first, so anything the drawing leaves uncovered keeps the
 			// new bitmap's initial zero pixels.
-			Bitmap image = new Bitmap(size.Width, size.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
-			Graphics graphics = Graphics.FromImage(image);
-			graphics.DrawImage(srcbmp, zero, rectangle, GraphicsUnit.Pixel);
-			graphics.Dispose();
+			Bitmap cropped = new Bitmap(region.Width, region.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			Graphics cropGraphics = Graphics.FromImage(cropped);
+			cropGraphics.DrawImage(srcbmp, destRect, srcRect, GraphicsUnit.Pixel);
+			cropGraphics.Dispose();
 			srcbmp.Dispose();
-			int width2 = size.Width;
-			int height2 = size.Height;
+			int width = region.Width;
+			int height = region.Height;
 			// The walk below steps 4 bytes per pixel with no row padding. This holds for 32bpp,
 			// where each row is already a multiple of 4 bytes.
-			System.Drawing.Imaging.BitmapData bitmapdata = image.LockBits(new System.Drawing.Rectangle(0, 0, width2, height2), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
-			Bitmap bitmap2 = new Bitmap(width2, height2, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
-			System.Drawing.Imaging.BitmapData bitmapdata2 = bitmap2.LockBits(new System.Drawing.Rectangle(0, 0, width2, height2), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			System.Drawing.Imaging.BitmapData croppedData = cropped.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			Bitmap filtered = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			System.Drawing.Imaging.BitmapData filteredData = filtered.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 			unsafe
 			{
-				byte* numPtr = (byte*)bitmapdata.Scan0.ToPointer();
-				byte* numPtr2 = (byte*)bitmapdata2.Scan0.ToPointer();
-				byte r = dataEntityObj.S_PicBackColor.R;
-				byte g = dataEntityObj.S_PicBackColor.G;
-				byte b = dataEntityObj.S_PicBackColor.B;
-				for (int i = 0; i < height2; i++)
+				byte* srcPixel = (byte*)croppedData.Scan0.ToPointer();
+				byte* dstPixel = (byte*)filteredData.Scan0.ToPointer();
+				byte backRed = dataEntityObj.S_PicBackColor.R;
+				byte backGreen = dataEntityObj.S_PicBackColor.G;
+				byte backBlue = dataEntityObj.S_PicBackColor.B;
+				for (int i = 0; i < height; i++)
 				{
-					for (int j = 0; j < width2; j++)
+					for (int j = 0; j < width; j++)
 					{
 						// The pixel bytes are stored in blue, green, red order, so offset 2 is
 						// red.
-						byte num12 = *(numPtr + 2);
-						byte num13 = *(numPtr + 1);
-						byte num14 = *numPtr;
+						byte red = *(srcPixel + 2);
+						byte green = *(srcPixel + 1);
+						byte blue = *srcPixel;
 						// Pixels equal to the picture's background colour are skipped and stay
 						// zero (black) in the output, which later becomes transparent.
-						if (((num12 != r) || (num13 != g)) || (num14 != b))
+						if (((red != backRed) || (green != backGreen)) || (blue != backBlue))
 						{
 							// The header colour mode decides which channels survive. The first
 							// mode keeps only red, the second keeps red and green, and the third
@@ -1224,78 +1224,78 @@ namespace TelveNo.F60
 							{
 								// In this mode a pixel lights red only when red reaches filter A
 								// and green and blue are both at most filter B.
-								if (((num12 >= dataEntityObj.S_PicColorFiltA) && (num13 <= dataEntityObj.S_PicColorFiltB)) && (num14 <= dataEntityObj.S_PicColorFiltB))
+								if (((red >= dataEntityObj.S_PicColorFiltA) && (green <= dataEntityObj.S_PicColorFiltB)) && (blue <= dataEntityObj.S_PicColorFiltB))
 								{
-									*(numPtr2 + 2) = 0xff;
+									*(dstPixel + 2) = 0xff;
 								}
 							}
 							else if (ConstPara.C_FileHeaer.FileHeaderColor == "双色")
 							{
-								if ((num12 >= dataEntityObj.S_PicColorFiltA) && (num14 <= dataEntityObj.S_PicColorFiltB))
+								if ((red >= dataEntityObj.S_PicColorFiltA) && (blue <= dataEntityObj.S_PicColorFiltB))
 								{
-									num12 = 0xff;
+									red = 0xff;
 								}
 								else
 								{
-									num12 = 0;
+									red = 0;
 								}
-								if ((num13 >= dataEntityObj.S_PicColorFiltA) && (num14 <= dataEntityObj.S_PicColorFiltB))
+								if ((green >= dataEntityObj.S_PicColorFiltA) && (blue <= dataEntityObj.S_PicColorFiltB))
 								{
-									num13 = 0xff;
+									green = 0xff;
 								}
 								else
 								{
-									num13 = 0;
+									green = 0;
 								}
-								*(numPtr2 + 2) = num12;
-								*(numPtr2 + 1) = num13;
+								*(dstPixel + 2) = red;
+								*(dstPixel + 1) = green;
 							}
 							else if (ConstPara.C_FileHeaer.FileHeaderColor == "彩色")
 							{
-								if (num12 >= dataEntityObj.S_PicColorFiltA)
+								if (red >= dataEntityObj.S_PicColorFiltA)
 								{
-									num12 = 0xff;
+									red = 0xff;
 								}
 								else
 								{
-									num12 = 0;
+									red = 0;
 								}
-								if (num13 >= dataEntityObj.S_PicColorFiltA)
+								if (green >= dataEntityObj.S_PicColorFiltA)
 								{
-									num13 = 0xff;
+									green = 0xff;
 								}
 								else
 								{
-									num13 = 0;
+									green = 0;
 								}
-								if (num14 >= dataEntityObj.S_PicColorFiltA)
+								if (blue >= dataEntityObj.S_PicColorFiltA)
 								{
-									num14 = 0xff;
+									blue = 0xff;
 								}
 								else
 								{
-									num14 = 0;
+									blue = 0;
 								}
-								*(numPtr2 + 2) = num12;
-								*(numPtr2 + 1) = num13;
-								*numPtr2 = num14;
+								*(dstPixel + 2) = red;
+								*(dstPixel + 1) = green;
+								*dstPixel = blue;
 							}
 						}
-						numPtr += 4;
-						numPtr2 += 4;
+						srcPixel += 4;
+						dstPixel += 4;
 					}
 				}
 			}
-			bitmap2.UnlockBits(bitmapdata2);
-			image.UnlockBits(bitmapdata);
+			filtered.UnlockBits(filteredData);
+			cropped.UnlockBits(croppedData);
 			// The result is placed on a black canvas of the region's size, so the black parts drop
 			// out when composed.
 			pbmp = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height);
-			Graphics graphics2 = Graphics.FromImage(pbmp);
-			graphics2.Clear(Color.Black);
-			graphics2.DrawImage(bitmap2, new Point(0, 0));
-			graphics2.Dispose();
-			bitmap2.Dispose();
+			Graphics canvasGraphics = Graphics.FromImage(pbmp);
+			canvasGraphics.Clear(Color.Black);
+			canvasGraphics.DrawImage(filtered, new Point(0, 0));
+			canvasGraphics.Dispose();
+			filtered.Dispose();
 			return pbmp;
 		}
 
@@ -1303,8 +1303,8 @@ namespace TelveNo.F60
 		{
 			Bitmap cartBitmap = null;
 			DataEntityParaObj.CartParaObj dataEntityObj = (DataEntityParaObj.CartParaObj)pden.DataEntityObj;
-			string str = ProjApplication.ProjResource + pden.DataEntityStr;
-			if (File.Exists(str))
+			string path = ProjApplication.ProjResource + pden.DataEntityStr;
+			if (File.Exists(path))
 			{
 				cartBitmap = LedFileSerial.EffectCode.GetCartBitmap(pden, ConstPara.C_FileHeaer);
 			}
@@ -1337,39 +1337,39 @@ namespace TelveNo.F60
 
 		protected override Bitmap GetLunarBmp(DataEntity pden)
 		{
-			int num = 0;
+			int lines = 0;
 			int y = 0;
-			int x = 0;
-			int height = 0;
-			int width = 0;
-			int num6 = 0;
+			int partWidth = 0;
+			int drawX = 0;
+			int gap = 0;
+			int totalWidth = 0;
 			DataEntityParaObj.LunarParaObj dataEntityObj = (DataEntityParaObj.LunarParaObj)pden.DataEntityObj;
-			Bitmap image = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height);
-			Graphics graphics = Graphics.FromImage(image);
+			Bitmap canvas = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height);
+			Graphics graphics = Graphics.FromImage(canvas);
 			// Single-bit text rendering gives hard pixels with no grey edges. Grey edges would
 			// survive the black-to-transparent step.
 			graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 			graphics.Clear(Color.Black);
 			Brush brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TextColor));
 			DateTime now = DateTime.Now;
-			F70W.Lunarhjz lunarTianGanByte = F70W.GetLunarTianGanByte((ushort)now.Year, (ushort)now.Month, (ushort)now.Day);
+			F70W.Lunarhjz lunarDate = F70W.GetLunarTianGanByte((ushort)now.Year, (ushort)now.Month, (ushort)now.Day);
 			int[] sizeByFont = UserAPI.GetSizeByFont(dataEntityObj.S_Font);
-			string str = string.Empty;
-			string str2 = string.Empty;
-			string str3 = string.Empty;
+			string yearText = string.Empty;
+			string dateText = string.Empty;
+			string termText = string.Empty;
 			// The stem and branch indices come from the Gregorian year offset by 4 within a
 			// 60-year cycle. For example, 2024 gives 40, then 0 and 4.
-			str = F70W.LunarTianGan[(now.Year - 4) % 60 % 10];
-			str = str + F70W.LunarDiZhi[((now.Year - 4) % 60) % 12];
-			str = str + "年";
+			yearText = F70W.LunarTianGan[(now.Year - 4) % 60 % 10];
+			yearText = yearText + F70W.LunarDiZhi[((now.Year - 4) % 60) % 12];
+			yearText = yearText + "年";
 			// The lunar month and day are 1-based, hence the minus one.
-			str2 = F70W.LunarMonthName[lunarTianGanByte.month - 1];
-			str2 = str2 + "月";
-			str2 = str2 + F70W.LunarDayName[lunarTianGanByte.day - 1];
+			dateText = F70W.LunarMonthName[lunarDate.month - 1];
+			dateText = dateText + "月";
+			dateText = dateText + F70W.LunarDayName[lunarDate.day - 1];
 			int lunarDivisionByte = F70W.GetLunarDivisionByte((ushort)now.Year, (ushort)now.Month, (ushort)now.Day);
 			if (lunarDivisionByte != 0)
 			{
-				str3 = "今日" + F70W.LunarDivisions[2 + lunarDivisionByte];
+				termText = "今日" + F70W.LunarDivisions[2 + lunarDivisionByte];
 			}
 			else
 			{
@@ -1381,7 +1381,7 @@ namespace TelveNo.F60
 					lunarDivisionByte = F70W.GetLunarDivisionByte((ushort)now.Year, (ushort)now.Month, (ushort)now.Day);
 					if (lunarDivisionByte != 0)
 					{
-						str3 = "距" + F70W.LunarDivisions[2 + lunarDivisionByte] + i.ToString("D2") + "天";
+						termText = "距" + F70W.LunarDivisions[2 + lunarDivisionByte] + i.ToString("D2") + "天";
 						break;
 					}
 				}
@@ -1389,225 +1389,225 @@ namespace TelveNo.F60
 			// First pass: count the visible lines and sum their widths, for layout only.
 			if (dataEntityObj.S_TextShow)
 			{
-				num++;
-				num6 += (int)graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font).Width;
+				lines++;
+				totalWidth += (int)graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_ShowTianGan)
 			{
-				num++;
-				num6 += (int)graphics.MeasureString(str, dataEntityObj.S_Font).Width;
+				lines++;
+				totalWidth += (int)graphics.MeasureString(yearText, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_ShowDay)
 			{
-				num++;
-				num6 += (int)graphics.MeasureString(str2, dataEntityObj.S_Font).Width;
+				lines++;
+				totalWidth += (int)graphics.MeasureString(dateText, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_ShowDivision)
 			{
-				num++;
-				num6 += (int)graphics.MeasureString(str3, dataEntityObj.S_Font).Width;
+				lines++;
+				totalWidth += (int)graphics.MeasureString(termText, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_IsMuli)
 			{
 				// Multi-line layout spreads the lines with equal gaps: (height - lines * line
 				// height) / (lines + 1). For example, 64 high with 3 lines of 16 gives 4.
-				width = (dataEntityObj.S_Height - (num * sizeByFont[0])) / (num + 1);
+				gap = (dataEntityObj.S_Height - (lines * sizeByFont[0])) / (lines + 1);
 			}
 			else
 			{
 				// Single-line layout centres vertically and centres all the parts together
 				// horizontally. When they are wider than the region, the start is clamped to 0.
-				width = (dataEntityObj.S_Height - sizeByFont[0]) / 2;
-				height = (dataEntityObj.S_Width - num6) / 2;
-				if (height < 0)
+				gap = (dataEntityObj.S_Height - sizeByFont[0]) / 2;
+				drawX = (dataEntityObj.S_Width - totalWidth) / 2;
+				if (drawX < 0)
 				{
-					height = 0;
+					drawX = 0;
 				}
 			}
-			if (width < 0)
+			if (gap < 0)
 			{
-				width = 0;
+				gap = 0;
 			}
-			// num7 is the running y position in multi-line mode, and height is the running x
+			// drawY is the running y position in multi-line mode, and drawX is the running x
 			// position in single-line mode.
-			int num7 = width;
+			int drawY = gap;
 			if (dataEntityObj.S_TextShow)
 			{
 				brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TextColor));
-				SizeF ef = graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font);
-				x = (int)ef.Width;
+				SizeF textSize = graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font);
+				partWidth = (int)textSize.Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
-					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
+					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
-					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					height += x;
+					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawX += partWidth;
 				}
 			}
 			if (dataEntityObj.S_ShowTianGan)
 			{
 				brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TianGanColor));
-				SizeF ef2 = graphics.MeasureString(str, dataEntityObj.S_Font);
-				x = (int)ef2.Width;
+				SizeF yearSize = graphics.MeasureString(yearText, dataEntityObj.S_Font);
+				partWidth = (int)yearSize.Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
-					graphics.DrawString(str, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
+					graphics.DrawString(yearText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
-					graphics.DrawString(str, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					height += x;
+					graphics.DrawString(yearText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawX += partWidth;
 				}
 			}
 			if (dataEntityObj.S_ShowDay)
 			{
 				brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_DayColor));
-				SizeF ef3 = graphics.MeasureString(str2, dataEntityObj.S_Font);
-				x = (int)ef3.Width;
+				SizeF dateSize = graphics.MeasureString(dateText, dataEntityObj.S_Font);
+				partWidth = (int)dateSize.Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
-					graphics.DrawString(str2, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
+					graphics.DrawString(dateText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
-					graphics.DrawString(str2, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					height += x;
+					graphics.DrawString(dateText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawX += partWidth;
 				}
 			}
 			if (dataEntityObj.S_ShowDivision)
 			{
 				brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_DivisionColor));
-				x = (int)graphics.MeasureString(str3, dataEntityObj.S_Font).Width;
+				partWidth = (int)graphics.MeasureString(termText, dataEntityObj.S_Font).Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
-					graphics.DrawString(str3, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
+					graphics.DrawString(termText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
-					graphics.DrawString(str3, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					height += x;
+					graphics.DrawString(termText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawX += partWidth;
 				}
 			}
 			graphics.Dispose();
-			return image;
+			return canvas;
 		}
 
 		protected override Bitmap GetTempertureBmp(DataEntity pden)
 		{
-			int num = 0;
+			int lines = 0;
 			int y = 0;
-			int x = 0;
-			int height = 0;
-			int width = 0;
-			int num6 = 0;
+			int partWidth = 0;
+			int drawX = 0;
+			int gap = 0;
+			int totalWidth = 0;
 			DataEntityParaObj.TemperatureObj dataEntityObj = (DataEntityParaObj.TemperatureObj)pden.DataEntityObj;
-			Bitmap image = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height);
-			Graphics graphics = Graphics.FromImage(image);
+			Bitmap canvas = new Bitmap(dataEntityObj.S_Width, dataEntityObj.S_Height);
+			Graphics graphics = Graphics.FromImage(canvas);
 			graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 			graphics.Clear(Color.Black);
 			Brush brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TextColor));
 			int[] sizeByFont = UserAPI.GetSizeByFont(dataEntityObj.S_Font);
 			if (dataEntityObj.S_TextShow)
 			{
-				num++;
-				num6 += (int)graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font).Width;
+				lines++;
+				totalWidth += (int)graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_ShowTemperature)
 			{
-				num++;
+				lines++;
 				// The preview shows fixed sample readings rather than live ones. The same strings
 				// must be used here and when drawing, or the layout will not match.
-				num6 += (int)graphics.MeasureString("+30.0" + dataEntityObj.S_TemperatureStr, dataEntityObj.S_Font).Width;
+				totalWidth += (int)graphics.MeasureString("+30.0" + dataEntityObj.S_TemperatureStr, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_ShowHumidity)
 			{
-				num++;
-				num6 += (int)graphics.MeasureString("60.2" + dataEntityObj.S_HumidityStr, dataEntityObj.S_Font).Width;
+				lines++;
+				totalWidth += (int)graphics.MeasureString("60.2" + dataEntityObj.S_HumidityStr, dataEntityObj.S_Font).Width;
 			}
 			if (dataEntityObj.S_IsMuli)
 			{
-				width = (dataEntityObj.S_Height - (num * sizeByFont[0])) / (num + 1);
+				gap = (dataEntityObj.S_Height - (lines * sizeByFont[0])) / (lines + 1);
 			}
 			else
 			{
-				width = (dataEntityObj.S_Height - sizeByFont[0]) / 2;
-				height = (dataEntityObj.S_Width - num6) / 2;
-				if (height < 0)
+				gap = (dataEntityObj.S_Height - sizeByFont[0]) / 2;
+				drawX = (dataEntityObj.S_Width - totalWidth) / 2;
+				if (drawX < 0)
 				{
-					height = 0;
+					drawX = 0;
 				}
 			}
-			if (width < 0)
+			if (gap < 0)
 			{
-				width = 0;
+				gap = 0;
 			}
-			int num7 = width;
+			int drawY = gap;
 			if (dataEntityObj.S_TextShow)
 			{
-				SizeF ef = graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font);
-				x = (int)ef.Width;
+				SizeF textSize = graphics.MeasureString(dataEntityObj.S_Text, dataEntityObj.S_Font);
+				partWidth = (int)textSize.Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
 					brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TextColor));
-					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
 					brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TextColor));
-					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					height += x;
+					graphics.DrawString(dataEntityObj.S_Text, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawX += partWidth;
 				}
 			}
 			if (dataEntityObj.S_ShowTemperature)
 			{
-				string str = "+30.0" + dataEntityObj.S_TemperatureStr;
-				SizeF ef2 = graphics.MeasureString(str, dataEntityObj.S_Font);
-				x = (int)ef2.Width;
+				string temperatureText = "+30.0" + dataEntityObj.S_TemperatureStr;
+				SizeF temperatureSize = graphics.MeasureString(temperatureText, dataEntityObj.S_Font);
+				partWidth = (int)temperatureSize.Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
 					brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TemperatureColor));
-					graphics.DrawString(str, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					graphics.DrawString(temperatureText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
 					brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_TemperatureColor));
-					graphics.DrawString(str, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					height += x;
+					graphics.DrawString(temperatureText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawX += partWidth;
 				}
 			}
 			if (dataEntityObj.S_ShowHumidity)
 			{
-				string str2 = "60.2" + dataEntityObj.S_HumidityStr;
-				x = (int)graphics.MeasureString(str2, dataEntityObj.S_Font).Width;
+				string humidityText = "60.2" + dataEntityObj.S_HumidityStr;
+				partWidth = (int)graphics.MeasureString(humidityText, dataEntityObj.S_Font).Width;
 				if ((dataEntityObj.S_IsMuli))
 				{
-					height = (dataEntityObj.S_Width - x) / 2;
+					drawX = (dataEntityObj.S_Width - partWidth) / 2;
 					brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_HumidityColor));
-					graphics.DrawString(str2, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
-					num7 += width + sizeByFont[0];
+					graphics.DrawString(humidityText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
+					drawY += gap + sizeByFont[0];
 				}
 				else
 				{
 					brush = new SolidBrush(F70BaseStatic.IndextoColor(dataEntityObj.S_HumidityColor));
-					graphics.DrawString(str2, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(height, num7), StringFormat.GenericTypographic);
+					graphics.DrawString(humidityText, dataEntityObj.S_Font, brush, (System.Drawing.PointF)new System.Drawing.Point(drawX, drawY), StringFormat.GenericTypographic);
 				}
 			}
 			graphics.Dispose();
-			return image;
+			return canvas;
 		}
 
 		public override void MakeProgram()
@@ -1617,10 +1617,10 @@ namespace TelveNo.F60
 			this._denarray = new F70BasePreview.PreviewEntityStruct[count];
 			for (int i = 0; i < count; i++)
 			{
-				Type type1 = this._program.Data[i].GetType();
+				Type itemType = this._program.Data[i].GetType();
 				// Only DataEntity items get a filled slot, and other slots stay default.
 				// GetCurBitmap still casts every item to DataEntity.
-				if (type1.Name == "DataEntity")
+				if (itemType.Name == "DataEntity")
 				{
 					this._denarray[i] = new F70BasePreview.PreviewEntityStruct();
 					DataEntity pden = (DataEntity)this._program.Data[i];
@@ -2017,10 +2017,10 @@ namespace TelveNo.F60
 			this._progstru.borderstruct.curframe = 0;
 			if (File.Exists(this._program.BackFile))
 			{
-				Bitmap program = new Bitmap(this._program.BackFile);
+				Bitmap programBack = new Bitmap(this._program.BackFile);
 				if ((this._program.BackFile.Substring(this._program.BackFile.Length - 3).ToLower() != "gif"))
 				{
-					this._progstru.backgroundstruct.sourcebmps = program;
+					this._progstru.backgroundstruct.sourcebmps = programBack;
 				}
 			}
 			// The program-level border follows the same default-image rule as the regions.
@@ -2030,12 +2030,12 @@ namespace TelveNo.F60
 			}
 			if (File.Exists(this._program.BorderFile))
 			{
-				Bitmap bitmap2 = new Bitmap(this._program.BorderFile);
-				this._progstru.borderstruct.borderpicwid = bitmap2.Width;
-				this._progstru.borderstruct.borderpichei = bitmap2.Height;
-				this._progstru.borderstruct.sourcebmp = bitmap2;
+				Bitmap programBorder = new Bitmap(this._program.BorderFile);
+				this._progstru.borderstruct.borderpicwid = programBorder.Width;
+				this._progstru.borderstruct.borderpichei = programBorder.Height;
+				this._progstru.borderstruct.sourcebmp = programBorder;
 				// The program border width becomes the border image's height.
-				this._progstru.borderstruct.borderwid = bitmap2.Height;
+				this._progstru.borderstruct.borderwid = programBorder.Height;
 			}
 		}
 
@@ -2046,28 +2046,28 @@ namespace TelveNo.F60
 		/// </summary>
 		public override Bitmap GetCurBitmap(long ptime)
 		{
-			Bitmap image = null;
-			Bitmap bitmap2 = null;
-			Bitmap bitmap3 = null;
+			Bitmap elem = null;
+			Bitmap border = null;
+			Bitmap background = null;
 			int length = this._denarray.Length;
 			this._resultbmp = new Bitmap(this._width, this._height);
 			Graphics graphics = Graphics.FromImage(this._resultbmp);
-			bitmap2 = new Bitmap(this._progstru.denwid, this._progstru.denhei);
-			bitmap3 = new Bitmap(this._progstru.denwid, this._progstru.denhei);
+			border = new Bitmap(this._progstru.denwid, this._progstru.denhei);
+			background = new Bitmap(this._progstru.denwid, this._progstru.denhei);
 			if (this._progstru.backgroundenable)
 			{
-				this.GetBackgroundBmp(ptime, ref this._progstru.backgroundstruct, ref bitmap3);
-				graphics.DrawImage(bitmap3, new System.Drawing.Point(this._progstru.denx, this._progstru.deny));
+				this.GetBackgroundBmp(ptime, ref this._progstru.backgroundstruct, ref background);
+				graphics.DrawImage(background, new System.Drawing.Point(this._progstru.denx, this._progstru.deny));
 			}
 			if (this._progstru.borderenable)
 			{
-				this.GetBorderBmp(ptime, ref this._progstru.borderstruct, ref bitmap2);
+				this.GetBorderBmp(ptime, ref this._progstru.borderstruct, ref border);
 				// Black is made transparent so only the border pixels cover the background.
-				bitmap2.MakeTransparent(Color.Black);
-				graphics.DrawImage(bitmap2, new System.Drawing.Point(this._progstru.denx, this._progstru.deny));
+				border.MakeTransparent(Color.Black);
+				graphics.DrawImage(border, new System.Drawing.Point(this._progstru.denx, this._progstru.deny));
 			}
-			bitmap2.Dispose();
-			bitmap3.Dispose();
+			border.Dispose();
+			background.Dispose();
 			for (int i = 0; i < length; i++)
 			{
 				DataEntity pden = (DataEntity)this._program.Data[i];
@@ -2106,31 +2106,31 @@ namespace TelveNo.F60
 				{
 					oldsource.Dispose();
 				}
-				bitmap2 = new Bitmap(this._denarray[i].denwid, this._denarray[i].denhei);
-				bitmap3 = new Bitmap(this._denarray[i].denwid, this._denarray[i].denhei);
+				border = new Bitmap(this._denarray[i].denwid, this._denarray[i].denhei);
+				background = new Bitmap(this._denarray[i].denwid, this._denarray[i].denhei);
 				// Element size already excludes the border inset computed in MakeProgram.
-				image = new Bitmap(this._denarray[i].elemstruct.elemwid, this._denarray[i].elemstruct.elemhei);
+				elem = new Bitmap(this._denarray[i].elemstruct.elemwid, this._denarray[i].elemstruct.elemhei);
 				if (this._denarray[i].backgroundenable)
 				{
-					this.GetBackgroundBmp(ptime, ref this._denarray[i].backgroundstruct, ref bitmap3);
-					graphics.DrawImage(bitmap3, new System.Drawing.Point(this._denarray[i].denx, this._denarray[i].deny));
+					this.GetBackgroundBmp(ptime, ref this._denarray[i].backgroundstruct, ref background);
+					graphics.DrawImage(background, new System.Drawing.Point(this._denarray[i].denx, this._denarray[i].deny));
 				}
 				// An element with nothing to show (empty text, no picture chosen) draws no content.
 				if (this._denarray[i].elemstruct.sourcebmp != null)
-					this.GetElemBmp(ptime, ref this._denarray[i].elemstruct, ref image);
+					this.GetElemBmp(ptime, ref this._denarray[i].elemstruct, ref elem);
 				// Black in the element is treated as transparent, which is why the renderers above
 				// fill with black.
-				image.MakeTransparent(Color.Black);
-				graphics.DrawImage(image, new System.Drawing.Point(this._denarray[i].elemstruct.elemx, this._denarray[i].elemstruct.elemy));
+				elem.MakeTransparent(Color.Black);
+				graphics.DrawImage(elem, new System.Drawing.Point(this._denarray[i].elemstruct.elemx, this._denarray[i].elemstruct.elemy));
 				if (this._denarray[i].borderenable)
 				{
-					this.GetBorderBmp(ptime, ref this._denarray[i].borderstruct, ref bitmap2);
-					bitmap2.MakeTransparent(Color.Black);
-					graphics.DrawImage(bitmap2, new System.Drawing.Point(this._denarray[i].denx, this._denarray[i].deny));
+					this.GetBorderBmp(ptime, ref this._denarray[i].borderstruct, ref border);
+					border.MakeTransparent(Color.Black);
+					graphics.DrawImage(border, new System.Drawing.Point(this._denarray[i].denx, this._denarray[i].deny));
 				}
-				image.Dispose();
-				bitmap2.Dispose();
-				bitmap3.Dispose();
+				elem.Dispose();
+				border.Dispose();
+				background.Dispose();
 			}
 			return this._resultbmp;
 		}
