@@ -8,7 +8,7 @@ using Xunit;
 namespace TelveNo.F60.Tests
 {
     /// <summary>
-    /// The F70-6 element panels (issue 8), set up the way the program does it: the shipped card,
+    /// The F70-6 element panels, set up the way the program does it: the shipped card,
     /// unit and effect lists and the language file read as InitUseVar and LanguageChanged read
     /// them, a project made by ProjApplication.CreateProj on an F70-6W1 card, an element added as
     /// AddObjData adds it, then ControlRefresh and a change through one of the panel's controls.

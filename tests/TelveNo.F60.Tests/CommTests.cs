@@ -16,7 +16,7 @@ using Xunit;
 namespace TelveNo.F60.Tests
 {
     /// <summary>
-    /// Sending to the card (issue 12): SendForm over the serial port, ClearProForm and
+    /// Sending to the card: SendForm over the serial port, ClearProForm and
     /// ProgressFrom over the network, each against the card stand-in (stubs/bin/CardStub.exe,
     /// built by "dotnet build stubs/CardStub"), which a test starts with its own INI and folder.
     /// The serial tests need the test run started with LD_PRELOAD=stubs/bin/ptyshim.so.

@@ -15,7 +15,7 @@ using Xunit;
 namespace TelveNo.F60.Tests
 {
     /// <summary>
-    /// The device dialogs (issue 13) driven through their controls, shown non-modally, against the
+    /// The device dialogs driven through their controls, shown non-modally, against the
     /// card stand-in (stubs/bin/CardStub.exe, "dotnet build stubs/CardStub"), as CommTests starts
     /// it; the serial ones need the run started with LD_PRELOAD=stubs/bin/ptyshim.so.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TelveNo.F60.Tests
 {
-    /// <summary>Text elements, the text editor, tables and the table dialog (issue 3).</summary>
+    /// <summary>Text elements, the text editor, tables and the table dialog.</summary>
     public class TextTests
     {
         private const string Green = @"{\rtf1\ansi{\fonttbl{\f0 DejaVu Sans;}}{\colortbl ;\red0\green255\blue0;}\pard\f0\fs24\cf1 ";
