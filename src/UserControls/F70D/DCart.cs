@@ -760,7 +760,7 @@ namespace TelveNo.F60.UserControls.F70D
             this.faceTitlePanel1.BackColor = System.Drawing.SystemColors.InactiveCaption;
             this.faceTitlePanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.faceTitlePanel1.FaceBackColor = System.Drawing.SystemColors.InactiveCaptionText;
-            this.faceTitlePanel1.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((134)));
+            this.faceTitlePanel1.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.faceTitlePanel1.ForeColor = System.Drawing.Color.Black;
             this.faceTitlePanel1.Location = new System.Drawing.Point(0, 0);
             this.faceTitlePanel1.Name = "faceTitlePanel1";
