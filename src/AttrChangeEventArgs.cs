@@ -8,12 +8,11 @@ namespace TelveNo.F60
     public class AttrChangeEventArgs : EventArgs
     {
         /// <summary>
-        /// Static field: every instance shares it, and each new instance overwrites the value seen
-        /// through all of them.
+        /// The name of the changed attribute, held by each event's own arguments.
         /// </summary>
-        public static string AttrChangeType;
+        public string AttrChangeType;
 
-        static AttrChangeEventArgs()
+        AttrChangeEventArgs()
         {
             AttrChangeType = string.Empty;
         }

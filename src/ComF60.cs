@@ -238,6 +238,10 @@ namespace TelveNo.F60
 							_tstConnection = true;
 							break;
 
+						case (byte)FrameRxCmd.Tx_ChipId:
+							_tstConnection = true;
+							break;
+
 						case (byte)FrameRxCmd.Rx_SConf:
 							_startConfig = true;
 							break;

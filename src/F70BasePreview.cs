@@ -4043,6 +4043,7 @@ namespace TelveNo.F60
         protected struct PreviewBackgroundStruct
         {
             public int backval;
+            public int tmpbackval;
             public int backwid;
             public int backhei;
             public int backspd;
@@ -4073,6 +4074,7 @@ namespace TelveNo.F60
         protected struct PreviewBorderStruct
         {
             public int borderval;
+            public int tmpborderval;
             public int borderwid;
             public int borderpicwid;
             public int borderpichei;

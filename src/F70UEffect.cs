@@ -13,7 +13,7 @@ namespace TelveNo.F60
     {
         private bool IsDisposed=false;
 
-        protected int[] BACKGROUNDVAL = new int[] {3,4,5,6,14,15,16};
+        protected int[] BACKGROUNDVAL = new int[] {2,3,4,5,6,7,8};
         protected int[] BORDERVAL=new int[]
         {
             1,2,3,4,5,10,11,12,13,14,
@@ -140,17 +140,17 @@ namespace TelveNo.F60
             Random r=new Random();
             int cureffframe=pb.cureffframe;
             // When backval is 0x8000 (random), a new background is drawn from BACKGROUNDVAL only
-            // when the previous effect's frame count has been reached; otherwise the stored
-            // backval is used, so a random background that is not yet finished falls to the
-            // default case and draws nothing.
+            // when the previous effect's frame count has been reached; until then the value drawn
+            // last, kept in tmpbackval, runs on.
             if(pb.backval==0x8000 && (pb.curcountframe==cureffframe))
             {
                 pb.cureffframe=0;
                 val=this.BACKGROUNDVAL[r.Next(this.BACKGROUNDVAL.Length)];
+                pb.tmpbackval=val;
             }
             else
             {
-                val=pb.backval;
+                val=(pb.backval==0x8000)?pb.tmpbackval:pb.backval;
             }
             // The frame count is recomputed every call from the chosen value, so the random pick
             // above is compared against the count of the effect chosen this frame.
@@ -217,13 +217,14 @@ namespace TelveNo.F60
             if(pb.borderval==0x8000 && (pb.curcountframe==cureffframe))
             {
                 pb.cureffframe=0;
-                // A random border value is OR-ed with 0x4000 and 0x0200, so it never equals any of
-                // the plain case labels below and the switch falls to the default.
-                val=this.BORDERVAL[r.Next(this.BORDERVAL.Length)]|0x4000|0x0200;
+                // One of the border animations the switch below draws (0 to 5), kept in
+                // tmpborderval for the frames that follow.
+                val=r.Next(6);
+                pb.tmpborderval=val;
             }
             else
             {
-                val=pb.borderval;
+                val=(pb.borderval==0x8000)?pb.tmpborderval:pb.borderval;
             }
 
             pb.curcountframe=GetBorderCountFrame(val,ref pb);

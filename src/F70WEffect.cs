@@ -27,8 +27,8 @@ namespace TelveNo.F60
 		};
 
 		/// <summary>
-		/// Pool for a random border. GetBorderBmp adds flag bits to the drawn value before it is
-		/// used.
+		/// Border codes for a random border. The preview draws none of them: GetBorderBmp picks
+		/// one of its own border animations (0 to 5) instead.
 		/// </summary>
 		protected int[] BORDERVAL = new int[]
 		{
@@ -156,13 +156,14 @@ namespace TelveNo.F60
 			if ((pb.backval == 32768) && (pb.curcountframe == cureffframe))
 			{
 				// Resetting the frame counter starts the newly chosen background from its first
-				// frame.
+				// frame. The choice is kept in tmpbackval for the frames that follow.
 				pb.cureffframe = 0;
 				backval = this.BACKGROUNDVAL[random.Next(this.BACKGROUNDVAL.Length)];
+				pb.tmpbackval = backval;
 			}
 			else
 			{
-				backval = pb.backval;
+				backval = (pb.backval == 32768) ? pb.tmpbackval : pb.backval;
 			}
 			// The frame count must be computed for the value actually drawn, not for the stored
 			// 32768, or the end check above never matches.
@@ -246,13 +247,14 @@ namespace TelveNo.F60
 			if ((pb.borderval == 32768) && (pb.curcountframe == cureffframe))
 			{
 				pb.cureffframe = 0;
-				// The drawn border index is combined with the 0x4000 and 512 flags before the
-				// frame count is taken, so the count sees the flagged value.
-				borderval = (this.BORDERVAL[random.Next(this.BORDERVAL.Length)] | 0x4000) | 512;
+				// One of the border animations the switch below draws (0 to 5), kept in
+				// tmpborderval for the frames that follow.
+				borderval = random.Next(6);
+				pb.tmpborderval = borderval;
 			}
 			else
 			{
-				borderval = pb.borderval;
+				borderval = (pb.borderval == 32768) ? pb.tmpborderval : pb.borderval;
 			}
 			pb.curcountframe = this.GetBorderCountFrame(borderval, ref pb);
 			switch (borderval)

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
@@ -258,6 +261,7 @@ namespace TelveNo.F60
                     Directory.CreateDirectory(ResDir);
                 }
                 ProjIter = new BinaryFormatter();
+                ProjIter.Binder = new ProjBinder();
                 ProjStream = new FileStream(name, FileMode.Open,
                     FileAccess.ReadWrite);
                 try
@@ -290,5 +294,44 @@ namespace TelveNo.F60
             return _AppProj;
         }
         #endregion
+
+        /// <summary>
+        /// A project file may name only the types a saved project holds: the program's own, enums,
+        /// System.Drawing's, and ArrayList, List and Version; any other type stops the open.
+        /// </summary>
+        private sealed class ProjBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !Allowed(type))
+                {
+                    throw new SerializationException("Type not allowed in a project file: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool Allowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return Allowed(type.GetElementType());
+                }
+                if (type.IsGenericType)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                    {
+                        if (!Allowed(arg))
+                        {
+                            return false;
+                        }
+                    }
+                    type = type.GetGenericTypeDefinition();
+                }
+                return type.Assembly == typeof(ProjApplication).Assembly || type.IsEnum || type.IsPrimitive
+                    || (type.Assembly == typeof(Bitmap).Assembly && type.Namespace == "System.Drawing")
+                    || type == typeof(ArrayList) || type == typeof(List<>) || type == typeof(Version);
+            }
+        }
     }
 }

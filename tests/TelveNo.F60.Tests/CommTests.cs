@@ -240,6 +240,14 @@ namespace TelveNo.F60.Tests
         }
 
         [Fact]
+        public void SerialChipIdIsAnswered()
+        {
+            StartCard();
+            Assert.True(ConstPara.C_SerialSend.ChipIdCmdFrame());
+            Assert.Contains("serial 11 chip-id", CardLog());
+        }
+
+        [Fact]
         public void SerialScreenTurnsOff()
         {
             StartCard();

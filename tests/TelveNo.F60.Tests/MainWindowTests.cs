@@ -569,8 +569,9 @@ public class MainWindowTests
     }
 
     /// <summary>
-    /// File › Open on a file that is not a project shows the error and leaves the project on
-    /// screen current: File › Save writes it, whole, to its own file.
+    /// File › Open on a file that is not a project, or on a project that holds a type no project
+    /// holds, shows the error and leaves the project on screen current: File › Save writes it,
+    /// whole, to its own file.
     /// </summary>
     [Fact]
     public void AFailedOpenKeepsTheProjectOnScreen()
@@ -583,13 +584,28 @@ public class MainWindowTests
         string current = ProjApplication.ProjFileName;
         string broken = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "x.F70Proj");
         File.WriteAllText(broken, "not a project");
+        string foreign = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "y.F70Proj");
+        var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+        ProjFormat project;
+        using (FileStream stream = File.OpenRead(current))
+        {
+            project = (ProjFormat)formatter.Deserialize(stream);
+        }
+        project.ProjScrData.Add(new System.Text.StringBuilder("not a screen"));
+        using (FileStream stream = File.Create(foreign))
+        {
+            formatter.Serialize(stream, project);
+        }
         Click(form, "Acttsb_Click");
-        bool error = false;
-        OnDialog(f => ChooseFile(f, broken, "Open"));
-        OnDialog(f => { error = true; Press(f, "OK"); return true; });
-        Click(form, "FileOpenmni_Click");
-        Pump(500);
-        Assert.True(error);
+        foreach (string file in new[] { broken, foreign })
+        {
+            bool error = false;
+            OnDialog(f => ChooseFile(f, file, "Open"));
+            OnDialog(f => { error = true; Press(f, "OK"); return true; });
+            Click(form, "FileOpenmni_Click");
+            Pump(500);
+            Assert.True(error, file);
+        }
         Click(form, "FileSavemni_Click");
         Assert.Equal(current, ProjApplication.ProjFileName);
         Assert.Equal(2, SavedPrograms(current));

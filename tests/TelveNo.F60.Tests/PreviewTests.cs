@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using RichTextEdit;
 using TelveNo.F60.UserControls.F70D;
+using TelveNo.F60.UserControls.F70W;
 using TelveNo.F60.UserForms;
 using Xunit;
 
@@ -209,6 +210,60 @@ namespace TelveNo.F60.Tests
                     Assert.Equal(58 * 26, Count(frame, new Rectangle(3, 3, 58, 26), Color.White));
                     Assert.Equal(0, Count(frame, new Rectangle(67, 3, 58, 26), null));
                 }
+            }
+        }
+
+        /// <summary>
+        /// A new program's random border and background, turned on in the CProgram panel, on the
+        /// F70-6 cards' renderers as the toolbar picks them: the frames after the one that drew the
+        /// pick go on showing it (a flashing border is lit on every other frame). The border is
+        /// drawn with the bundled border picture, here in a colour of its own.
+        /// </summary>
+        [Theory]
+        [InlineData("F70-6W1")]
+        [InlineData("F70-6U1")]
+        public void Random_program_background_and_border_keep_playing(string card)
+        {
+            TestProgram.Start(_temp, "Scr_Card", card);
+            TestProgram.StartCulture();
+            TestProgram.ReadF70WLists();
+            TestProgram.NewProject(Path.Combine(_temp, "App1.F70Proj"));
+            using (CProgram panel = new CProgram())
+            {
+                panel.ControlRefresh();
+                ((CheckBox)panel.Controls.Find("BorderUsechk", true)[0]).Checked = true;
+                ((CheckBox)panel.Controls.Find("BackUsechk", true)[0]).Checked = true;
+                // Random, the first border, chosen after another one
+                ComboBox borders = (ComboBox)panel.Controls.Find("BorderNamecmd", true)[0];
+                borders.SelectedIndex = 1;
+                borders.SelectedIndex = 0;
+            }
+            Color tile = Color.FromArgb(1, 254, 3);
+            Directory.CreateDirectory(Path.Combine(_temp, "sourcebmp"));
+            using (Bitmap bmp = new Bitmap(8, 3))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(tile);
+                }
+                bmp.Save(Path.Combine(_temp, "sourcebmp", "d19-03.bmp"));
+            }
+            ConstPara.AppStartPath = _temp + Path.DirectorySeparatorChar;
+            int speed = ConstPara.C_ActArea.BackGroundEff.s_speed;
+            using (F70BasePreview preview = card == "F70-6U1" ? (F70BasePreview)new F70UEffect(128, 32, ConstPara.C_ActArea) : new F70WEffect(128, 32, ConstPara.C_ActArea))
+            {
+                preview.MakeProgram();
+                preview.GetCurBitmap(speed).Dispose();
+                int border = 0;
+                for (int frame = 2; frame <= 3; frame++)
+                {
+                    using (Bitmap bmp = preview.GetCurBitmap(frame * speed))
+                    {
+                        Assert.True(Count(bmp, new Rectangle(3, 3, 122, 26), null) > 0, "background, frame " + frame);
+                        border += Count(bmp, new Rectangle(0, 0, 128, 1), tile);
+                    }
+                }
+                Assert.True(border > 0);
             }
         }
     }
